@@ -107,9 +107,9 @@ namespace WSecurity
                     }
                     else if (this.oDs_User_Security.Tables[0].Rows.Count.Equals(0))
                     {
-                        // An empty result set hands off to CheckUnspecufiedGroup, and the
+                        // An empty result set hands off to CheckUnspecifiedUser, and the
                         // remaining modules of the chain are not queried.
-                        this.CheckUnspecufiedGroup();
+                        this.CheckUnspecifiedUser();
                     }
                     else
                     {
@@ -170,7 +170,7 @@ namespace WSecurity
                         }
                         else if (this.oDs_User_Security.Tables[0].Rows.Count.Equals(0))
                         {
-                            this.CheckUnspecufiedGroup();
+                            this.CheckUnspecifiedUser();
                         }
                         else
                         {
@@ -216,7 +216,7 @@ namespace WSecurity
                             }
                             else if (this.oDs_User_Security.Tables[0].Rows.Count.Equals(0))
                             {
-                                this.CheckUnspecufiedGroup();
+                                this.CheckUnspecifiedUser();
                             }
                             else
                             {
@@ -266,7 +266,7 @@ namespace WSecurity
                                 }
                                 else if (this.oDs_User_Security.Tables[0].Rows.Count.Equals(0))
                                 {
-                                    this.CheckUnspecufiedGroup();
+                                    this.CheckUnspecifiedUser();
                                 }
                                 else
                                 {
