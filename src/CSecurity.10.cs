@@ -13,7 +13,7 @@ namespace WSecurity
     /// instead of a true and false boolean value that may not clearly indicate the intension.
     /// </remarks>
     /// 
-    public class CSecurity
+    public partial class CSecurity
     {
 
         /// <summary>
@@ -115,7 +115,9 @@ namespace WSecurity
             ViewWorkflowCompleted = 10,
             ViewWorkinProgress = 8,
             Submit = 79,
-            Publish = 81
+            Publish = 81,
+            // Accesses that SM_ResolveSecurityAccess (CSecurity.7.cs) sends to SM_CheckViewOrEditSecurity; numbered on from 84.
+            Freeze_UnFreeze = 85, Supersed = 86, ViewListView = 87, ViewNewWindow = 88, ViewSmartView = 89, ViewSmartViewNewSheetWindow = 90, ChangeDocumentType = 91
         }
 
         public enum SecurityObject
@@ -158,6 +160,11 @@ namespace WSecurity
             /// </summary>
             Unspecfiled = 2
         }
+
+        /// <summary>
+        /// Value of a row's OBJECT_PERMISSION column: GRANT (1) is granted, as SecurityAccessValues.Permitted.
+        /// </summary>
+        public enum OBJECT_PERMISSION { GRANT = 1 }
 
 
         /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Data;
-using Services;
 using System.Windows.Forms;
 using Shared;
 using Nucleus_GateWay;

@@ -3,21 +3,8 @@
 using System;
 using System.Data;
 using System.Text;
-using WNccUISettings = Nucleus_GateWay.NccGateway.CashUISettings;
-using WNccSecSettings = Nucleus_GateWay.NccGateway.CashSecuritySettings;
 using WNccGateWay = Nucleus_GateWay.CNccGateway;
-using WNccSecurityManagement = Nucleus_GateWay.CNccSecurityManagement;
-using WNccADUserGroupMapping = Nucleus_GateWay.CNccADUserGroupMapping;
-using WNccLoginManagement = Nucleus_GateWay.CNccLoginManagement;
-using WNccPromotionScheme = Nucleus_GateWay.CNccPromotionScheme;
-using WNccReportDistribution = Nucleus_GateWay.CNccReportDistribution;
-using WNccPLMXMLFile = Nucleus_GateWay.CNccPLMXMLFile;
-using WNccNotificationProfile = Nucleus_GateWay.CNccNotificationProfile;
-using WNccNLSLanguageUtility = Nucleus_GateWay.CNccNLSLanguageUtility;
-using WNccNLSLanguageMapping = Nucleus_GateWay.CNccNLSLanguageMapping;
-using WNccSystemSetting = Nucleus_GateWay.CNccSystemSetting;
 using WShared = Shared;
-using WCache = Shared.CSmartCache;
 using WTools = Shared.Tools;
 
 #endregion USING DIRECTIVES

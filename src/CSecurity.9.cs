@@ -14,6 +14,10 @@ namespace WSecurity
 
         public static class CSecurityMsg
         {
+            /// <summary>
+            /// Column index into SecurityModuleRightsMsg: Name (1) is the label shown to users.
+            /// </summary>
+            public enum EnumSecurityFields { Name = 1 }
                   
             /// <summary>
             /// Each row pairs a module key (column 0) with the label shown to users (column 1).

@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Windows.Forms;
 using System.Data;
 using System.Reflection;
-using Shared.Enumerators;
 
 using Nucleus_GateWay;
 namespace WSecurity

@@ -150,7 +150,7 @@ namespace WSecurity
 		/// The shared Tools instance is kept for every database call, message and log that the form
 		/// makes.
 		/// </summary>
-		public frmDocumentSecurity(ref Tools roTools)
+		public frmDocumentSecurity(ref Shared.Tools roTools)
 		{
 			//
 			// Required for Windows Form Designer support
@@ -2516,7 +2516,7 @@ RetEx:return iRet;
 			try
 			{
 				oTools.Localize(this, Shared.Enumerators.FormID.Security);
-				Shared.Tools objTool = new Shared.Tools(ref oTools);
+				Tools objTool = new Tools(ref oTools);
 				// GetAdminAccess decides whether rights can be changed. A result of 0 leaves the
 				// lists browsable but disables every select and save button. A result of -1 shows
 				// the message and stops loading.

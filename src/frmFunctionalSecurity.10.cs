@@ -1,6 +1,4 @@
 using DevExpress.XtraTreeList.Nodes;
-using Nucleus.NucleusCore.Services.TypedServiceObjects;
-using Services.BizLogic;
 using Shared;
 using System;
 using System.Windows.Forms;

@@ -3,7 +3,6 @@ using DevExpress.XtraEditors;
 using WBizLogics;
 using WMsg;
 using Shared;
-using SharedConstants = Shared.ModuleConstants;
 using Nucleus_GateWay;
 using System.IO;
 using DevExpress.XtraTreeList.Nodes;

@@ -10,7 +10,6 @@ namespace WSecurity
     using DevExpress.XtraTreeList.Nodes;
     using DevExpress.XtraTreeList.StyleFormatConditions;
     using Nucleus_GateWay;
-    using Services;
     using Shared;
     using System;
     using System.Data;

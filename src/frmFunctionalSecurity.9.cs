@@ -7,8 +7,6 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using WMsg;
 using WBizLogics;
-using Services;
-using ModServices;
 
 namespace WSecurity
 {

@@ -19,7 +19,7 @@ namespace WSecurity
 {
     public class frmSecStatusReport : Form
     {
-        Tools oTools;
+        Shared.Tools oTools;
 
         public frmSecStatusReport()
         {
@@ -36,7 +36,7 @@ namespace WSecurity
         /// </summary>
         /// <param name="roTools"></param>
         /// <param name="roDsReport"></param>
-        public frmSecStatusReport(ref Tools roTools, System.Data.DataSet roDsReport)
+        public frmSecStatusReport(ref Shared.Tools roTools, System.Data.DataSet roDsReport)
         {
             InitializeComponent();
             oTools = roTools;
