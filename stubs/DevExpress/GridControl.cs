@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.Data;
+using DevExpress.StandIn;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
@@ -17,7 +18,7 @@ namespace DevExpress.XtraGrid
 {
     public class GridControl : Control, ISupportInitialize
     {
-        internal readonly DataGridView Grid = new DataGridView();
+        internal readonly DataGridView Grid = new StandInGrid();
         private object dataSource;
         private BaseView mainView;
 

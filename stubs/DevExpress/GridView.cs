@@ -179,17 +179,17 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 w.WriteStartDocument();
                 w.WriteProcessingInstruction("mso-application", "progid=\"Excel.Sheet\"");
-                w.WriteStartElement("Workbook", ss);
+                w.WriteStartElement("", "Workbook", ss);
                 w.WriteAttributeString("xmlns", "ss", null, ss);
-                w.WriteStartElement("Worksheet", ss);
-                w.WriteAttributeString("Name", ss, "Sheet1");
-                w.WriteStartElement("Table", ss);
-                w.WriteStartElement("Row", ss);
+                w.WriteStartElement("", "Worksheet", ss);
+                w.WriteAttributeString("ss", "Name", ss, "Sheet1");
+                w.WriteStartElement("", "Table", ss);
+                w.WriteStartElement("", "Row", ss);
                 foreach (var c in cols) WriteCell(w, ss, string.IsNullOrEmpty(c.Caption) ? c.FieldName : c.Caption);
                 w.WriteEndElement();
                 foreach (var r in Engine.Rows)
                 {
-                    w.WriteStartElement("Row", ss);
+                    w.WriteStartElement("", "Row", ss);
                     foreach (var c in cols) WriteCell(w, ss, RowListEngine.ReadValue(r, c.FieldName));
                     w.WriteEndElement();
                 }
@@ -202,7 +202,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private static void WriteCell(XmlWriter w, string ss, object value)
         {
-            w.WriteStartElement("Cell", ss);
+            w.WriteStartElement("", "Cell", ss);
             if (value != null && !(value is DBNull))
             {
                 string type = "String", text;
@@ -215,8 +215,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                         type = "Number"; text = Convert.ToString(value, CultureInfo.InvariantCulture); break;
                     default: text = Convert.ToString(value, CultureInfo.InvariantCulture); break;
                 }
-                w.WriteStartElement("Data", ss);
-                w.WriteAttributeString("Type", ss, type);
+                w.WriteStartElement("", "Data", ss);
+                w.WriteAttributeString("ss", "Type", ss, type);
                 w.WriteString(new string(text.Where(XmlConvert.IsXmlChar).ToArray()));
                 w.WriteEndElement();
             }

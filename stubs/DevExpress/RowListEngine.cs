@@ -33,6 +33,27 @@ namespace DevExpress.StandIn
             string.Equals(FieldName, o.FieldName, StringComparison.OrdinalIgnoreCase);
     }
 
+    /// <summary>The DataGridView the stand-ins draw in. It tells the engine when it has finished
+    /// handling a mouse press or key, so that one click gives one notification, not one per step
+    /// the grid takes on the way (it deselects rows one at a time).</summary>
+    internal sealed class StandInGrid : DataGridView
+    {
+        private int depth;
+        public bool InGesture => depth > 0;
+        public Action GestureEnded;
+
+        private void Run(Action a)
+        {
+            depth++;
+            try { a(); }
+            finally { if (--depth == 0) GestureEnded?.Invoke(); }
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e) => Run(() => base.OnMouseDown(e));
+        protected override void OnMouseUp(MouseEventArgs e) => Run(() => base.OnMouseUp(e));
+        protected override void OnKeyDown(KeyEventArgs e) => Run(() => base.OnKeyDown(e));
+    }
+
     internal sealed class RowListEngine
     {
         private DataGridView grid;
@@ -43,6 +64,9 @@ namespace DevExpress.StandIn
         private int focused = -1;
         private List<ColumnSpec> columns = new List<ColumnSpec>();
         private bool filling, syncing, writing, reloadPending;
+        // The state last reported through FocusChanged / SelectionChanged.
+        private DataRow notifiedFocus;
+        private List<DataRow> notifiedSel = new List<DataRow>();
 
         public Func<bool> MultiSelect = () => false;
         public Func<bool> AutoWidth = () => true;
@@ -82,6 +106,7 @@ namespace DevExpress.StandIn
 
         public void SetSource(object dataSource)
         {
+            ResetNotified();
             if (view != null) view.ListChanged -= OnListChanged;
             view = ResolveView(dataSource);
             if (view != null) view.ListChanged += OnListChanged;
@@ -97,9 +122,12 @@ namespace DevExpress.StandIn
             rowIndex.Clear();
             selected.Clear();
             focused = -1;
+            ResetNotified();
             RowsReloaded?.Invoke();
             FillGrid();
         }
+
+        private void ResetNotified() { notifiedFocus = null; notifiedSel = new List<DataRow>(); }
 
         /// <summary>Rebuilds the row list from the view. keep: keep focus and selection on the
         /// same DataRows where they survive; otherwise the first row is focused and selected.</summary>
@@ -142,7 +170,7 @@ namespace DevExpress.StandIn
 
             FillGrid();
             PushSelection();
-            Raise(oldFocusRow, oldSel);
+            Raise(false);
         }
 
         private void OnListChanged(object sender, ListChangedEventArgs e)
@@ -246,9 +274,11 @@ namespace DevExpress.StandIn
             grid.SelectionChanged += GridSelectionChanged;
             grid.CurrentCellChanged += GridSelectionChanged;
             grid.CellValueChanged += GridCellValueChanged;
-            grid.CurrentCellDirtyStateChanged += GridDirtyStateChanged;
+            grid.CellClick += GridCellClick;
+            grid.KeyDown += GridKeyDown;
             grid.DataError += GridDataError;
             grid.HandleCreated += GridHandleCreated;
+            if (grid is StandInGrid sg) sg.GestureEnded = () => Raise(false);
             BuildColumns();
             FillGrid();
             PushSelection();
@@ -260,9 +290,11 @@ namespace DevExpress.StandIn
             grid.SelectionChanged -= GridSelectionChanged;
             grid.CurrentCellChanged -= GridSelectionChanged;
             grid.CellValueChanged -= GridCellValueChanged;
-            grid.CurrentCellDirtyStateChanged -= GridDirtyStateChanged;
+            grid.CellClick -= GridCellClick;
+            grid.KeyDown -= GridKeyDown;
             grid.DataError -= GridDataError;
             grid.HandleCreated -= GridHandleCreated;
+            if (grid is StandInGrid sg) sg.GestureEnded = null;
             filling = true;
             try { grid.Rows.Clear(); grid.Columns.Clear(); } finally { filling = false; }
             grid = null;
@@ -306,7 +338,8 @@ namespace DevExpress.StandIn
         {
             col.Tag = s;
             col.HeaderText = string.IsNullOrEmpty(s.Caption) ? (s.FieldName ?? "") : s.Caption;
-            col.ReadOnly = s.ReadOnly;
+            // Check cells are toggled by the engine itself (GridCellClick), never edited in place.
+            col.ReadOnly = s.ReadOnly || s.IsCheck;
             col.Visible = s.Visible;
             col.SortMode = DataGridViewColumnSortMode.NotSortable;
             if (s.MaxWidth > 0)
@@ -399,9 +432,6 @@ namespace DevExpress.StandIn
         private void GridSelectionChanged(object sender, EventArgs e)
         {
             if (syncing || filling || grid == null) return;
-            var oldFocusRow = GetRow(focused);
-            var oldSel = selected.Select(GetRow).ToList();
-
             int newFocus = grid.CurrentCell != null ? grid.CurrentCell.RowIndex : -1;
             var set = new SortedSet<int>();
             foreach (DataGridViewRow r in grid.SelectedRows) if (r.Index >= 0 && r.Index < rows.Count) set.Add(r.Index);
@@ -411,14 +441,31 @@ namespace DevExpress.StandIn
             foreach (int i in set) if (!newSel.Contains(i)) newSel.Add(i);
             focused = newFocus < rows.Count ? newFocus : -1;
             selected = newSel;
-            Raise(oldFocusRow, oldSel);
+            if (grid is StandInGrid sg && sg.InGesture) return;   // reported when the gesture ends
+            Raise(true);
         }
 
-        private void GridDirtyStateChanged(object sender, EventArgs e)
+        private void GridCellClick(object sender, DataGridViewCellEventArgs e) => ToggleCheck(e.RowIndex, e.ColumnIndex);
+
+        private void GridKeyDown(object sender, KeyEventArgs e)
         {
-            // A check box commits at once, so a tick reaches the row without leaving the cell.
-            if (grid != null && grid.IsCurrentCellDirty && grid.CurrentCell is DataGridViewCheckBoxCell)
-                grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            if (e.KeyCode != Keys.Space || grid.CurrentCell == null) return;
+            if (ToggleCheck(grid.CurrentCell.RowIndex, grid.CurrentCell.ColumnIndex)) e.Handled = true;
+        }
+
+        /// <summary>Ticks or clears an editable check cell: the row gets ValueChecked or
+        /// ValueUnchecked at once.</summary>
+        private bool ToggleCheck(int rowIdx, int colIdx)
+        {
+            if (grid == null || rowIdx < 0 || rowIdx >= rows.Count || colIdx < 0 || colIdx >= grid.Columns.Count) return false;
+            var s = grid.Columns[colIdx].Tag as ColumnSpec;
+            if (s == null || !s.IsCheck || s.ReadOnly) return false;
+            var r = rows[rowIdx];
+            var col = FindColumn(r, s.FieldName);
+            if (col == null) return false;
+            bool isChecked = ValuesEqual(ReadValue(r, s.FieldName), s.ValueChecked);
+            WriteFromGrid(r, col, isChecked ? s.ValueUnchecked : s.ValueChecked);
+            return true;
         }
 
         private void GridCellValueChanged(object sender, DataGridViewCellEventArgs e)
@@ -431,16 +478,26 @@ namespace DevExpress.StandIn
             if (col == null) { RefreshRow(e.RowIndex); return; }
             object shown = grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
             object value = s.IsCheck ? ((shown is bool b && b) ? s.ValueChecked : s.ValueUnchecked) : shown;
+            WriteFromGrid(r, col, value);
+        }
+
+        /// <summary>Writes an edit made in the grid to its row. A change that reshapes the list
+        /// (e.g. the row leaves a filtered view) is applied after the grid's event is over.</summary>
+        private void WriteFromGrid(DataRow r, DataColumn col, object value)
+        {
+            bool ok = true;
             writing = true;
             try { r[col] = ConvertTo(value, col); }
-            catch { writing = false; RefreshRow(e.RowIndex); }
+            catch { ok = false; }
             finally { writing = false; }
             if (reloadPending)
             {
                 reloadPending = false;
-                if (grid.IsHandleCreated) grid.BeginInvoke(new Action(() => Reload(true)));
+                if (grid != null && grid.IsHandleCreated) grid.BeginInvoke(new Action(() => Reload(true)));
                 else Reload(true);
             }
+            else RefreshRow(IndexOf(r));
+            if (!ok) RefreshRow(IndexOf(r));
         }
 
         private void GridDataError(object sender, DataGridViewDataErrorEventArgs e) => e.ThrowException = false;
@@ -463,12 +520,10 @@ namespace DevExpress.StandIn
         public void FocusRow(int i)
         {
             if (i < 0 || i >= rows.Count) return;
-            var oldFocusRow = GetRow(focused);
-            var oldSel = selected.Select(GetRow).ToList();
             focused = i;
             selected = new List<int> { i };
             PushSelection();
-            Raise(oldFocusRow, oldSel);
+            Raise(false);
         }
 
         public void SetSelected(int i, bool value)
@@ -476,35 +531,37 @@ namespace DevExpress.StandIn
             if (i < 0 || i >= rows.Count) return;
             if (value == selected.Contains(i)) return;
             if (value && !MultiSelect()) { FocusRow(i); return; }
-            var oldFocusRow = GetRow(focused);
-            var oldSel = selected.Select(GetRow).ToList();
             if (value) selected.Add(i); else selected.Remove(i);
             PushSelection();
-            Raise(oldFocusRow, oldSel);
+            Raise(false);
         }
 
         public void SetSelection(IEnumerable<int> indices)
         {
-            var oldFocusRow = GetRow(focused);
-            var oldSel = selected.Select(GetRow).ToList();
             var list = new List<int>();
             foreach (int i in indices) if (i >= 0 && i < rows.Count && !list.Contains(i)) list.Add(i);
             if (!MultiSelect() && list.Count > 1) list = new List<int> { list[0] };
             if (list.Count > 0 && !list.Contains(focused)) focused = list[0];
             selected = list;
             PushSelection();
-            Raise(oldFocusRow, oldSel);
+            Raise(false);
         }
 
-        private void Raise(DataRow oldFocusRow, List<DataRow> oldSel)
+        /// <summary>Reports focus and selection that differ from what was last reported. Nothing
+        /// is reported while no row is selected, nor (fromGrid) while the grid is between the
+        /// steps of one click, with the focused row not yet among the selected ones.</summary>
+        private void Raise(bool fromGrid)
         {
-            if (SuppressEvents()) return;
-            if (focused >= 0 && !ReferenceEquals(GetRow(focused), oldFocusRow))
-                FocusChanged?.Invoke(focused);
-            bool changed = oldSel.Count != selected.Count ||
-                           selected.Any(i => !oldSel.Contains(GetRow(i)));
-            if (changed && selected.Count > 0)
-                SelectionChanged?.Invoke();
+            if (SuppressEvents() || selected.Count == 0) return;
+            if (fromGrid && MultiSelect() && focused >= 0 && !selected.Contains(focused)) return;
+            var focusRow = GetRow(focused);
+            var selRows = selected.Select(GetRow).ToList();
+            bool focusChanged = focused >= 0 && !ReferenceEquals(focusRow, notifiedFocus);
+            bool selChanged = selRows.Count != notifiedSel.Count || selRows.Any(r => !notifiedSel.Contains(r));
+            notifiedFocus = focusRow;
+            notifiedSel = selRows;
+            if (focusChanged) FocusChanged?.Invoke(focused);
+            if (selChanged) SelectionChanged?.Invoke();
         }
     }
 }

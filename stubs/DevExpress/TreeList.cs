@@ -77,7 +77,7 @@ namespace DevExpress.XtraTreeList
 
     public class TreeList : Control, ISupportInitialize
     {
-        private readonly DataGridView grid = new DataGridView();
+        private readonly DataGridView grid = new StandInGrid();
         internal readonly RowListEngine Engine = new RowListEngine();
         private readonly Dictionary<DataRow, TreeListNode> nodeCache = new Dictionary<DataRow, TreeListNode>();
         private readonly List<TreeListNode> nodeList = new List<TreeListNode>();
