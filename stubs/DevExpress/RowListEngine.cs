@@ -270,6 +270,7 @@ namespace DevExpress.StandIn
             grid.AllowUserToDeleteRows = false;
             grid.AllowUserToResizeRows = false;
             grid.RowHeadersVisible = false;
+            grid.BackgroundColor = System.Drawing.SystemColors.Window;
             grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             grid.SelectionChanged += GridSelectionChanged;
             grid.CurrentCellChanged += GridSelectionChanged;
