@@ -48,6 +48,8 @@ namespace Nucleus_GateWay
         private DataTable oDtFields;
         /// <summary>Upper-case column names per rights table, read once per instance.</summary>
         private readonly Dictionary<string, HashSet<string>> oTableColumns = new Dictionary<string, HashSet<string>>(StringComparer.OrdinalIgnoreCase);
+        /// <summary>Upper-case "TABLE.COLUMN" of the generated (not writable) columns of the tables read.</summary>
+        private readonly HashSet<string> oGeneratedColumns = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         #endregion
 
         /// <summary>
@@ -387,7 +389,7 @@ namespace Nucleus_GateWay
                 // No row yet: insert one.
                 StringBuilder oCols = new StringBuilder(sOwnerColumn).Append(", ").Append(sKeyColumn);
                 StringBuilder oVals = new StringBuilder("@owner, @key");
-                if (bMaster && oColumns.Contains("MASTER_ID"))
+                if (bMaster && oColumns.Contains("MASTER_ID") && !IsGenerated(sTable, "MASTER_ID"))
                 {
                     // Tools.GetMasterRight1 reads master rights by MASTER_ID: the item is the master.
                     oCols.Append(", MASTER_ID");
@@ -626,17 +628,28 @@ namespace Nucleus_GateWay
             if (oTableColumns.TryGetValue(sTable, out oColumns)) return oColumns;
             oColumns = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             using (NpgsqlCommand oCmd = new NpgsqlCommand(
-                "SELECT column_name FROM information_schema.columns WHERE table_schema = current_schema() AND UPPER(table_name) = UPPER(@table)", oConn))
+                "SELECT column_name, is_generated FROM information_schema.columns WHERE table_schema = current_schema() AND UPPER(table_name) = UPPER(@table)", oConn))
             {
                 oCmd.Parameters.AddWithValue("table", sTable);
                 using (NpgsqlDataReader oReader = oCmd.ExecuteReader())
                 {
-                    while (oReader.Read()) oColumns.Add(oReader.GetString(0).ToUpperInvariant());
+                    while (oReader.Read())
+                    {
+                        string sColumn = oReader.GetString(0).ToUpperInvariant();
+                        oColumns.Add(sColumn);
+                        if (!oReader.IsDBNull(1) && oReader.GetString(1) == "ALWAYS") oGeneratedColumns.Add(sTable + "." + sColumn);
+                    }
                 }
             }
             if (oColumns.Count == 0) throw new InvalidOperationException("The table " + sTable + " does not exist.");
             oTableColumns[sTable] = oColumns;
             return oColumns;
+        }
+
+        /// <summary>True when the column of a table already read is generated (not writable).</summary>
+        private bool IsGenerated(string sTable, string sColumn)
+        {
+            return oGeneratedColumns.Contains(sTable + "." + sColumn);
         }
 
         /// <summary>The rows of a request table that belong to one PROCESS_ID.</summary>
