@@ -12,9 +12,10 @@
 --  * check rows (OBJECT_TYPE NOT NULL, FIELD_ID = OBJECT_TYPE * 100 + SECURITY_TYPE): the right
 --    that cSecurity.CheckSecurity reads for INPUT_MAIN(OBJECT_TYPE, SECURITY_TYPE).
 --    OBJECT_TYPE = (int)Shared.NucleusEnumerators.Nucleus_Objects.<member> (1..19 in the row
---    order of CSecurity.CSecurityMsg.SecurityModuleRightsMsg; SUBMITTAL = 20 is a placeholder),
---    SECURITY_TYPE = (int)Shared.NucleusEnumerators.<Object>.Security.<member> (1..n in the
---    alphabetical order of the members the code uses; DESCRIPTION names it). RIGHTS_AREA
+--    order of CSecurity.CSecurityMsg.SecurityModuleRightsMsg; SUBMITTAL = 20),
+--    SECURITY_TYPE = (int)Shared.NucleusEnumerators.<Object>.Security.<member>, which is the
+--    number of the CSecurity.SecurityAccess member it stands for (CREATE = 0, EDIT = 1 ...;
+--    DESCRIPTION names the member). RIGHTS_AREA
 --    'MODULE': the rows of SEC_MODULE_USER / SEC_MODULE_USER_GRP with MODULE_ID = this row's
 --    MODULE_ID decide (the MODULE_ID frmFunctionalSecurity stores for that function; 101..117 =
 --    100 + object type where the function tree has no row for the object). 'MASTER': the rows
@@ -127,240 +128,240 @@ ON CONFLICT (FIELD_ID) DO NOTHING;
 -- Check rows: (object type, <Object>.Security value) -> right column and module (CheckSecurity).
 -- Nucleus_Objects.PROJECT = 1; Project.Security; module 101
 INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
-    (101, 'CAN_APPROVE', 1, 1, 101, 'MODULE', 'Project.Security.APPROVE'),
-    (102, 'CAN_ADD', 1, 2, 101, 'MODULE', 'Project.Security.CREATE'),
-    (103, 'CAN_DELETE', 1, 3, 101, 'MODULE', 'Project.Security.DELETE'),
-    (104, 'CAN_EDIT', 1, 4, 101, 'MODULE', 'Project.Security.EDIT'),
-    (105, 'CAN_MANAGE_SECURITY', 1, 5, 101, 'MODULE', 'Project.Security.MANAGE_SECURITY'),
-    (106, 'CAN_VIEW', 1, 6, 101, 'MODULE', 'Project.Security.VIEW')
+    (100, 'CAN_ADD', 1, 0, 101, 'MODULE', 'Project.Security.CREATE'),
+    (101, 'CAN_EDIT', 1, 1, 101, 'MODULE', 'Project.Security.EDIT'),
+    (107, 'CAN_DELETE', 1, 7, 101, 'MODULE', 'Project.Security.DELETE'),
+    (115, 'CAN_APPROVE', 1, 15, 101, 'MODULE', 'Project.Security.APPROVE'),
+    (147, 'CAN_VIEW', 1, 47, 101, 'MODULE', 'Project.Security.VIEW'),
+    (172, 'CAN_MANAGE_SECURITY', 1, 72, 101, 'MODULE', 'Project.Security.MANAGE_SECURITY')
 ON CONFLICT (FIELD_ID) DO NOTHING;
 
 -- Nucleus_Objects.WBS = 2; WorkbreakdownStructure.Security; module 6
 INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
-    (201, 'CAN_COMPLETE', 2, 1, 6, 'MODULE', 'WorkbreakdownStructure.Security.APPROVE'),
-    (202, 'CAN_ADD', 2, 2, 6, 'MODULE', 'WorkbreakdownStructure.Security.CREATE'),
-    (203, 'CAN_DELETE', 2, 3, 6, 'MODULE', 'WorkbreakdownStructure.Security.DELETE'),
-    (204, 'CAN_EDIT', 2, 4, 6, 'MODULE', 'WorkbreakdownStructure.Security.EDIT'),
-    (205, 'CAN_REDIRECT', 2, 5, 6, 'MODULE', 'WorkbreakdownStructure.Security.REDIRECT')
+    (200, 'CAN_ADD', 2, 0, 6, 'MODULE', 'WorkbreakdownStructure.Security.CREATE'),
+    (201, 'CAN_EDIT', 2, 1, 6, 'MODULE', 'WorkbreakdownStructure.Security.EDIT'),
+    (207, 'CAN_DELETE', 2, 7, 6, 'MODULE', 'WorkbreakdownStructure.Security.DELETE'),
+    (215, 'CAN_COMPLETE', 2, 15, 6, 'MODULE', 'WorkbreakdownStructure.Security.APPROVE'),
+    (218, 'CAN_REDIRECT', 2, 18, 6, 'MODULE', 'WorkbreakdownStructure.Security.REDIRECT')
 ON CONFLICT (FIELD_ID) DO NOTHING;
 
 -- Nucleus_Objects.TRANSMITTAL = 3; Transmittal.Security; module 13
 INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
-    (301, 'CAN_COMPLETE', 3, 1, 13, 'MODULE', 'Transmittal.Security.COMPLETE'),
-    (302, 'CAN_ADD', 3, 2, 13, 'MODULE', 'Transmittal.Security.CREATE'),
-    (303, 'CAN_DELETE', 3, 3, 13, 'MODULE', 'Transmittal.Security.DELETE'),
-    (304, 'CAN_EDIT', 3, 4, 13, 'MODULE', 'Transmittal.Security.EDIT')
+    (300, 'CAN_ADD', 3, 0, 13, 'MODULE', 'Transmittal.Security.CREATE'),
+    (301, 'CAN_EDIT', 3, 1, 13, 'MODULE', 'Transmittal.Security.EDIT'),
+    (307, 'CAN_DELETE', 3, 7, 13, 'MODULE', 'Transmittal.Security.DELETE'),
+    (348, 'CAN_COMPLETE', 3, 48, 13, 'MODULE', 'Transmittal.Security.COMPLETE')
 ON CONFLICT (FIELD_ID) DO NOTHING;
 
 -- Nucleus_Objects.MINUTES_OF_MEET = 4; MinutesOfMeeting.Security; module 9
 INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
-    (401, 'CAN_COMPLETE', 4, 1, 9, 'MODULE', 'MinutesOfMeeting.Security.APPROVE'),
-    (402, 'CAN_ADD', 4, 2, 9, 'MODULE', 'MinutesOfMeeting.Security.CREATE'),
-    (403, 'CAN_DELETE', 4, 3, 9, 'MODULE', 'MinutesOfMeeting.Security.DELETE'),
-    (404, 'CAN_EDIT', 4, 4, 9, 'MODULE', 'MinutesOfMeeting.Security.EDIT')
+    (400, 'CAN_ADD', 4, 0, 9, 'MODULE', 'MinutesOfMeeting.Security.CREATE'),
+    (401, 'CAN_EDIT', 4, 1, 9, 'MODULE', 'MinutesOfMeeting.Security.EDIT'),
+    (407, 'CAN_DELETE', 4, 7, 9, 'MODULE', 'MinutesOfMeeting.Security.DELETE'),
+    (415, 'CAN_COMPLETE', 4, 15, 9, 'MODULE', 'MinutesOfMeeting.Security.APPROVE')
 ON CONFLICT (FIELD_ID) DO NOTHING;
 
 -- Nucleus_Objects.CR = 5; ChangeRequest.Security; module 3
 INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
-    (501, 'CAN_COMPLETE', 5, 1, 3, 'MODULE', 'ChangeRequest.Security.APPROVE'),
-    (502, 'CAN_BYPASS', 5, 2, 3, 'MODULE', 'ChangeRequest.Security.BYPASSWORKFLOW'),
-    (503, 'CAN_ADD', 5, 3, 3, 'MODULE', 'ChangeRequest.Security.CREATE'),
-    (504, 'CAN_DELETE', 5, 4, 3, 'MODULE', 'ChangeRequest.Security.DELETE'),
-    (505, 'CAN_EDIT', 5, 5, 3, 'MODULE', 'ChangeRequest.Security.EDIT'),
-    (506, 'CAN_REASSIGN_RESOURCES', 5, 6, 3, 'MODULE', 'ChangeRequest.Security.REASSIGNRESOURCE'),
-    (507, 'CAN_REDIRECT', 5, 7, 3, 'MODULE', 'ChangeRequest.Security.REDIRECT')
+    (500, 'CAN_ADD', 5, 0, 3, 'MODULE', 'ChangeRequest.Security.CREATE'),
+    (501, 'CAN_EDIT', 5, 1, 3, 'MODULE', 'ChangeRequest.Security.EDIT'),
+    (507, 'CAN_DELETE', 5, 7, 3, 'MODULE', 'ChangeRequest.Security.DELETE'),
+    (515, 'CAN_COMPLETE', 5, 15, 3, 'MODULE', 'ChangeRequest.Security.APPROVE'),
+    (517, 'CAN_BYPASS', 5, 17, 3, 'MODULE', 'ChangeRequest.Security.BYPASSWORKFLOW'),
+    (518, 'CAN_REDIRECT', 5, 18, 3, 'MODULE', 'ChangeRequest.Security.REDIRECT'),
+    (527, 'CAN_REASSIGN_RESOURCES', 5, 27, 3, 'MODULE', 'ChangeRequest.Security.REASSIGNRESOURCE')
 ON CONFLICT (FIELD_ID) DO NOTHING;
 
 -- Nucleus_Objects.CN = 6; ChangeNote.Security; module 4
 INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
-    (601, 'CAN_COMPLETE', 6, 1, 4, 'MODULE', 'ChangeNote.Security.APPROVE'),
-    (602, 'CAN_BYPASS', 6, 2, 4, 'MODULE', 'ChangeNote.Security.BYPASSWORKFLOW'),
-    (603, 'CAN_ADD', 6, 3, 4, 'MODULE', 'ChangeNote.Security.CREATE'),
-    (604, 'CAN_DELETE', 6, 4, 4, 'MODULE', 'ChangeNote.Security.DELETE'),
-    (605, 'CAN_EDIT', 6, 5, 4, 'MODULE', 'ChangeNote.Security.EDIT'),
-    (606, 'CAN_REASSIGN_RESOURCES', 6, 6, 4, 'MODULE', 'ChangeNote.Security.REASSIGNRESOURCE'),
-    (607, 'CAN_REDIRECT', 6, 7, 4, 'MODULE', 'ChangeNote.Security.REDIRECT')
+    (600, 'CAN_ADD', 6, 0, 4, 'MODULE', 'ChangeNote.Security.CREATE'),
+    (601, 'CAN_EDIT', 6, 1, 4, 'MODULE', 'ChangeNote.Security.EDIT'),
+    (607, 'CAN_DELETE', 6, 7, 4, 'MODULE', 'ChangeNote.Security.DELETE'),
+    (615, 'CAN_COMPLETE', 6, 15, 4, 'MODULE', 'ChangeNote.Security.APPROVE'),
+    (617, 'CAN_BYPASS', 6, 17, 4, 'MODULE', 'ChangeNote.Security.BYPASSWORKFLOW'),
+    (618, 'CAN_REDIRECT', 6, 18, 4, 'MODULE', 'ChangeNote.Security.REDIRECT'),
+    (627, 'CAN_REASSIGN_RESOURCES', 6, 27, 4, 'MODULE', 'ChangeNote.Security.REASSIGNRESOURCE')
 ON CONFLICT (FIELD_ID) DO NOTHING;
 
 -- Nucleus_Objects.WORKFLOW = 7; WorkFlow.Security; module 12
 INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
-    (701, 'CAN_COMPLETE', 7, 1, 12, 'MODULE', 'WorkFlow.Security.APPROVE'),
-    (702, 'CAN_BYPASS', 7, 2, 12, 'MODULE', 'WorkFlow.Security.BYPASSWORKFLOW'),
-    (703, 'CAN_ADD', 7, 3, 12, 'MODULE', 'WorkFlow.Security.CREATE'),
-    (704, 'CAN_DELETE', 7, 4, 12, 'MODULE', 'WorkFlow.Security.DELETE'),
-    (705, 'CAN_EDIT', 7, 5, 12, 'MODULE', 'WorkFlow.Security.EDIT'),
-    (706, 'CAN_REASSIGN_RESOURCES', 7, 6, 12, 'MODULE', 'WorkFlow.Security.REASSIGNRESOURCE'),
-    (707, 'CAN_REGRET', 7, 7, 12, 'MODULE', 'WorkFlow.Security.REGRET')
+    (700, 'CAN_ADD', 7, 0, 12, 'MODULE', 'WorkFlow.Security.CREATE'),
+    (701, 'CAN_EDIT', 7, 1, 12, 'MODULE', 'WorkFlow.Security.EDIT'),
+    (707, 'CAN_DELETE', 7, 7, 12, 'MODULE', 'WorkFlow.Security.DELETE'),
+    (715, 'CAN_COMPLETE', 7, 15, 12, 'MODULE', 'WorkFlow.Security.APPROVE'),
+    (717, 'CAN_BYPASS', 7, 17, 12, 'MODULE', 'WorkFlow.Security.BYPASSWORKFLOW'),
+    (727, 'CAN_REASSIGN_RESOURCES', 7, 27, 12, 'MODULE', 'WorkFlow.Security.REASSIGNRESOURCE'),
+    (754, 'CAN_REGRET', 7, 54, 12, 'MODULE', 'WorkFlow.Security.REGRET')
 ON CONFLICT (FIELD_ID) DO NOTHING;
 
 -- Nucleus_Objects.TIMESHEET = 8; TimeSheet.Security; module 14
 INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
-    (801, 'CAN_ADMIN_TIME_LOGS', 8, 1, 14, 'MODULE', 'TimeSheet.Security.ADMINTIMELOG'),
-    (802, 'CAN_COMPLETE', 8, 2, 14, 'MODULE', 'TimeSheet.Security.APPROVE'),
-    (803, 'CAN_ADD', 8, 3, 14, 'MODULE', 'TimeSheet.Security.CREATE'),
-    (804, 'CAN_DELETE', 8, 4, 14, 'MODULE', 'TimeSheet.Security.DELETE'),
-    (805, 'CAN_MANAGE_TASKCODE', 8, 5, 14, 'MODULE', 'TimeSheet.Security.MANAGETASKCODE')
+    (800, 'CAN_ADD', 8, 0, 14, 'MODULE', 'TimeSheet.Security.CREATE'),
+    (807, 'CAN_DELETE', 8, 7, 14, 'MODULE', 'TimeSheet.Security.DELETE'),
+    (815, 'CAN_COMPLETE', 8, 15, 14, 'MODULE', 'TimeSheet.Security.APPROVE'),
+    (863, 'CAN_MANAGE_TASKCODE', 8, 63, 14, 'MODULE', 'TimeSheet.Security.MANAGETASKCODE'),
+    (878, 'CAN_ADMIN_TIME_LOGS', 8, 78, 14, 'MODULE', 'TimeSheet.Security.ADMINTIMELOG')
 ON CONFLICT (FIELD_ID) DO NOTHING;
 
 -- Nucleus_Objects.REPORTS = 9; Reports.Security; module 16
 INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
-    (901, 'CAN_ADD', 9, 1, 16, 'MODULE', 'Reports.Security.CREATE'),
-    (902, 'CAN_DELETE', 9, 2, 16, 'MODULE', 'Reports.Security.DELETE'),
-    (903, 'CAN_EDIT', 9, 3, 16, 'MODULE', 'Reports.Security.EDIT'),
-    (904, 'CAN_VIEW', 9, 4, 16, 'MODULE', 'Reports.Security.VIEW')
+    (900, 'CAN_ADD', 9, 0, 16, 'MODULE', 'Reports.Security.CREATE'),
+    (901, 'CAN_EDIT', 9, 1, 16, 'MODULE', 'Reports.Security.EDIT'),
+    (907, 'CAN_DELETE', 9, 7, 16, 'MODULE', 'Reports.Security.DELETE'),
+    (947, 'CAN_VIEW', 9, 47, 16, 'MODULE', 'Reports.Security.VIEW')
 ON CONFLICT (FIELD_ID) DO NOTHING;
 
 -- Nucleus_Objects.MASTERS = 10; Masters.Security; master item = OBJECT_ID
 INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
-    (1001, 'CAN_ADD', 10, 1, NULL, 'MASTER', 'Masters.Security.CREATE'),
-    (1002, 'CAN_DELETE', 10, 2, NULL, 'MASTER', 'Masters.Security.DELETE'),
-    (1003, 'CAN_EDIT', 10, 3, NULL, 'MASTER', 'Masters.Security.EDIT'),
-    (1004, 'CAN_VIEW', 10, 4, NULL, 'MASTER', 'Masters.Security.VIEW')
+    (1000, 'CAN_ADD', 10, 0, NULL, 'MASTER', 'Masters.Security.CREATE'),
+    (1001, 'CAN_EDIT', 10, 1, NULL, 'MASTER', 'Masters.Security.EDIT'),
+    (1007, 'CAN_DELETE', 10, 7, NULL, 'MASTER', 'Masters.Security.DELETE'),
+    (1047, 'CAN_VIEW', 10, 47, NULL, 'MASTER', 'Masters.Security.VIEW')
 ON CONFLICT (FIELD_ID) DO NOTHING;
 
 -- Nucleus_Objects.IDEATION = 11; Ideation.Security; module 111
 INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
-    (1101, 'CAN_ADD', 11, 1, 111, 'MODULE', 'Ideation.Security.CREATE'),
-    (1102, 'CAN_DELETE', 11, 2, 111, 'MODULE', 'Ideation.Security.DELETE'),
-    (1103, 'CAN_MODERATOR', 11, 3, 111, 'MODULE', 'Ideation.Security.MODERATION')
+    (1100, 'CAN_ADD', 11, 0, 111, 'MODULE', 'Ideation.Security.CREATE'),
+    (1107, 'CAN_DELETE', 11, 7, 111, 'MODULE', 'Ideation.Security.DELETE'),
+    (1153, 'CAN_MODERATOR', 11, 53, 111, 'MODULE', 'Ideation.Security.MODERATION')
 ON CONFLICT (FIELD_ID) DO NOTHING;
 
 -- Nucleus_Objects.CERTIFICATION_BREAKDOWNSTRUCTURE = 12; CertificationBreakdownStructure.Security; module 112
 INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
-    (1201, 'CAN_ADD', 12, 1, 112, 'MODULE', 'CertificationBreakdownStructure.Security.CREATE'),
-    (1202, 'CAN_DELETE', 12, 2, 112, 'MODULE', 'CertificationBreakdownStructure.Security.DELETE'),
-    (1203, 'CAN_EDIT', 12, 3, 112, 'MODULE', 'CertificationBreakdownStructure.Security.EDIT'),
-    (1204, 'CAN_PRINT', 12, 4, 112, 'MODULE', 'CertificationBreakdownStructure.Security.PRINT')
+    (1200, 'CAN_ADD', 12, 0, 112, 'MODULE', 'CertificationBreakdownStructure.Security.CREATE'),
+    (1201, 'CAN_EDIT', 12, 1, 112, 'MODULE', 'CertificationBreakdownStructure.Security.EDIT'),
+    (1207, 'CAN_DELETE', 12, 7, 112, 'MODULE', 'CertificationBreakdownStructure.Security.DELETE'),
+    (1231, 'CAN_PRINT', 12, 31, 112, 'MODULE', 'CertificationBreakdownStructure.Security.PRINT')
 ON CONFLICT (FIELD_ID) DO NOTHING;
 
 -- Nucleus_Objects.DASHBOARD = 13; DashBoard.Security; module 113
 INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
     (1301, 'CAN_EDIT', 13, 1, 113, 'MODULE', 'DashBoard.Security.EDIT'),
-    (1302, 'CAN_VIEW', 13, 2, 113, 'MODULE', 'DashBoard.Security.VIEW')
+    (1347, 'CAN_VIEW', 13, 47, 113, 'MODULE', 'DashBoard.Security.VIEW')
 ON CONFLICT (FIELD_ID) DO NOTHING;
 
 -- Nucleus_Objects.PRODUCT_STRUCTURE = 14; ProductStructure.Security; module 114
 INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
-    (1401, 'CAN_APP_REJ_CN_REQUEST_BOM', 14, 1, 114, 'MODULE', 'ProductStructure.Security.APPROVECNREQUESTBOM'),
-    (1402, 'CAN_APP_REJ_CR_REQUEST_BOM', 14, 2, 114, 'MODULE', 'ProductStructure.Security.APPROVECRREQUESTBOM'),
-    (1403, 'CAN_START_WORKFLOW', 14, 3, 114, 'MODULE', 'ProductStructure.Security.ASSIGN_WORKFLOW'),
-    (1404, 'CAN_BYPASS', 14, 4, 114, 'MODULE', 'ProductStructure.Security.BYPASSWORKFLOW'),
-    (1405, 'CAN_COMPLETE', 14, 5, 114, 'MODULE', 'ProductStructure.Security.COMPLETE'),
-    (1406, 'CAN_ADD', 14, 6, 114, 'MODULE', 'ProductStructure.Security.CREATE'),
+    (1400, 'CAN_ADD', 14, 0, 114, 'MODULE', 'ProductStructure.Security.CREATE'),
+    (1401, 'CAN_EDIT', 14, 1, 114, 'MODULE', 'ProductStructure.Security.EDIT'),
     (1407, 'CAN_DELETE', 14, 7, 114, 'MODULE', 'ProductStructure.Security.DELETE'),
-    (1408, 'CAN_EDIT', 14, 8, 114, 'MODULE', 'ProductStructure.Security.EDIT'),
-    (1409, 'CAN_FAST_TRACK_REVISE_BOM', 14, 9, 114, 'MODULE', 'ProductStructure.Security.FAST_TRACK'),
-    (1410, 'CAN_MANAGE_SECURITY', 14, 10, 114, 'MODULE', 'ProductStructure.Security.MANAGE_SECURITY'),
-    (1411, 'CAN_REASSIGN_RESOURCES', 14, 11, 114, 'MODULE', 'ProductStructure.Security.REASSIGNRESOURCE'),
-    (1412, 'CAN_REDIRECT', 14, 12, 114, 'MODULE', 'ProductStructure.Security.REDIRECT'),
     (1413, 'CAN_RELEASE', 14, 13, 114, 'MODULE', 'ProductStructure.Security.RELEASE'),
-    (1414, 'CAN_REVISE', 14, 14, 114, 'MODULE', 'ProductStructure.Security.REVISE'),
-    (1415, 'CAN_VIEW', 14, 15, 114, 'MODULE', 'ProductStructure.Security.VIEW')
+    (1417, 'CAN_BYPASS', 14, 17, 114, 'MODULE', 'ProductStructure.Security.BYPASSWORKFLOW'),
+    (1418, 'CAN_REDIRECT', 14, 18, 114, 'MODULE', 'ProductStructure.Security.REDIRECT'),
+    (1427, 'CAN_REASSIGN_RESOURCES', 14, 27, 114, 'MODULE', 'ProductStructure.Security.REASSIGNRESOURCE'),
+    (1433, 'CAN_REVISE', 14, 33, 114, 'MODULE', 'ProductStructure.Security.REVISE'),
+    (1442, 'CAN_APP_REJ_CR_REQUEST_BOM', 14, 42, 114, 'MODULE', 'ProductStructure.Security.APPROVECRREQUESTBOM'),
+    (1443, 'CAN_APP_REJ_CN_REQUEST_BOM', 14, 43, 114, 'MODULE', 'ProductStructure.Security.APPROVECNREQUESTBOM'),
+    (1447, 'CAN_VIEW', 14, 47, 114, 'MODULE', 'ProductStructure.Security.VIEW'),
+    (1448, 'CAN_COMPLETE', 14, 48, 114, 'MODULE', 'ProductStructure.Security.COMPLETE'),
+    (1449, 'CAN_FAST_TRACK_REVISE_BOM', 14, 49, 114, 'MODULE', 'ProductStructure.Security.FAST_TRACK'),
+    (1472, 'CAN_MANAGE_SECURITY', 14, 72, 114, 'MODULE', 'ProductStructure.Security.MANAGE_SECURITY'),
+    (1475, 'CAN_START_WORKFLOW', 14, 75, 114, 'MODULE', 'ProductStructure.Security.ASSIGN_WORKFLOW')
 ON CONFLICT (FIELD_ID) DO NOTHING;
 
 -- Nucleus_Objects.DOCUMENT = 15; Document.Security; module 115
 INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
-    (1501, 'CAN_ADD_ATTACHMENTS', 15, 1, 115, 'MODULE', 'Document.Security.ADDATTACHMENT'),
-    (1502, 'USER_ACCESS_COMMENT', 15, 2, 115, 'MODULE', 'Document.Security.ADD_COMMENTS'),
-    (1503, 'USER_ACCESS_SPECTER', 15, 3, 115, 'MODULE', 'Document.Security.ADD_SPECTER'),
-    (1504, 'USER_ACCESS_SQUADCHECK', 15, 4, 115, 'MODULE', 'Document.Security.ADD_SQUADCHECK_COMMENTS'),
-    (1505, 'CAN_APPROVE_PRINT_REQUEST', 15, 5, 115, 'MODULE', 'Document.Security.ALLOWPRINTREQUEST'),
-    (1506, 'CAN_APPROVE_SCAN_REQUEST', 15, 6, 115, 'MODULE', 'Document.Security.ALLOWSCANREQUEST'),
-    (1507, 'CAN_APP_REJ_CR_REQUEST', 15, 7, 115, 'MODULE', 'Document.Security.APPROVECRREQUEST'),
-    (1508, 'CAN_START_WORKFLOW', 15, 8, 115, 'MODULE', 'Document.Security.ASSIGN_WORKFLOW'),
-    (1509, 'CAN_BYPASS', 15, 9, 115, 'MODULE', 'Document.Security.BYPASSWORKFLOW'),
-    (1510, 'CAN_CANCEL_OTHERS_CHECKOUT', 15, 10, 115, 'MODULE', 'Document.Security.CANCELOTHERSCHECKOUT'),
-    (1511, 'CAN_PRINT', 15, 11, 115, 'MODULE', 'Document.Security.CANSTAMP'),
-    (1512, 'CAN_EDIT', 15, 12, 115, 'MODULE', 'Document.Security.CHECK_OUT'),
-    (1513, 'CAN_CONVERTTO_PDF', 15, 13, 115, 'MODULE', 'Document.Security.CONVERT'),
-    (1514, 'CAN_COPY', 15, 14, 115, 'MODULE', 'Document.Security.COPY'),
-    (1515, 'CAN_ADD', 15, 15, 115, 'MODULE', 'Document.Security.CREATE'),
-    (1516, 'CAN_DELETE', 15, 16, 115, 'MODULE', 'Document.Security.DELETE'),
-    (1517, 'CAN_EDIT', 15, 17, 115, 'MODULE', 'Document.Security.EDIT'),
-    (1518, 'CAN_HANDLE_PR', 15, 18, 115, 'MODULE', 'Document.Security.HANDLEPRINTREQUEST'),
-    (1519, 'CAN_HANDLE_SR', 15, 19, 115, 'MODULE', 'Document.Security.HANDLESCANREQUEST'),
-    (1520, 'CAN_HANDLE_OBSELETE', 15, 20, 115, 'MODULE', 'Document.Security.HANDLE_OBSOLETE'),
-    (1521, 'CAN_MANAGE_SECURITY', 15, 21, 115, 'MODULE', 'Document.Security.MANAGE_SECURITY'),
-    (1522, 'CAN_OBSOLETE', 15, 22, 115, 'MODULE', 'Document.Security.OBSOLETE'),
-    (1523, 'CAN_HANDLE_OLD_REV', 15, 23, 115, 'MODULE', 'Document.Security.OLDREVISIONS'),
-    (1524, 'CAN_PRINT', 15, 24, 115, 'MODULE', 'Document.Security.PRINT'),
-    (1525, 'CAN_RAISE_CHANGE', 15, 25, 115, 'MODULE', 'Document.Security.RAISECRREQUEST'),
-    (1526, 'CAN_REASSIGN_RESOURCES', 15, 26, 115, 'MODULE', 'Document.Security.REASSIGNRESOURCE'),
-    (1527, 'CAN_REDIRECT', 15, 27, 115, 'MODULE', 'Document.Security.REDIRECT'),
-    (1528, 'CAN_RELEASE', 15, 28, 115, 'MODULE', 'Document.Security.RELEASE'),
-    (1529, 'CAN_REVOKE', 15, 29, 115, 'MODULE', 'Document.Security.REVOKE'),
-    (1530, 'CAN_SEND_PRINT_REQUEST', 15, 30, 115, 'MODULE', 'Document.Security.SENDPRINTREQUEST'),
-    (1531, 'CAN_SEND_SCAN_REQUEST', 15, 31, 115, 'MODULE', 'Document.Security.SENDSCANREQUEST'),
-    (1532, 'CAN_UPDATE_APP_STAT_CODE', 15, 32, 115, 'MODULE', 'Document.Security.UPDATE_APPROVALSTATUSCODE'),
-    (1533, 'CAN_VIEW', 15, 33, 115, 'MODULE', 'Document.Security.VIEW'),
-    (1534, 'CAN_VIEW_SPECTOR', 15, 34, 115, 'MODULE', 'Document.Security.VIEW_SPECTER')
+    (1500, 'CAN_ADD', 15, 0, 115, 'MODULE', 'Document.Security.CREATE'),
+    (1501, 'CAN_EDIT', 15, 1, 115, 'MODULE', 'Document.Security.EDIT'),
+    (1505, 'CAN_CANCEL_OTHERS_CHECKOUT', 15, 5, 115, 'MODULE', 'Document.Security.CANCELOTHERSCHECKOUT'),
+    (1506, 'CAN_COPY', 15, 6, 115, 'MODULE', 'Document.Security.COPY'),
+    (1507, 'CAN_DELETE', 15, 7, 115, 'MODULE', 'Document.Security.DELETE'),
+    (1511, 'CAN_VIEW_SPECTOR', 15, 11, 115, 'MODULE', 'Document.Security.VIEW_SPECTER'),
+    (1512, 'CAN_HANDLE_OLD_REV', 15, 12, 115, 'MODULE', 'Document.Security.OLDREVISIONS'),
+    (1513, 'CAN_RELEASE', 15, 13, 115, 'MODULE', 'Document.Security.RELEASE'),
+    (1514, 'CAN_RAISE_CHANGE', 15, 14, 115, 'MODULE', 'Document.Security.RAISECRREQUEST'),
+    (1516, 'CAN_APP_REJ_CR_REQUEST', 15, 16, 115, 'MODULE', 'Document.Security.APPROVECRREQUEST'),
+    (1517, 'CAN_BYPASS', 15, 17, 115, 'MODULE', 'Document.Security.BYPASSWORKFLOW'),
+    (1518, 'CAN_REDIRECT', 15, 18, 115, 'MODULE', 'Document.Security.REDIRECT'),
+    (1519, 'CAN_SEND_SCAN_REQUEST', 15, 19, 115, 'MODULE', 'Document.Security.SENDSCANREQUEST'),
+    (1520, 'CAN_APPROVE_SCAN_REQUEST', 15, 20, 115, 'MODULE', 'Document.Security.ALLOWSCANREQUEST'),
+    (1521, 'CAN_SEND_PRINT_REQUEST', 15, 21, 115, 'MODULE', 'Document.Security.SENDPRINTREQUEST'),
+    (1522, 'CAN_APPROVE_PRINT_REQUEST', 15, 22, 115, 'MODULE', 'Document.Security.ALLOWPRINTREQUEST'),
+    (1523, 'CAN_HANDLE_PR', 15, 23, 115, 'MODULE', 'Document.Security.HANDLEPRINTREQUEST'),
+    (1524, 'CAN_HANDLE_SR', 15, 24, 115, 'MODULE', 'Document.Security.HANDLESCANREQUEST'),
+    (1525, 'CAN_ADD_ATTACHMENTS', 15, 25, 115, 'MODULE', 'Document.Security.ADDATTACHMENT'),
+    (1526, 'CAN_UPDATE_APP_STAT_CODE', 15, 26, 115, 'MODULE', 'Document.Security.UPDATE_APPROVALSTATUSCODE'),
+    (1527, 'CAN_REASSIGN_RESOURCES', 15, 27, 115, 'MODULE', 'Document.Security.REASSIGNRESOURCE'),
+    (1528, 'CAN_CONVERTTO_PDF', 15, 28, 115, 'MODULE', 'Document.Security.CONVERT2PDF'),
+    (1529, 'CAN_OBSOLETE', 15, 29, 115, 'MODULE', 'Document.Security.OBSOLETE'),
+    (1530, 'CAN_REVOKE', 15, 30, 115, 'MODULE', 'Document.Security.REVOKE'),
+    (1531, 'CAN_PRINT', 15, 31, 115, 'MODULE', 'Document.Security.PRINT'),
+    (1547, 'CAN_VIEW', 15, 47, 115, 'MODULE', 'Document.Security.VIEW'),
+    (1555, 'USER_ACCESS_SQUADCHECK', 15, 55, 115, 'MODULE', 'Document.Security.ADD_SQUADCHECK_COMMENTS'),
+    (1556, 'USER_ACCESS_COMMENT', 15, 56, 115, 'MODULE', 'Document.Security.ADD_COMMENTS'),
+    (1557, 'USER_ACCESS_SPECTER', 15, 57, 115, 'MODULE', 'Document.Security.ADD_SPECTER'),
+    (1559, 'CAN_EDIT', 15, 59, 115, 'MODULE', 'Document.Security.CHECK_OUT'),
+    (1570, 'CAN_HANDLE_OBSELETE', 15, 70, 115, 'MODULE', 'Document.Security.HANDLE_OBSOLETE'),
+    (1572, 'CAN_MANAGE_SECURITY', 15, 72, 115, 'MODULE', 'Document.Security.MANAGE_SECURITY'),
+    (1575, 'CAN_START_WORKFLOW', 15, 75, 115, 'MODULE', 'Document.Security.ASSIGN_WORKFLOW'),
+    (1577, 'CAN_PRINT', 15, 77, 115, 'MODULE', 'Document.Security.CANSTAMP')
 ON CONFLICT (FIELD_ID) DO NOTHING;
 
 -- Nucleus_Objects.TASK = 16; Task.Security; module 116
 INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
-    (1601, 'CAN_ADD_ATTACHMENTS', 16, 1, 116, 'MODULE', 'Task.Security.ADD_RELATEDFILES'),
-    (1602, 'CAN_COPY', 16, 2, 116, 'MODULE', 'Task.Security.COPY'),
-    (1603, 'CAN_ADD', 16, 3, 116, 'MODULE', 'Task.Security.CREATE'),
-    (1604, 'CAN_DELETE', 16, 4, 116, 'MODULE', 'Task.Security.DELETE'),
-    (1605, 'CAN_EDIT', 16, 5, 116, 'MODULE', 'Task.Security.EDIT'),
-    (1606, 'CAN_MANAGE_SECURITY', 16, 6, 116, 'MODULE', 'Task.Security.MANAGE_SECURITY'),
-    (1607, 'CAN_RAISE_CHANGE', 16, 7, 116, 'MODULE', 'Task.Security.RAISECRREQUEST'),
-    (1608, 'CAN_REASSIGN_RESOURCES', 16, 8, 116, 'MODULE', 'Task.Security.REASSIGNRESOURCE'),
-    (1609, 'CAN_REPLACE', 16, 9, 116, 'MODULE', 'Task.Security.REPLACE_REMOVE_RELATEDFILES'),
-    (1610, 'CAN_VIEW', 16, 10, 116, 'MODULE', 'Task.Security.VIEW'),
-    (1611, 'CAN_VIEW', 16, 11, 116, 'MODULE', 'Task.Security.VIEW_RELATEDFILES')
+    (1600, 'CAN_ADD', 16, 0, 116, 'MODULE', 'Task.Security.CREATE'),
+    (1601, 'CAN_EDIT', 16, 1, 116, 'MODULE', 'Task.Security.EDIT'),
+    (1606, 'CAN_COPY', 16, 6, 116, 'MODULE', 'Task.Security.COPY'),
+    (1607, 'CAN_DELETE', 16, 7, 116, 'MODULE', 'Task.Security.DELETE'),
+    (1614, 'CAN_RAISE_CHANGE', 16, 14, 116, 'MODULE', 'Task.Security.RAISECRREQUEST'),
+    (1627, 'CAN_REASSIGN_RESOURCES', 16, 27, 116, 'MODULE', 'Task.Security.REASSIGNRESOURCE'),
+    (1647, 'CAN_VIEW', 16, 47, 116, 'MODULE', 'Task.Security.VIEW'),
+    (1672, 'CAN_MANAGE_SECURITY', 16, 72, 116, 'MODULE', 'Task.Security.MANAGE_SECURITY'),
+    (1682, 'CAN_ADD_ATTACHMENTS', 16, 82, 116, 'MODULE', 'Task.Security.ADD_RELATEDFILES'),
+    (1683, 'CAN_VIEW', 16, 83, 116, 'MODULE', 'Task.Security.VIEW_RELATEDFILES'),
+    (1684, 'CAN_REPLACE', 16, 84, 116, 'MODULE', 'Task.Security.REPLACE_REMOVE_RELATEDFILES')
 ON CONFLICT (FIELD_ID) DO NOTHING;
 
 -- Nucleus_Objects.PART = 17; Part.Security; module 117
 INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
-    (1701, 'CAN_APPROVE', 17, 1, 117, 'MODULE', 'Part.Security.APPROVE'),
-    (1702, 'CAN_APP_REJ_CN_REQUEST_BOM', 17, 2, 117, 'MODULE', 'Part.Security.APPROVECNREQUESTBOM'),
-    (1703, 'CAN_APP_REJ_CR_REQUEST_PART', 17, 3, 117, 'MODULE', 'Part.Security.APPROVECRREQUEST'),
-    (1704, 'CAN_APP_REJ_CR_REQUEST_BOM', 17, 4, 117, 'MODULE', 'Part.Security.APPROVECRREQUESTBOM'),
-    (1705, 'CAN_START_WORKFLOW', 17, 5, 117, 'MODULE', 'Part.Security.ASSIGN_WORKFLOW'),
-    (1706, 'CAN_BYPASS', 17, 6, 117, 'MODULE', 'Part.Security.BYPASSWORKFLOW'),
-    (1707, 'CAN_COMPLETE_BOM', 17, 7, 117, 'MODULE', 'Part.Security.COMPLETEBOM'),
-    (1708, 'CAN_ADD', 17, 8, 117, 'MODULE', 'Part.Security.CREATE'),
-    (1709, 'CAN_ADD_BOM', 17, 9, 117, 'MODULE', 'Part.Security.CREATEBOM'),
-    (1710, 'CAN_DELETE', 17, 10, 117, 'MODULE', 'Part.Security.DELETE'),
-    (1711, 'CAN_EDIT', 17, 11, 117, 'MODULE', 'Part.Security.EDIT'),
-    (1712, 'CAN_EDIT_BOM', 17, 12, 117, 'MODULE', 'Part.Security.EDITBOM'),
-    (1713, 'CAN_FAST_TRACK_REVISE_PART', 17, 13, 117, 'MODULE', 'Part.Security.FAST_TRACK'),
-    (1714, 'CAN_FAST_TRACK_REVISE_BOM', 17, 14, 117, 'MODULE', 'Part.Security.FAST_TRACK_BOM'),
-    (1715, 'CAN_MANAGE_SECURITY', 17, 15, 117, 'MODULE', 'Part.Security.MANAGE_SECURITY'),
-    (1716, 'CAN_OBSOLETE', 17, 16, 117, 'MODULE', 'Part.Security.OBSOLETE'),
-    (1717, 'CAN_REASSIGN_RESOURCES', 17, 17, 117, 'MODULE', 'Part.Security.REASSIGNRESOURCE'),
-    (1718, 'CAN_REJECT', 17, 18, 117, 'MODULE', 'Part.Security.REJECT'),
-    (1719, 'CAN_RELEASE', 17, 19, 117, 'MODULE', 'Part.Security.RELEASE'),
-    (1720, 'CAN_RELEASE_BOM', 17, 20, 117, 'MODULE', 'Part.Security.RELEASEBOM'),
-    (1721, 'CAN_REMOVE_BOM', 17, 21, 117, 'MODULE', 'Part.Security.REMOVEBOM'),
-    (1722, 'CAN_REVISE', 17, 22, 117, 'MODULE', 'Part.Security.REVISE'),
-    (1723, 'CAN_REVISE_BOM', 17, 23, 117, 'MODULE', 'Part.Security.REVISEBOM'),
-    (1724, 'CAN_REVOKE', 17, 24, 117, 'MODULE', 'Part.Security.REVOKE'),
-    (1725, 'CAN_VIEW_BOM', 17, 25, 117, 'MODULE', 'Part.Security.VIEWBOM'),
-    (1726, 'CAN_VIEW_OLD_REVISIONS', 17, 26, 117, 'MODULE', 'Part.Security.VIEWOLDREVS')
+    (1700, 'CAN_ADD', 17, 0, 117, 'MODULE', 'Part.Security.CREATE'),
+    (1701, 'CAN_EDIT', 17, 1, 117, 'MODULE', 'Part.Security.EDIT'),
+    (1707, 'CAN_DELETE', 17, 7, 117, 'MODULE', 'Part.Security.DELETE'),
+    (1713, 'CAN_RELEASE', 17, 13, 117, 'MODULE', 'Part.Security.RELEASE'),
+    (1715, 'CAN_APPROVE', 17, 15, 117, 'MODULE', 'Part.Security.APPROVE'),
+    (1717, 'CAN_BYPASS', 17, 17, 117, 'MODULE', 'Part.Security.BYPASSWORKFLOW'),
+    (1727, 'CAN_REASSIGN_RESOURCES', 17, 27, 117, 'MODULE', 'Part.Security.REASSIGNRESOURCE'),
+    (1729, 'CAN_OBSOLETE', 17, 29, 117, 'MODULE', 'Part.Security.OBSOLETE'),
+    (1730, 'CAN_REVOKE', 17, 30, 117, 'MODULE', 'Part.Security.REVOKE'),
+    (1732, 'CAN_REJECT', 17, 32, 117, 'MODULE', 'Part.Security.REJECT'),
+    (1733, 'CAN_REVISE', 17, 33, 117, 'MODULE', 'Part.Security.REVISE'),
+    (1734, 'CAN_ADD_BOM', 17, 34, 117, 'MODULE', 'Part.Security.CREATEBOM'),
+    (1735, 'CAN_EDIT_BOM', 17, 35, 117, 'MODULE', 'Part.Security.EDITBOM'),
+    (1736, 'CAN_VIEW_BOM', 17, 36, 117, 'MODULE', 'Part.Security.VIEWBOM'),
+    (1737, 'CAN_COMPLETE_BOM', 17, 37, 117, 'MODULE', 'Part.Security.COMPLETEBOM'),
+    (1738, 'CAN_RELEASE_BOM', 17, 38, 117, 'MODULE', 'Part.Security.RELEASEBOM'),
+    (1739, 'CAN_REMOVE_BOM', 17, 39, 117, 'MODULE', 'Part.Security.REMOVEBOM'),
+    (1740, 'CAN_REVISE_BOM', 17, 40, 117, 'MODULE', 'Part.Security.REVISEBOM'),
+    (1741, 'CAN_FAST_TRACK_REVISE_BOM', 17, 41, 117, 'MODULE', 'Part.Security.FAST_TRACK_BOM'),
+    (1742, 'CAN_APP_REJ_CR_REQUEST_BOM', 17, 42, 117, 'MODULE', 'Part.Security.APPROVECRREQUESTBOM'),
+    (1743, 'CAN_APP_REJ_CN_REQUEST_BOM', 17, 43, 117, 'MODULE', 'Part.Security.APPROVECNREQUESTBOM'),
+    (1744, 'CAN_FAST_TRACK_REVISE_PART', 17, 44, 117, 'MODULE', 'Part.Security.FAST_TRACK'),
+    (1745, 'CAN_APP_REJ_CR_REQUEST_PART', 17, 45, 117, 'MODULE', 'Part.Security.APPROVECRREQUEST'),
+    (1771, 'CAN_VIEW_OLD_REVISIONS', 17, 71, 117, 'MODULE', 'Part.Security.VIEWOLDREVS'),
+    (1772, 'CAN_MANAGE_SECURITY', 17, 72, 117, 'MODULE', 'Part.Security.MANAGE_SECURITY'),
+    (1775, 'CAN_START_WORKFLOW', 17, 75, 117, 'MODULE', 'Part.Security.ASSIGN_WORKFLOW')
 ON CONFLICT (FIELD_ID) DO NOTHING;
 
 -- Nucleus_Objects.FACTORYORDER = 18; FactoryOrder.Security; module 26
 INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
-    (1801, 'CAN_COMPLETE', 18, 1, 26, 'MODULE', 'FactoryOrder.Security.COMPLETE'),
-    (1802, 'CAN_ADD', 18, 2, 26, 'MODULE', 'FactoryOrder.Security.CREATE'),
-    (1803, 'CAN_DELETE', 18, 3, 26, 'MODULE', 'FactoryOrder.Security.DELETE'),
-    (1804, 'CAN_EDIT', 18, 4, 26, 'MODULE', 'FactoryOrder.Security.EDIT')
+    (1800, 'CAN_ADD', 18, 0, 26, 'MODULE', 'FactoryOrder.Security.CREATE'),
+    (1801, 'CAN_EDIT', 18, 1, 26, 'MODULE', 'FactoryOrder.Security.EDIT'),
+    (1807, 'CAN_DELETE', 18, 7, 26, 'MODULE', 'FactoryOrder.Security.DELETE'),
+    (1848, 'CAN_COMPLETE', 18, 48, 26, 'MODULE', 'FactoryOrder.Security.COMPLETE')
 ON CONFLICT (FIELD_ID) DO NOTHING;
 
 -- Nucleus_Objects.PERSONAL = 19; PersonalFolder.Security; module 27
 INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
-    (1901, 'CAN_ADD', 19, 1, 27, 'MODULE', 'PersonalFolder.Security.CREATE'),
-    (1902, 'CAN_PUBLISH', 19, 2, 27, 'MODULE', 'PersonalFolder.Security.PUBLISH')
+    (1900, 'CAN_ADD', 19, 0, 27, 'MODULE', 'PersonalFolder.Security.CREATE'),
+    (1981, 'CAN_PUBLISH', 19, 81, 27, 'MODULE', 'PersonalFolder.Security.PUBLISH')
 ON CONFLICT (FIELD_ID) DO NOTHING;
 
 -- Nucleus_Objects.SUBMITTAL = 20; Submittal.Security; module 39
 INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
-    (2001, 'CAN_COMPLETE', 20, 1, 39, 'MODULE', 'Submittal.Security.COMPLETE'),
-    (2002, 'CAN_ADD', 20, 2, 39, 'MODULE', 'Submittal.Security.CREATE'),
-    (2003, 'CAN_DELETE', 20, 3, 39, 'MODULE', 'Submittal.Security.DELETE'),
-    (2004, 'CAN_EDIT', 20, 4, 39, 'MODULE', 'Submittal.Security.EDIT'),
-    (2005, 'CAN_SUBMIT', 20, 5, 39, 'MODULE', 'Submittal.Security.SUBMIT'),
-    (2006, 'CAN_VIEW', 20, 6, 39, 'MODULE', 'Submittal.Security.VIEW')
+    (2000, 'CAN_ADD', 20, 0, 39, 'MODULE', 'Submittal.Security.CREATE'),
+    (2001, 'CAN_EDIT', 20, 1, 39, 'MODULE', 'Submittal.Security.EDIT'),
+    (2007, 'CAN_DELETE', 20, 7, 39, 'MODULE', 'Submittal.Security.DELETE'),
+    (2047, 'CAN_VIEW', 20, 47, 39, 'MODULE', 'Submittal.Security.VIEW'),
+    (2048, 'CAN_COMPLETE', 20, 48, 39, 'MODULE', 'Submittal.Security.COMPLETE'),
+    (2079, 'CAN_SUBMIT', 20, 79, 39, 'MODULE', 'Submittal.Security.SUBMIT')
 ON CONFLICT (FIELD_ID) DO NOTHING;
