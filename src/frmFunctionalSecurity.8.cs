@@ -10,7 +10,6 @@ namespace WSecurity
     using DevExpress.XtraTreeList.Nodes;
     using DevExpress.XtraTreeList.StyleFormatConditions;
     using Nucleus_GateWay;
-    using Services;
     using Shared;
     using System;
     using System.Data;
@@ -107,9 +106,9 @@ namespace WSecurity
                     }
                     else if (this.oDs_User_Security.Tables[0].Rows.Count.Equals(0))
                     {
-                        // An empty result set hands off to CheckUnspecufiedGroup, and the
+                        // An empty result set hands off to CheckUnspecifiedUser, and the
                         // remaining modules of the chain are not queried.
-                        this.CheckUnspecufiedGroup();
+                        this.CheckUnspecifiedUser();
                     }
                     else
                     {
@@ -170,7 +169,7 @@ namespace WSecurity
                         }
                         else if (this.oDs_User_Security.Tables[0].Rows.Count.Equals(0))
                         {
-                            this.CheckUnspecufiedGroup();
+                            this.CheckUnspecifiedUser();
                         }
                         else
                         {
@@ -216,7 +215,7 @@ namespace WSecurity
                             }
                             else if (this.oDs_User_Security.Tables[0].Rows.Count.Equals(0))
                             {
-                                this.CheckUnspecufiedGroup();
+                                this.CheckUnspecifiedUser();
                             }
                             else
                             {
@@ -266,7 +265,7 @@ namespace WSecurity
                                 }
                                 else if (this.oDs_User_Security.Tables[0].Rows.Count.Equals(0))
                                 {
-                                    this.CheckUnspecufiedGroup();
+                                    this.CheckUnspecifiedUser();
                                 }
                                 else
                                 {
