@@ -327,7 +327,7 @@ def selection():
     ph = H - 60 - 46 - 26  # tab page height
     r.ctl('chkGroupSelect', 'Select All', (6, 6), (120, 20))
     r.ctl('grdGroups', None, (0, 30), (W - 8, ph - 34))
-    r.col('gcChk', '', 0, 30)
+    r.col('gcChk', ' ', 0, 30)  # check-box column: blank header
     r.col('gcGroupCode', 'Group Code', 1, 200)
     r.col('gcGroupDesc', 'Group Description', 2, 500)
     r.ctl('rpiSelect', None)
@@ -337,7 +337,7 @@ def selection():
     r.ctl('btnFilter', 'Filter', (350, 5), (75, 23))
     r.ctl('chkUserSelect', 'Select All', (6, 36), (120, 20))
     r.ctl('grdUsers', None, (0, 60), (W - 8, ph - 64))
-    r.col('gridColumn1', '', 0, 30)
+    r.col('gridColumn1', ' ', 0, 30)
     r.col('gridColumn2', 'Login Name', 1, 200)
     r.col('gridColumn3', 'User Name', 2, 500)
     r.ctl('repositoryItemCheckEdit2', None)
