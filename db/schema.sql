@@ -2085,3 +2085,371 @@ INSERT INTO SYS_CONFIG (ALLOW_LOGIN_WITH_EMAIL, ALLOW_LOGIN_WITH_MOBILE_NO) VALU
 -- The login of App.config's LoginName ("admin"), so that the program starts as a security
 -- administrator on a fresh database.
 INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME, USERDISABLED, SEC_ADMIN) VALUES ('admin', 'Administrator', 0, 1);
+
+-- db/security_service.sql: additions of the security service (Nucleus_GateWay.cSecurity, issue 6).
+-- To be appended to db/schema.sql at merge (after the rights tables SEC_MODULE_USER(_GRP) and
+-- SEC_MASTER_USER(_GRP)). Generated once from a short spec; edit the rows, not the code, to renumber.
+--
+-- SEC_SECURITY_FIELD numbers each right column. Two kinds of rows:
+--  * number rows (OBJECT_TYPE IS NULL, FIELD_ID 1..99): the SECURITY_ID that
+--    cSecurity.GetSecurityAccessFieldID(module, moduleId, column) hands to the screens and that
+--    cSecurity.ManageSecurity turns back into the column it writes. MODULE_ID NULL = the number
+--    holds for every module; a row with a MODULE_ID numbers the column for that module only and
+--    wins over the NULL row. RIGHTS_AREA 'ANY': the same number serves SEC_MODULE_USER(_GRP) and
+--    SEC_MASTER_USER(_GRP) (ManageSecurity checks the column exists in the table it writes).
+--  * check rows (OBJECT_TYPE NOT NULL, FIELD_ID = OBJECT_TYPE * 100 + SECURITY_TYPE): the right
+--    that cSecurity.CheckSecurity reads for INPUT_MAIN(OBJECT_TYPE, SECURITY_TYPE).
+--    OBJECT_TYPE = (int)Shared.NucleusEnumerators.Nucleus_Objects.<member> (1..19 in the row
+--    order of CSecurity.CSecurityMsg.SecurityModuleRightsMsg; SUBMITTAL = 20),
+--    SECURITY_TYPE = (int)Shared.NucleusEnumerators.<Object>.Security.<member>, which is the
+--    number of the CSecurity.SecurityAccess member it stands for (CREATE = 0, EDIT = 1 ...;
+--    DESCRIPTION names the member). RIGHTS_AREA
+--    'MODULE': the rows of SEC_MODULE_USER / SEC_MODULE_USER_GRP with MODULE_ID = this row's
+--    MODULE_ID decide (the MODULE_ID frmFunctionalSecurity stores for that function; 101..117 =
+--    100 + object type where the function tree has no row for the object). 'MASTER': the rows
+--    of SEC_MASTER_USER / SEC_MASTER_USER_GRP with MASTER_ITEM_ID = INPUT_MAIN.OBJECT_ID decide.
+CREATE TABLE IF NOT EXISTS SEC_SECURITY_FIELD (
+    FIELD_ID      integer      NOT NULL PRIMARY KEY,
+    COLUMN_NAME   varchar(128) NOT NULL,
+    OBJECT_TYPE   integer      NULL,
+    SECURITY_TYPE integer      NULL,
+    MODULE_ID     integer      NULL,
+    RIGHTS_AREA   varchar(10)  NOT NULL DEFAULT 'ANY' CHECK (RIGHTS_AREA IN ('ANY', 'MODULE', 'MASTER')),
+    DESCRIPTION   varchar(255) NULL,
+    CONSTRAINT UQ_SEC_SECURITY_FIELD_CHECK UNIQUE (OBJECT_TYPE, SECURITY_TYPE)
+);
+
+-- Number rows: SECURITY_ID of each right column (GetSecurityAccessFieldID / ManageSecurity).
+INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
+    (1, 'CAN_ADD', NULL, NULL, NULL, 'ANY', NULL),
+    (2, 'CAN_EDIT', NULL, NULL, NULL, 'ANY', NULL),
+    (3, 'CAN_DELETE', NULL, NULL, NULL, 'ANY', NULL),
+    (4, 'CAN_VIEW', NULL, NULL, NULL, 'ANY', NULL),
+    (5, 'CAN_COMPLETE', NULL, NULL, NULL, 'ANY', NULL),
+    (6, 'CAN_PUBLISH', NULL, NULL, NULL, 'ANY', NULL),
+    (7, 'CAN_SUBMIT', NULL, NULL, NULL, 'ANY', NULL),
+    (8, 'CAN_BYPASS', NULL, NULL, NULL, 'ANY', NULL),
+    (9, 'CAN_REGRET', NULL, NULL, NULL, 'ANY', NULL),
+    (10, 'CAN_REDIRECT', NULL, NULL, NULL, 'ANY', NULL),
+    (11, 'CAN_START_WORKFLOW', NULL, NULL, NULL, 'ANY', NULL),
+    (12, 'CAN_FLUSH_WORKFLOW', NULL, NULL, NULL, 'ANY', NULL),
+    (13, 'CAN_MANAGE_TASKCODE', NULL, NULL, NULL, 'ANY', NULL),
+    (14, 'CAN_REASSIGN_RESOURCES', NULL, NULL, NULL, 'ANY', NULL),
+    (15, 'CAN_REASSIGN_ADD', NULL, NULL, NULL, 'ANY', NULL),
+    (16, 'CAN_REASSIGN_REMOVE', NULL, NULL, NULL, 'ANY', NULL),
+    (17, 'CAN_REASSIGN_SELF', NULL, NULL, NULL, 'ANY', NULL),
+    (18, 'CAN_ADMIN_TIME_LOGS', NULL, NULL, NULL, 'ANY', NULL),
+    (19, 'CAN_ADMIN_SESSION', NULL, NULL, NULL, 'ANY', NULL),
+    (20, 'CAN_TRANSMIT_OLD_REVISION', NULL, NULL, NULL, 'ANY', NULL),
+    (21, 'CAN_OBSOLETE', NULL, NULL, NULL, 'ANY', NULL),
+    (22, 'CAN_REVISE', NULL, NULL, NULL, 'ANY', NULL),
+    (23, 'CAN_RELEASE', NULL, NULL, NULL, 'ANY', NULL),
+    (24, 'CAN_PRINT', NULL, NULL, NULL, 'ANY', NULL),
+    (25, 'CAN_MODERATOR', NULL, NULL, NULL, 'ANY', NULL),
+    (26, 'CAN_FAST_TRACK_REVISE', NULL, NULL, NULL, 'ANY', NULL),
+    (27, 'CAN_APP_REJ_CN_REQUEST', NULL, NULL, NULL, 'ANY', NULL),
+    (28, 'CAN_APP_REJ_CR_REQUEST', NULL, NULL, NULL, 'ANY', NULL),
+    (29, 'CAN_REPLACE', NULL, NULL, NULL, 'ANY', NULL),
+    (30, 'CAN_ADD_TO_WRENCH', NULL, NULL, NULL, 'ANY', NULL),
+    (31, 'CAN_SHARE', NULL, NULL, NULL, 'ANY', NULL),
+    (32, 'CAN_EDIT_CST_BUDGET', NULL, NULL, NULL, 'ANY', NULL),
+    (33, 'CAN_EDIT_CST_CMTMNT', NULL, NULL, NULL, 'ANY', NULL),
+    (34, 'CAN_EDIT_CST_CR', NULL, NULL, NULL, 'ANY', NULL),
+    (35, 'CAN_EDIT_CST_CHG_ORD', NULL, NULL, NULL, 'ANY', NULL),
+    (36, 'CAN_APPR_REJ_CST_CHG_ORD', NULL, NULL, NULL, 'ANY', NULL),
+    (37, 'CAN_ADD_ATTACHMENTS', NULL, NULL, NULL, 'ANY', NULL),
+    (38, 'CAN_ADD_BOM', NULL, NULL, NULL, 'ANY', NULL),
+    (39, 'CAN_APPROVE', NULL, NULL, NULL, 'ANY', NULL),
+    (40, 'CAN_APPROVE_CHANGE', NULL, NULL, NULL, 'ANY', NULL),
+    (41, 'CAN_APPROVE_PRINT_REQUEST', NULL, NULL, NULL, 'ANY', NULL),
+    (42, 'CAN_APPROVE_SCAN_REQUEST', NULL, NULL, NULL, 'ANY', NULL),
+    (43, 'CAN_APP_REJ_CN_REQUEST_BOM', NULL, NULL, NULL, 'ANY', NULL),
+    (44, 'CAN_APP_REJ_CN_REQUEST_PART', NULL, NULL, NULL, 'ANY', NULL),
+    (45, 'CAN_APP_REJ_CR_REQUEST_BOM', NULL, NULL, NULL, 'ANY', NULL),
+    (46, 'CAN_APP_REJ_CR_REQUEST_PART', NULL, NULL, NULL, 'ANY', NULL),
+    (47, 'CAN_CANCEL_OTHERS_CHECKOUT', NULL, NULL, NULL, 'ANY', NULL),
+    (48, 'CAN_COMPLETE_BOM', NULL, NULL, NULL, 'ANY', NULL),
+    (49, 'CAN_CONVERTTO_PDF', NULL, NULL, NULL, 'ANY', NULL),
+    (50, 'CAN_COPY', NULL, NULL, NULL, 'ANY', NULL),
+    (51, 'CAN_COPY_TRANSREL_WFCOMP', NULL, NULL, NULL, 'ANY', NULL),
+    (52, 'CAN_COPY_WIP', NULL, NULL, NULL, 'ANY', NULL),
+    (53, 'CAN_CREATE_FROM', NULL, NULL, NULL, 'ANY', NULL),
+    (54, 'CAN_CREATE_SPECIAL', NULL, NULL, NULL, 'ANY', NULL),
+    (55, 'CAN_EDIT_BOM', NULL, NULL, NULL, 'ANY', NULL),
+    (56, 'CAN_EDIT_TRANSMITTAL_RELEASED', NULL, NULL, NULL, 'ANY', NULL),
+    (57, 'CAN_EDIT_WORKFLOW_COMPLETED', NULL, NULL, NULL, 'ANY', NULL),
+    (58, 'CAN_EDIT_WORK_IN_PROGRESS', NULL, NULL, NULL, 'ANY', NULL),
+    (59, 'CAN_FAST_TRACK_REVISE_BOM', NULL, NULL, NULL, 'ANY', NULL),
+    (60, 'CAN_FAST_TRACK_REVISE_PART', NULL, NULL, NULL, 'ANY', NULL),
+    (61, 'CAN_HANDLE_OBSELETE', NULL, NULL, NULL, 'ANY', NULL),
+    (62, 'CAN_HANDLE_OLD_REV', NULL, NULL, NULL, 'ANY', NULL),
+    (63, 'CAN_HANDLE_PR', NULL, NULL, NULL, 'ANY', NULL),
+    (64, 'CAN_HANDLE_SR', NULL, NULL, NULL, 'ANY', NULL),
+    (65, 'CAN_MANAGE_SECURITY', NULL, NULL, NULL, 'ANY', NULL),
+    (66, 'CAN_PRINT_TRANSREL_WFCOMP', NULL, NULL, NULL, 'ANY', NULL),
+    (67, 'CAN_PRINT_WIP', NULL, NULL, NULL, 'ANY', NULL),
+    (68, 'CAN_RAISE_CHANGE', NULL, NULL, NULL, 'ANY', NULL),
+    (69, 'CAN_REJECT', NULL, NULL, NULL, 'ANY', NULL),
+    (70, 'CAN_RELEASE_BOM', NULL, NULL, NULL, 'ANY', NULL),
+    (71, 'CAN_REMOVE_BOM', NULL, NULL, NULL, 'ANY', NULL),
+    (72, 'CAN_REVISE_BOM', NULL, NULL, NULL, 'ANY', NULL),
+    (73, 'CAN_REVOKE', NULL, NULL, NULL, 'ANY', NULL),
+    (74, 'CAN_SEND_PRINT_REQUEST', NULL, NULL, NULL, 'ANY', NULL),
+    (75, 'CAN_SEND_SCAN_REQUEST', NULL, NULL, NULL, 'ANY', NULL),
+    (76, 'CAN_UPDATE_APP_STAT_CODE', NULL, NULL, NULL, 'ANY', NULL),
+    (77, 'CAN_VIEW_BOM', NULL, NULL, NULL, 'ANY', NULL),
+    (78, 'CAN_VIEW_OLD_REVISIONS', NULL, NULL, NULL, 'ANY', NULL),
+    (79, 'CAN_VIEW_SPECTOR', NULL, NULL, NULL, 'ANY', NULL),
+    (80, 'CAN_VIEW_TRANSMITTAL_RELEASED', NULL, NULL, NULL, 'ANY', NULL),
+    (81, 'CAN_VIEW_WORKFLOW_COMPLETED', NULL, NULL, NULL, 'ANY', NULL),
+    (82, 'CAN_VIEW_WORK_IN_PROGRESS', NULL, NULL, NULL, 'ANY', NULL),
+    (83, 'USER_ACCESS_COMMENT', NULL, NULL, NULL, 'ANY', NULL),
+    (84, 'USER_ACCESS_MARKUP', NULL, NULL, NULL, 'ANY', NULL),
+    (85, 'USER_ACCESS_SPECTER', NULL, NULL, NULL, 'ANY', NULL),
+    (86, 'USER_ACCESS_SQUADCHECK', NULL, NULL, NULL, 'ANY', NULL),
+    (87, 'USR_ACCESS', NULL, NULL, NULL, 'ANY', NULL),
+    (88, 'CAN_ADD_ATTACHMENTS_OR_COMMENTS', NULL, NULL, NULL, 'ANY', NULL),
+    (89, 'CAN_COPY_TO', NULL, NULL, NULL, 'ANY', NULL),
+    (90, 'CAN_VIEW_WIP', NULL, NULL, NULL, 'ANY', NULL)
+ON CONFLICT (FIELD_ID) DO NOTHING;
+
+-- Check rows: (object type, <Object>.Security value) -> right column and module (CheckSecurity).
+-- Nucleus_Objects.PROJECT = 1; Project.Security; module 101
+INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
+    (100, 'CAN_ADD', 1, 0, 101, 'MODULE', 'Project.Security.CREATE'),
+    (101, 'CAN_EDIT', 1, 1, 101, 'MODULE', 'Project.Security.EDIT'),
+    (107, 'CAN_DELETE', 1, 7, 101, 'MODULE', 'Project.Security.DELETE'),
+    (115, 'CAN_APPROVE', 1, 15, 101, 'MODULE', 'Project.Security.APPROVE'),
+    (147, 'CAN_VIEW', 1, 47, 101, 'MODULE', 'Project.Security.VIEW'),
+    (172, 'CAN_MANAGE_SECURITY', 1, 72, 101, 'MODULE', 'Project.Security.MANAGE_SECURITY')
+ON CONFLICT (FIELD_ID) DO NOTHING;
+
+-- Nucleus_Objects.WBS = 2; WorkbreakdownStructure.Security; module 6
+INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
+    (200, 'CAN_ADD', 2, 0, 6, 'MODULE', 'WorkbreakdownStructure.Security.CREATE'),
+    (201, 'CAN_EDIT', 2, 1, 6, 'MODULE', 'WorkbreakdownStructure.Security.EDIT'),
+    (207, 'CAN_DELETE', 2, 7, 6, 'MODULE', 'WorkbreakdownStructure.Security.DELETE'),
+    (215, 'CAN_COMPLETE', 2, 15, 6, 'MODULE', 'WorkbreakdownStructure.Security.APPROVE'),
+    (218, 'CAN_REDIRECT', 2, 18, 6, 'MODULE', 'WorkbreakdownStructure.Security.REDIRECT')
+ON CONFLICT (FIELD_ID) DO NOTHING;
+
+-- Nucleus_Objects.TRANSMITTAL = 3; Transmittal.Security; module 13
+INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
+    (300, 'CAN_ADD', 3, 0, 13, 'MODULE', 'Transmittal.Security.CREATE'),
+    (301, 'CAN_EDIT', 3, 1, 13, 'MODULE', 'Transmittal.Security.EDIT'),
+    (307, 'CAN_DELETE', 3, 7, 13, 'MODULE', 'Transmittal.Security.DELETE'),
+    (348, 'CAN_COMPLETE', 3, 48, 13, 'MODULE', 'Transmittal.Security.COMPLETE')
+ON CONFLICT (FIELD_ID) DO NOTHING;
+
+-- Nucleus_Objects.MINUTES_OF_MEET = 4; MinutesOfMeeting.Security; module 9
+INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
+    (400, 'CAN_ADD', 4, 0, 9, 'MODULE', 'MinutesOfMeeting.Security.CREATE'),
+    (401, 'CAN_EDIT', 4, 1, 9, 'MODULE', 'MinutesOfMeeting.Security.EDIT'),
+    (407, 'CAN_DELETE', 4, 7, 9, 'MODULE', 'MinutesOfMeeting.Security.DELETE'),
+    (415, 'CAN_COMPLETE', 4, 15, 9, 'MODULE', 'MinutesOfMeeting.Security.APPROVE')
+ON CONFLICT (FIELD_ID) DO NOTHING;
+
+-- Nucleus_Objects.CR = 5; ChangeRequest.Security; module 3
+INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
+    (500, 'CAN_ADD', 5, 0, 3, 'MODULE', 'ChangeRequest.Security.CREATE'),
+    (501, 'CAN_EDIT', 5, 1, 3, 'MODULE', 'ChangeRequest.Security.EDIT'),
+    (507, 'CAN_DELETE', 5, 7, 3, 'MODULE', 'ChangeRequest.Security.DELETE'),
+    (515, 'CAN_COMPLETE', 5, 15, 3, 'MODULE', 'ChangeRequest.Security.APPROVE'),
+    (517, 'CAN_BYPASS', 5, 17, 3, 'MODULE', 'ChangeRequest.Security.BYPASSWORKFLOW'),
+    (518, 'CAN_REDIRECT', 5, 18, 3, 'MODULE', 'ChangeRequest.Security.REDIRECT'),
+    (527, 'CAN_REASSIGN_RESOURCES', 5, 27, 3, 'MODULE', 'ChangeRequest.Security.REASSIGNRESOURCE')
+ON CONFLICT (FIELD_ID) DO NOTHING;
+
+-- Nucleus_Objects.CN = 6; ChangeNote.Security; module 4
+INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
+    (600, 'CAN_ADD', 6, 0, 4, 'MODULE', 'ChangeNote.Security.CREATE'),
+    (601, 'CAN_EDIT', 6, 1, 4, 'MODULE', 'ChangeNote.Security.EDIT'),
+    (607, 'CAN_DELETE', 6, 7, 4, 'MODULE', 'ChangeNote.Security.DELETE'),
+    (615, 'CAN_COMPLETE', 6, 15, 4, 'MODULE', 'ChangeNote.Security.APPROVE'),
+    (617, 'CAN_BYPASS', 6, 17, 4, 'MODULE', 'ChangeNote.Security.BYPASSWORKFLOW'),
+    (618, 'CAN_REDIRECT', 6, 18, 4, 'MODULE', 'ChangeNote.Security.REDIRECT'),
+    (627, 'CAN_REASSIGN_RESOURCES', 6, 27, 4, 'MODULE', 'ChangeNote.Security.REASSIGNRESOURCE')
+ON CONFLICT (FIELD_ID) DO NOTHING;
+
+-- Nucleus_Objects.WORKFLOW = 7; WorkFlow.Security; module 12
+INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
+    (700, 'CAN_ADD', 7, 0, 12, 'MODULE', 'WorkFlow.Security.CREATE'),
+    (701, 'CAN_EDIT', 7, 1, 12, 'MODULE', 'WorkFlow.Security.EDIT'),
+    (707, 'CAN_DELETE', 7, 7, 12, 'MODULE', 'WorkFlow.Security.DELETE'),
+    (715, 'CAN_COMPLETE', 7, 15, 12, 'MODULE', 'WorkFlow.Security.APPROVE'),
+    (717, 'CAN_BYPASS', 7, 17, 12, 'MODULE', 'WorkFlow.Security.BYPASSWORKFLOW'),
+    (727, 'CAN_REASSIGN_RESOURCES', 7, 27, 12, 'MODULE', 'WorkFlow.Security.REASSIGNRESOURCE'),
+    (754, 'CAN_REGRET', 7, 54, 12, 'MODULE', 'WorkFlow.Security.REGRET')
+ON CONFLICT (FIELD_ID) DO NOTHING;
+
+-- Nucleus_Objects.TIMESHEET = 8; TimeSheet.Security; module 14
+INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
+    (800, 'CAN_ADD', 8, 0, 14, 'MODULE', 'TimeSheet.Security.CREATE'),
+    (807, 'CAN_DELETE', 8, 7, 14, 'MODULE', 'TimeSheet.Security.DELETE'),
+    (815, 'CAN_COMPLETE', 8, 15, 14, 'MODULE', 'TimeSheet.Security.APPROVE'),
+    (863, 'CAN_MANAGE_TASKCODE', 8, 63, 14, 'MODULE', 'TimeSheet.Security.MANAGETASKCODE'),
+    (878, 'CAN_ADMIN_TIME_LOGS', 8, 78, 14, 'MODULE', 'TimeSheet.Security.ADMINTIMELOG')
+ON CONFLICT (FIELD_ID) DO NOTHING;
+
+-- Nucleus_Objects.REPORTS = 9; Reports.Security; module 16
+INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
+    (900, 'CAN_ADD', 9, 0, 16, 'MODULE', 'Reports.Security.CREATE'),
+    (901, 'CAN_EDIT', 9, 1, 16, 'MODULE', 'Reports.Security.EDIT'),
+    (907, 'CAN_DELETE', 9, 7, 16, 'MODULE', 'Reports.Security.DELETE'),
+    (947, 'CAN_VIEW', 9, 47, 16, 'MODULE', 'Reports.Security.VIEW')
+ON CONFLICT (FIELD_ID) DO NOTHING;
+
+-- Nucleus_Objects.MASTERS = 10; Masters.Security; master item = OBJECT_ID
+INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
+    (1000, 'CAN_ADD', 10, 0, NULL, 'MASTER', 'Masters.Security.CREATE'),
+    (1001, 'CAN_EDIT', 10, 1, NULL, 'MASTER', 'Masters.Security.EDIT'),
+    (1007, 'CAN_DELETE', 10, 7, NULL, 'MASTER', 'Masters.Security.DELETE'),
+    (1047, 'CAN_VIEW', 10, 47, NULL, 'MASTER', 'Masters.Security.VIEW')
+ON CONFLICT (FIELD_ID) DO NOTHING;
+
+-- Nucleus_Objects.IDEATION = 11; Ideation.Security; module 111
+INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
+    (1100, 'CAN_ADD', 11, 0, 111, 'MODULE', 'Ideation.Security.CREATE'),
+    (1107, 'CAN_DELETE', 11, 7, 111, 'MODULE', 'Ideation.Security.DELETE'),
+    (1153, 'CAN_MODERATOR', 11, 53, 111, 'MODULE', 'Ideation.Security.MODERATION')
+ON CONFLICT (FIELD_ID) DO NOTHING;
+
+-- Nucleus_Objects.CERTIFICATION_BREAKDOWNSTRUCTURE = 12; CertificationBreakdownStructure.Security; module 112
+INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
+    (1200, 'CAN_ADD', 12, 0, 112, 'MODULE', 'CertificationBreakdownStructure.Security.CREATE'),
+    (1201, 'CAN_EDIT', 12, 1, 112, 'MODULE', 'CertificationBreakdownStructure.Security.EDIT'),
+    (1207, 'CAN_DELETE', 12, 7, 112, 'MODULE', 'CertificationBreakdownStructure.Security.DELETE'),
+    (1231, 'CAN_PRINT', 12, 31, 112, 'MODULE', 'CertificationBreakdownStructure.Security.PRINT')
+ON CONFLICT (FIELD_ID) DO NOTHING;
+
+-- Nucleus_Objects.DASHBOARD = 13; DashBoard.Security; module 113
+INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
+    (1301, 'CAN_EDIT', 13, 1, 113, 'MODULE', 'DashBoard.Security.EDIT'),
+    (1347, 'CAN_VIEW', 13, 47, 113, 'MODULE', 'DashBoard.Security.VIEW')
+ON CONFLICT (FIELD_ID) DO NOTHING;
+
+-- Nucleus_Objects.PRODUCT_STRUCTURE = 14; ProductStructure.Security; module 114
+INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
+    (1400, 'CAN_ADD', 14, 0, 114, 'MODULE', 'ProductStructure.Security.CREATE'),
+    (1401, 'CAN_EDIT', 14, 1, 114, 'MODULE', 'ProductStructure.Security.EDIT'),
+    (1407, 'CAN_DELETE', 14, 7, 114, 'MODULE', 'ProductStructure.Security.DELETE'),
+    (1413, 'CAN_RELEASE', 14, 13, 114, 'MODULE', 'ProductStructure.Security.RELEASE'),
+    (1417, 'CAN_BYPASS', 14, 17, 114, 'MODULE', 'ProductStructure.Security.BYPASSWORKFLOW'),
+    (1418, 'CAN_REDIRECT', 14, 18, 114, 'MODULE', 'ProductStructure.Security.REDIRECT'),
+    (1427, 'CAN_REASSIGN_RESOURCES', 14, 27, 114, 'MODULE', 'ProductStructure.Security.REASSIGNRESOURCE'),
+    (1433, 'CAN_REVISE', 14, 33, 114, 'MODULE', 'ProductStructure.Security.REVISE'),
+    (1442, 'CAN_APP_REJ_CR_REQUEST_BOM', 14, 42, 114, 'MODULE', 'ProductStructure.Security.APPROVECRREQUESTBOM'),
+    (1443, 'CAN_APP_REJ_CN_REQUEST_BOM', 14, 43, 114, 'MODULE', 'ProductStructure.Security.APPROVECNREQUESTBOM'),
+    (1447, 'CAN_VIEW', 14, 47, 114, 'MODULE', 'ProductStructure.Security.VIEW'),
+    (1448, 'CAN_COMPLETE', 14, 48, 114, 'MODULE', 'ProductStructure.Security.COMPLETE'),
+    (1449, 'CAN_FAST_TRACK_REVISE_BOM', 14, 49, 114, 'MODULE', 'ProductStructure.Security.FAST_TRACK'),
+    (1472, 'CAN_MANAGE_SECURITY', 14, 72, 114, 'MODULE', 'ProductStructure.Security.MANAGE_SECURITY'),
+    (1475, 'CAN_START_WORKFLOW', 14, 75, 114, 'MODULE', 'ProductStructure.Security.ASSIGN_WORKFLOW')
+ON CONFLICT (FIELD_ID) DO NOTHING;
+
+-- Nucleus_Objects.DOCUMENT = 15; Document.Security; module 115
+INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
+    (1500, 'CAN_ADD', 15, 0, 115, 'MODULE', 'Document.Security.CREATE'),
+    (1501, 'CAN_EDIT', 15, 1, 115, 'MODULE', 'Document.Security.EDIT'),
+    (1505, 'CAN_CANCEL_OTHERS_CHECKOUT', 15, 5, 115, 'MODULE', 'Document.Security.CANCELOTHERSCHECKOUT'),
+    (1506, 'CAN_COPY', 15, 6, 115, 'MODULE', 'Document.Security.COPY'),
+    (1507, 'CAN_DELETE', 15, 7, 115, 'MODULE', 'Document.Security.DELETE'),
+    (1511, 'CAN_VIEW_SPECTOR', 15, 11, 115, 'MODULE', 'Document.Security.VIEW_SPECTER'),
+    (1512, 'CAN_HANDLE_OLD_REV', 15, 12, 115, 'MODULE', 'Document.Security.OLDREVISIONS'),
+    (1513, 'CAN_RELEASE', 15, 13, 115, 'MODULE', 'Document.Security.RELEASE'),
+    (1514, 'CAN_RAISE_CHANGE', 15, 14, 115, 'MODULE', 'Document.Security.RAISECRREQUEST'),
+    (1516, 'CAN_APP_REJ_CR_REQUEST', 15, 16, 115, 'MODULE', 'Document.Security.APPROVECRREQUEST'),
+    (1517, 'CAN_BYPASS', 15, 17, 115, 'MODULE', 'Document.Security.BYPASSWORKFLOW'),
+    (1518, 'CAN_REDIRECT', 15, 18, 115, 'MODULE', 'Document.Security.REDIRECT'),
+    (1519, 'CAN_SEND_SCAN_REQUEST', 15, 19, 115, 'MODULE', 'Document.Security.SENDSCANREQUEST'),
+    (1520, 'CAN_APPROVE_SCAN_REQUEST', 15, 20, 115, 'MODULE', 'Document.Security.ALLOWSCANREQUEST'),
+    (1521, 'CAN_SEND_PRINT_REQUEST', 15, 21, 115, 'MODULE', 'Document.Security.SENDPRINTREQUEST'),
+    (1522, 'CAN_APPROVE_PRINT_REQUEST', 15, 22, 115, 'MODULE', 'Document.Security.ALLOWPRINTREQUEST'),
+    (1523, 'CAN_HANDLE_PR', 15, 23, 115, 'MODULE', 'Document.Security.HANDLEPRINTREQUEST'),
+    (1524, 'CAN_HANDLE_SR', 15, 24, 115, 'MODULE', 'Document.Security.HANDLESCANREQUEST'),
+    (1525, 'CAN_ADD_ATTACHMENTS', 15, 25, 115, 'MODULE', 'Document.Security.ADDATTACHMENT'),
+    (1526, 'CAN_UPDATE_APP_STAT_CODE', 15, 26, 115, 'MODULE', 'Document.Security.UPDATE_APPROVALSTATUSCODE'),
+    (1527, 'CAN_REASSIGN_RESOURCES', 15, 27, 115, 'MODULE', 'Document.Security.REASSIGNRESOURCE'),
+    (1528, 'CAN_CONVERTTO_PDF', 15, 28, 115, 'MODULE', 'Document.Security.CONVERT2PDF'),
+    (1529, 'CAN_OBSOLETE', 15, 29, 115, 'MODULE', 'Document.Security.OBSOLETE'),
+    (1530, 'CAN_REVOKE', 15, 30, 115, 'MODULE', 'Document.Security.REVOKE'),
+    (1531, 'CAN_PRINT', 15, 31, 115, 'MODULE', 'Document.Security.PRINT'),
+    (1547, 'CAN_VIEW', 15, 47, 115, 'MODULE', 'Document.Security.VIEW'),
+    (1555, 'USER_ACCESS_SQUADCHECK', 15, 55, 115, 'MODULE', 'Document.Security.ADD_SQUADCHECK_COMMENTS'),
+    (1556, 'USER_ACCESS_COMMENT', 15, 56, 115, 'MODULE', 'Document.Security.ADD_COMMENTS'),
+    (1557, 'USER_ACCESS_SPECTER', 15, 57, 115, 'MODULE', 'Document.Security.ADD_SPECTER'),
+    (1559, 'CAN_EDIT', 15, 59, 115, 'MODULE', 'Document.Security.CHECK_OUT'),
+    (1570, 'CAN_HANDLE_OBSELETE', 15, 70, 115, 'MODULE', 'Document.Security.HANDLE_OBSOLETE'),
+    (1572, 'CAN_MANAGE_SECURITY', 15, 72, 115, 'MODULE', 'Document.Security.MANAGE_SECURITY'),
+    (1575, 'CAN_START_WORKFLOW', 15, 75, 115, 'MODULE', 'Document.Security.ASSIGN_WORKFLOW'),
+    (1577, 'CAN_PRINT', 15, 77, 115, 'MODULE', 'Document.Security.CANSTAMP')
+ON CONFLICT (FIELD_ID) DO NOTHING;
+
+-- Nucleus_Objects.TASK = 16; Task.Security; module 116
+INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
+    (1600, 'CAN_ADD', 16, 0, 116, 'MODULE', 'Task.Security.CREATE'),
+    (1601, 'CAN_EDIT', 16, 1, 116, 'MODULE', 'Task.Security.EDIT'),
+    (1606, 'CAN_COPY', 16, 6, 116, 'MODULE', 'Task.Security.COPY'),
+    (1607, 'CAN_DELETE', 16, 7, 116, 'MODULE', 'Task.Security.DELETE'),
+    (1614, 'CAN_RAISE_CHANGE', 16, 14, 116, 'MODULE', 'Task.Security.RAISECRREQUEST'),
+    (1627, 'CAN_REASSIGN_RESOURCES', 16, 27, 116, 'MODULE', 'Task.Security.REASSIGNRESOURCE'),
+    (1647, 'CAN_VIEW', 16, 47, 116, 'MODULE', 'Task.Security.VIEW'),
+    (1672, 'CAN_MANAGE_SECURITY', 16, 72, 116, 'MODULE', 'Task.Security.MANAGE_SECURITY'),
+    (1682, 'CAN_ADD_ATTACHMENTS', 16, 82, 116, 'MODULE', 'Task.Security.ADD_RELATEDFILES'),
+    (1683, 'CAN_VIEW', 16, 83, 116, 'MODULE', 'Task.Security.VIEW_RELATEDFILES'),
+    (1684, 'CAN_REPLACE', 16, 84, 116, 'MODULE', 'Task.Security.REPLACE_REMOVE_RELATEDFILES')
+ON CONFLICT (FIELD_ID) DO NOTHING;
+
+-- Nucleus_Objects.PART = 17; Part.Security; module 117
+INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
+    (1700, 'CAN_ADD', 17, 0, 117, 'MODULE', 'Part.Security.CREATE'),
+    (1701, 'CAN_EDIT', 17, 1, 117, 'MODULE', 'Part.Security.EDIT'),
+    (1707, 'CAN_DELETE', 17, 7, 117, 'MODULE', 'Part.Security.DELETE'),
+    (1713, 'CAN_RELEASE', 17, 13, 117, 'MODULE', 'Part.Security.RELEASE'),
+    (1715, 'CAN_APPROVE', 17, 15, 117, 'MODULE', 'Part.Security.APPROVE'),
+    (1717, 'CAN_BYPASS', 17, 17, 117, 'MODULE', 'Part.Security.BYPASSWORKFLOW'),
+    (1727, 'CAN_REASSIGN_RESOURCES', 17, 27, 117, 'MODULE', 'Part.Security.REASSIGNRESOURCE'),
+    (1729, 'CAN_OBSOLETE', 17, 29, 117, 'MODULE', 'Part.Security.OBSOLETE'),
+    (1730, 'CAN_REVOKE', 17, 30, 117, 'MODULE', 'Part.Security.REVOKE'),
+    (1732, 'CAN_REJECT', 17, 32, 117, 'MODULE', 'Part.Security.REJECT'),
+    (1733, 'CAN_REVISE', 17, 33, 117, 'MODULE', 'Part.Security.REVISE'),
+    (1734, 'CAN_ADD_BOM', 17, 34, 117, 'MODULE', 'Part.Security.CREATEBOM'),
+    (1735, 'CAN_EDIT_BOM', 17, 35, 117, 'MODULE', 'Part.Security.EDITBOM'),
+    (1736, 'CAN_VIEW_BOM', 17, 36, 117, 'MODULE', 'Part.Security.VIEWBOM'),
+    (1737, 'CAN_COMPLETE_BOM', 17, 37, 117, 'MODULE', 'Part.Security.COMPLETEBOM'),
+    (1738, 'CAN_RELEASE_BOM', 17, 38, 117, 'MODULE', 'Part.Security.RELEASEBOM'),
+    (1739, 'CAN_REMOVE_BOM', 17, 39, 117, 'MODULE', 'Part.Security.REMOVEBOM'),
+    (1740, 'CAN_REVISE_BOM', 17, 40, 117, 'MODULE', 'Part.Security.REVISEBOM'),
+    (1741, 'CAN_FAST_TRACK_REVISE_BOM', 17, 41, 117, 'MODULE', 'Part.Security.FAST_TRACK_BOM'),
+    (1742, 'CAN_APP_REJ_CR_REQUEST_BOM', 17, 42, 117, 'MODULE', 'Part.Security.APPROVECRREQUESTBOM'),
+    (1743, 'CAN_APP_REJ_CN_REQUEST_BOM', 17, 43, 117, 'MODULE', 'Part.Security.APPROVECNREQUESTBOM'),
+    (1744, 'CAN_FAST_TRACK_REVISE_PART', 17, 44, 117, 'MODULE', 'Part.Security.FAST_TRACK'),
+    (1745, 'CAN_APP_REJ_CR_REQUEST_PART', 17, 45, 117, 'MODULE', 'Part.Security.APPROVECRREQUEST'),
+    (1771, 'CAN_VIEW_OLD_REVISIONS', 17, 71, 117, 'MODULE', 'Part.Security.VIEWOLDREVS'),
+    (1772, 'CAN_MANAGE_SECURITY', 17, 72, 117, 'MODULE', 'Part.Security.MANAGE_SECURITY'),
+    (1775, 'CAN_START_WORKFLOW', 17, 75, 117, 'MODULE', 'Part.Security.ASSIGN_WORKFLOW')
+ON CONFLICT (FIELD_ID) DO NOTHING;
+
+-- Nucleus_Objects.FACTORYORDER = 18; FactoryOrder.Security; module 26
+INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
+    (1800, 'CAN_ADD', 18, 0, 26, 'MODULE', 'FactoryOrder.Security.CREATE'),
+    (1801, 'CAN_EDIT', 18, 1, 26, 'MODULE', 'FactoryOrder.Security.EDIT'),
+    (1807, 'CAN_DELETE', 18, 7, 26, 'MODULE', 'FactoryOrder.Security.DELETE'),
+    (1848, 'CAN_COMPLETE', 18, 48, 26, 'MODULE', 'FactoryOrder.Security.COMPLETE')
+ON CONFLICT (FIELD_ID) DO NOTHING;
+
+-- Nucleus_Objects.PERSONAL = 19; PersonalFolder.Security; module 27
+INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
+    (1900, 'CAN_ADD', 19, 0, 27, 'MODULE', 'PersonalFolder.Security.CREATE'),
+    (1981, 'CAN_PUBLISH', 19, 81, 27, 'MODULE', 'PersonalFolder.Security.PUBLISH')
+ON CONFLICT (FIELD_ID) DO NOTHING;
+
+-- Nucleus_Objects.SUBMITTAL = 20; Submittal.Security; module 39
+INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
+    (2000, 'CAN_ADD', 20, 0, 39, 'MODULE', 'Submittal.Security.CREATE'),
+    (2001, 'CAN_EDIT', 20, 1, 39, 'MODULE', 'Submittal.Security.EDIT'),
+    (2007, 'CAN_DELETE', 20, 7, 39, 'MODULE', 'Submittal.Security.DELETE'),
+    (2047, 'CAN_VIEW', 20, 47, 39, 'MODULE', 'Submittal.Security.VIEW'),
+    (2048, 'CAN_COMPLETE', 20, 48, 39, 'MODULE', 'Submittal.Security.COMPLETE'),
+    (2079, 'CAN_SUBMIT', 20, 79, 39, 'MODULE', 'Submittal.Security.SUBMIT')
+ON CONFLICT (FIELD_ID) DO NOTHING;

@@ -51,7 +51,9 @@ namespace WSecurity
                     oMaster.iParentMasterKey = saArgs.Length > 2 ? int.Parse(saArgs[2]) : 0;
                     oMaster.iLevel = 0;
                     oMaster.sMasterString = saArgs[1];
-                    oTools.GetData(oTools.Native, new string[] { "*, SELECT MASTER_KEY, PARENT_MASTER_KEY, LEVEL_NUMBER FROM MASTER_STRUCTURE" }, ref oMaster.oDsStructure, ref rsErr);
+                    DataSet oDsStructure = new DataSet();
+                    oTools.GetData(oTools.Native, new string[] { "*, SELECT MASTER_KEY, PARENT_MASTER_KEY, LEVEL_NUMBER FROM MASTER_STRUCTURE" }, ref oDsStructure, ref rsErr);
+                    oMaster.oDsStructure = oDsStructure;
                     return oMaster;
                 case "report":
                     if (saArgs.Length < 3) break;
