@@ -2732,12 +2732,13 @@ RetEx:oTools.Msg();
 			checkUnSpecifiedGroup();
 		}
 
-		private void btnselectall_Click(object sender, System.EventArgs e)
+		// "Unspecify All" on the user tab, as btnunSpecified on the group tab.
+		private void btnunSP_Click(object sender, System.EventArgs e)
 		{   
 			CheckUnspecifiedUser();
 		}
 
-		private void btnunSP_Click(object sender, System.EventArgs e)
+		private void btnselectall_Click(object sender, System.EventArgs e)
 		{   
 			// Every user box is cleared first and then set to Checked.
 			checkUser();
