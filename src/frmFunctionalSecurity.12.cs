@@ -63,8 +63,8 @@ namespace WSecurity
                 // Tab index picks the mode: 0 assigns rights to user groups, 1 to single users.
                 if (tcFunctionalSecurity.SelectedIndex == 0)//Based on groups
                 {
-                    // Nothing is built unless at least one group and one function are selected,
-                    // and then the dataset stays empty.
+                    // Nothing is built unless at least one group and one function are selected;
+                    // otherwise the dataset stays empty and M_2710 asks for a group.
                     if (xtlUserGroups.Selection.Count > 0 && xtlListOfFunctions.Selection.Count > 0)
                     {
                         // Only the first selected function is used, so every selected group gets
@@ -606,6 +606,7 @@ namespace WSecurity
                             }
                         }
                     }
+                    else MessageBox.Show(WMsg.MsgManager.GetMessage("M_2710"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else if (tcFunctionalSecurity.SelectedIndex == 1)
                 {
@@ -1075,11 +1076,12 @@ namespace WSecurity
                             }
                         }
                     }
+                    else MessageBox.Show(WMsg.MsgManager.GetMessage("M_2712"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
 
                  // Nothing is sent unless tables 0 and 3 of the schema both have rows. With no
-                 // applicable right, or with nothing selected, no call is made and no message is
-                 // shown.
+                 // applicable right no call is made and no message is shown; with nothing selected
+                 // the message above says so.
                  if (dsSec != null)
                 {
                     // Tables are checked by position, so this depends on the table order returned
@@ -1125,7 +1127,7 @@ namespace WSecurity
         #region to Save And Unspecify for User Level
         /// <summary>
         /// User-tab save button. It only calls CheckExistUser when both a user and a function are
-        /// selected, and otherwise does nothing.
+        /// selected, and otherwise asks for a user.
         /// </summary>
         private void btnsaveUsr_Click(object sender, EventArgs e)
         {
@@ -1137,6 +1139,7 @@ namespace WSecurity
                 {
                     CheckExistUser();
                 }
+                else MessageBox.Show(WMsg.MsgManager.GetMessage("M_2712"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (Exception ex)
             {

@@ -198,12 +198,13 @@ namespace WSecurity
 
                 try
                 {
-                    if (this.xtlListOfFunctions.Nodes.Count > 0)
+                    if (this.xtlFunction.Nodes.Count > 0)
                     {
-                        // Here the module is read from xtlListOfFunctions. The same
+                        // Here the module is read from this tab's xtlFunction, whose user boxes
+                        // the SystemSetup rule in chkUCreate_CheckStateChanged acts on. The same
                         // FUNC_ID-to-module table is used as in xtlListOfFunctions_AfterFocusNode,
                         // so the two switches must be kept in step.
-                        int iFunctionId = Convert.ToInt16(xtlListOfFunctions.Selection[0]["FUNC_ID"].ToString().Trim());
+                        int iFunctionId = Convert.ToInt16(xtlFunction.Selection[0]["FUNC_ID"].ToString().Trim());
                         switch (iFunctionId)
                         {
                             case 3:

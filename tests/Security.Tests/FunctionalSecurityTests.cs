@@ -1,0 +1,197 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraTreeList;
+using WSecurity;
+using Xunit;
+using static Security.Tests.TestSupport;
+
+namespace Security.Tests
+{
+    /// <summary>
+    /// Issue 7: frmFunctionalSecurity's two jobs as the program starts them, driven through the
+    /// form's own trees, boxes and buttons: group rights (tab 0) and user rights (tab 1) are shown,
+    /// changed, saved and read back; several selected show Indeterminate and save as unspecified
+    /// (2); a save with nothing selected asks for a selection and writes nothing.
+    /// </summary>
+    public class FunctionalSecurityTests : IDisposable
+    {
+        private const int GROUP_A = 30711, GROUP_B = 30712;
+        private const string USER_1 = "fs_test_u1", USER_2 = "fs_test_u2", USER_3 = "fs_test_u3";
+        private const string WBS = "6", TIMESHEET = "14";
+
+        /// <summary>Two groups, three users: USER_1 and USER_2 in GROUP_A.</summary>
+        public FunctionalSecurityTests()
+        {
+            Dispose();
+            Exec("INSERT INTO USER_GROUP_MSTR (GROUP_CODE, GROUP_DESC) VALUES (@p0, 'Func test A'), (@p1, 'Func test B')", GROUP_A, GROUP_B);
+            Exec("INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME, USERDISABLED) VALUES (@p0, 'Func One', 0), (@p1, 'Func Two', 0), (@p2, 'Other Three', 0)", USER_1, USER_2, USER_3);
+            Exec("INSERT INTO USERS_IN_GROUP (GROUP_CODE, LOGIN_NAME) VALUES (@p0, @p1), (@p0, @p2)", GROUP_A, USER_1, USER_2);
+        }
+
+        /// <summary>Removes the rows the tests made.</summary>
+        public void Dispose()
+        {
+            Exec("DELETE FROM SEC_MODULE_USER_GRP WHERE USER_GROUP_ID IN (@p0, @p1)", GROUP_A, GROUP_B);
+            Exec("DELETE FROM SEC_MODULE_USER WHERE LOGIN_NAME IN (@p0, @p1, @p2)", USER_1, USER_2, USER_3);
+            Exec("DELETE FROM USERS_IN_GROUP WHERE GROUP_CODE IN (@p0, @p1)", GROUP_A, GROUP_B);
+            Exec("DELETE FROM USER_MSTR WHERE LOGIN_NAME IN (@p0, @p1, @p2)", USER_1, USER_2, USER_3);
+            Exec("DELETE FROM USER_GROUP_MSTR WHERE GROUP_CODE IN (@p0, @p1)", GROUP_A, GROUP_B);
+        }
+
+        #region Helpers
+        /// <summary>Opens the screen for the admin login (Load works out admin access) and runs oTest on it.</summary>
+        private static void OnScreen(Action<frmFunctionalSecurity> oTest)
+        {
+            RunUi(() =>
+            {
+                Shared.Tools oTools = NewTools("admin");
+                frmFunctionalSecurity oForm = new frmFunctionalSecurity(ref oTools);
+                Show(oForm);
+                try { oTest(oForm); }
+                finally { oForm.Close(); }
+            });
+        }
+
+        private static T F<T>(Form oForm, string sName) =>
+            (T)typeof(frmFunctionalSecurity).GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oForm);
+
+        private static CheckState Box(Form oForm, string sName) => F<CheckBox>(oForm, sName).CheckState;
+
+        private static void Set(Form oForm, string sName, CheckState eState) => F<CheckBox>(oForm, sName).CheckState = eState;
+
+        /// <summary>Focuses (and so selects) the node of the tree whose sField is oValue.</summary>
+        private static void Pick(Form oForm, string sTree, string sField, object oValue)
+        {
+            TreeList xtl = F<TreeList>(oForm, sTree);
+            xtl.FocusedNode = xtl.FindNodeByFieldValue(sField, oValue);
+        }
+
+        /// <summary>Selects all the given nodes of the tree, as a ctrl-click would.</summary>
+        private static void PickAlso(Form oForm, string sTree, string sField, params object[] oaValues)
+        {
+            TreeList xtl = F<TreeList>(oForm, sTree);
+            foreach (object oValue in oaValues) xtl.Selection.Add(xtl.FindNodeByFieldValue(sField, oValue));
+        }
+
+        private static void UserTab(Form oForm) => F<TabControl>(oForm, "tcFunctionalSecurity").SelectedIndex = 1;
+
+        private static string Rights(string sTable, string sKey, object oKey, int iModule) =>
+            (string)Scalar("SELECT CAN_ADD::text || CAN_EDIT::text || CAN_DELETE::text FROM " + sTable + " WHERE " + sKey + " = @p0 AND MODULE_ID = @p1", oKey, iModule);
+        #endregion
+
+        /// <summary>Group tab: a group with nothing stored shows unspecified; set, Save, reselect shows what was saved.</summary>
+        [Fact]
+        public void GroupRightsAreShownSavedAndReadBack()
+        {
+            OnScreen(oForm =>
+            {
+                Pick(oForm, "xtlUserGroups", "GROUP_CODE", GROUP_A);
+                Pick(oForm, "xtlListOfFunctions", "FUNC_ID", WBS);
+                Assert.Equal(CheckState.Indeterminate, Box(oForm, "chkCreate"));
+                Set(oForm, "chkCreate", CheckState.Checked);
+                Set(oForm, "chkMaintain", CheckState.Unchecked);
+                F<Button>(oForm, "btnSaveGrp").PerformClick();
+
+                Pick(oForm, "xtlUserGroups", "GROUP_CODE", GROUP_B);
+                Assert.Equal(CheckState.Indeterminate, Box(oForm, "chkCreate"));
+                Pick(oForm, "xtlUserGroups", "GROUP_CODE", GROUP_A);
+                Assert.Equal(CheckState.Checked, Box(oForm, "chkCreate"));
+                Assert.Equal(CheckState.Unchecked, Box(oForm, "chkMaintain"));
+                Assert.Empty(Messages);
+            });
+            Assert.Equal("102", Rights("SEC_MODULE_USER_GRP", "USER_GROUP_ID", GROUP_A, 6));
+        }
+
+        /// <summary>
+        /// User tab: the group filter and look-for narrow the list; Save writes through the service
+        /// and a reselect shows it; btnsaveUsr writes SEC_MODULE_USER. The group tab showing
+        /// TimeSheet must not bring its Create-Maintain rule to the user tab's WBS (JOBS §4 item 20).
+        /// </summary>
+        [Fact]
+        public void UserRightsAreFilteredShownSavedAndReadBack()
+        {
+            OnScreen(oForm =>
+            {
+                Pick(oForm, "xtlListOfFunctions", "FUNC_ID", TIMESHEET);
+                UserTab(oForm);
+                TreeList xtlUser = F<TreeList>(oForm, "xtlUser");
+                Assert.NotNull(xtlUser.FindNodeByFieldValue("LOGIN_NAME", USER_3));
+                F<ComboBox>(oForm, "cboUserGroup").SelectedValue = GROUP_A;
+                Assert.Equal(2, xtlUser.Nodes.Count);
+                F<TextBox>(oForm, "txtLookForNames").Text = "Func O";
+                Assert.Equal(1, xtlUser.Nodes.Count);
+
+                Pick(oForm, "xtlUser", "LOGIN_NAME", USER_1);
+                Pick(oForm, "xtlFunction", "FUNC_ID", WBS);
+                Assert.Equal(CheckState.Indeterminate, Box(oForm, "chkUCreate"));
+                Set(oForm, "chkUMaintain", CheckState.Unchecked);
+                Set(oForm, "chkUCreate", CheckState.Checked);
+                F<Button>(oForm, "btnSaveGrp").PerformClick();
+
+                F<TextBox>(oForm, "txtLookForNames").Text = "";
+                Pick(oForm, "xtlUser", "LOGIN_NAME", USER_2);
+                Pick(oForm, "xtlUser", "LOGIN_NAME", USER_1);
+                Assert.Equal(CheckState.Checked, Box(oForm, "chkUCreate"));
+                Assert.Equal(CheckState.Unchecked, Box(oForm, "chkUMaintain"));
+
+                Set(oForm, "chkURemove", CheckState.Checked);
+                F<Button>(oForm, "btnsaveUsr").PerformClick();
+                Assert.Empty(Messages);
+            });
+            Assert.Equal("102", Rights("SEC_MODULE_USER", "LOGIN_NAME", USER_1, 6));
+            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT CAN_DELETE FROM SEC_MODULE_USER WHERE LOGIN_NAME = @p0 AND FUNC_ID = 6 AND MODULE_ID = -1", USER_1)));
+        }
+
+        /// <summary>
+        /// Several groups or users selected show Indeterminate whatever one of them holds, and Save
+        /// cannot run until a box is set; boxes left Indeterminate are saved as unspecified (2).
+        /// </summary>
+        [Fact]
+        public void SeveralSelectedShowAndSaveUnspecified()
+        {
+            Exec("INSERT INTO SEC_MODULE_USER_GRP (USER_GROUP_ID, MODULE_ID, CAN_ADD, CAN_EDIT) VALUES (@p0, 6, 1, 1)", GROUP_A);
+            OnScreen(oForm =>
+            {
+                Pick(oForm, "xtlListOfFunctions", "FUNC_ID", WBS);
+                Pick(oForm, "xtlUserGroups", "GROUP_CODE", GROUP_A);
+                Assert.Equal(CheckState.Checked, Box(oForm, "chkMaintain"));
+                PickAlso(oForm, "xtlUserGroups", "GROUP_CODE", GROUP_B);
+                Assert.Equal(CheckState.Indeterminate, Box(oForm, "chkMaintain"));
+                Assert.False(F<Button>(oForm, "btnSaveGrp").Enabled);
+                Set(oForm, "chkRemove", CheckState.Unchecked);
+                F<Button>(oForm, "btnSaveGrp").PerformClick();
+
+                UserTab(oForm);
+                Pick(oForm, "xtlFunction", "FUNC_ID", WBS);
+                Pick(oForm, "xtlUser", "LOGIN_NAME", USER_1);
+                PickAlso(oForm, "xtlUser", "LOGIN_NAME", USER_3);
+                Assert.Equal(CheckState.Indeterminate, Box(oForm, "chkUCreate"));
+                Set(oForm, "chkUCreate", CheckState.Checked);
+                F<Button>(oForm, "btnSaveGrp").PerformClick();
+            });
+            Assert.Equal("220", Rights("SEC_MODULE_USER_GRP", "USER_GROUP_ID", GROUP_A, 6));
+            Assert.Equal("220", Rights("SEC_MODULE_USER_GRP", "USER_GROUP_ID", GROUP_B, 6));
+            Assert.Equal("122", Rights("SEC_MODULE_USER", "LOGIN_NAME", USER_1, 6));
+            Assert.Equal("122", Rights("SEC_MODULE_USER", "LOGIN_NAME", USER_3, 6));
+        }
+
+        /// <summary>With no group or no user listed (look-for matches none), each save asks for one and writes nothing.</summary>
+        [Fact]
+        public void SaveWithNothingSelectedSaysSoAndWritesNothing()
+        {
+            object oRows = Scalar("SELECT (SELECT count(*) FROM SEC_MODULE_USER_GRP) + (SELECT count(*) FROM SEC_MODULE_USER)");
+            OnScreen(oForm =>
+            {
+                F<TextBox>(oForm, "txtGroupLookFor").Text = "zzz";
+                F<Button>(oForm, "btnSaveGrp").PerformClick();
+                UserTab(oForm);
+                F<TextBox>(oForm, "txtLookForNames").Text = "zzz";
+                F<Button>(oForm, "btnSaveGrp").PerformClick();
+                F<Button>(oForm, "btnsaveUsr").PerformClick();
+            });
+            Assert.Equal(new[] { "Please select at least one user group.", "Please select at least one user.", "Please select at least one user." }, Messages);
+            Assert.Equal(oRows, Scalar("SELECT (SELECT count(*) FROM SEC_MODULE_USER_GRP) + (SELECT count(*) FROM SEC_MODULE_USER)"));
+        }
+    }
+}
