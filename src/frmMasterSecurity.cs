@@ -233,7 +233,7 @@ namespace WSecurity
             {
                 // The "<ALL>" row carries GROUP_CODE 0, so choosing it lists every user, ordered
                 // by USER_NAME.
-                if (this.cboUserGroup.SelectedIndex > 0 && this.cboUserGroup.SelectedValue.ToString().Trim() != "0")
+                if (this.cboUserGroup.SelectedIndex >= 0 && this.cboUserGroup.SelectedValue.ToString().Trim() != "0")
                 {
                     sQuery[0] = "*,SELECT DISTINCT USERS_IN_GROUP.LOGIN_NAME, USER_MSTR.USER_NAME " +
                     " FROM USER_MSTR,USERS_IN_GROUP " +
@@ -2028,7 +2028,7 @@ namespace WSecurity
                         this.chkViewUG.CheckState = CheckState.Indeterminate;
                     }
                 }
-                else if (oDsSecurity != null && oDsSecurity.Tables.Count > 0 && oDsSecurity.Tables[0].Rows.Count == 0)
+                else if (oDs_Group_Security != null && oDs_Group_Security.Tables.Count > 0 && oDs_Group_Security.Tables[0].Rows.Count == 0)
                 {
                     this.chkCreateUG.CheckState = CheckState.Indeterminate;
                     this.chkEditUG.CheckState = CheckState.Indeterminate;
@@ -2105,7 +2105,7 @@ namespace WSecurity
                         this.chkViewU.CheckState = CheckState.Indeterminate;
                     }
                 }
-                else if (oDsSecurity != null && oDsSecurity.Tables.Count > 0 && oDsSecurity.Tables[0].Rows.Count == 0)
+                else if (oDs_User_Security != null && oDs_User_Security.Tables.Count > 0 && oDs_User_Security.Tables[0].Rows.Count == 0)
                 {
                     this.chkCreateU.CheckState = CheckState.Indeterminate;
                     this.chkEditU.CheckState = CheckState.Indeterminate;
