@@ -50,10 +50,11 @@ namespace WSecurity
                     oMaster.iMasterKey = int.Parse(saArgs[1]);
                     oMaster.iParentMasterKey = saArgs.Length > 2 ? int.Parse(saArgs[2]) : 0;
                     oMaster.iLevel = 0;
-                    oMaster.sMasterString = saArgs[1];
                     DataSet oDsStructure = new DataSet();
-                    oTools.GetData(oTools.Native, new string[] { "*, SELECT MASTER_KEY, PARENT_MASTER_KEY, LEVEL_NUMBER FROM MASTER_STRUCTURE" }, ref oDsStructure, ref rsErr);
+                    oTools.GetData(oTools.Native, new string[] { "*, SELECT MASTER_KEY, PARENT_MASTER_KEY, LEVEL_NUMBER, MASTER_NAME FROM MASTER_STRUCTURE" }, ref oDsStructure, ref rsErr);
                     oMaster.oDsStructure = oDsStructure;
+                    DataRow[] oaRows = oDsStructure.Tables.Count > 0 ? oDsStructure.Tables[0].Select("MASTER_KEY = " + oMaster.iMasterKey) : new DataRow[0];
+                    oMaster.sMasterString = oaRows.Length > 0 ? oaRows[0]["MASTER_NAME"].ToString() : saArgs[1];
                     return oMaster;
                 case "report":
                     if (saArgs.Length < 3) break;
