@@ -2453,3 +2453,91 @@ INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYP
     (2048, 'CAN_COMPLETE', 20, 48, 39, 'MODULE', 'Submittal.Security.COMPLETE'),
     (2079, 'CAN_SUBMIT', 20, 79, 39, 'MODULE', 'Submittal.Security.SUBMIT')
 ON CONFLICT (FIELD_ID) DO NOTHING;
+
+-- ---------------------------------------------------------------------------------------------
+-- Security status report (frmSelectionWindow.btnGenerateReport_Click, issue 11).
+-- A row per subject and right holder: the holder's NAME (GROUP_DESC in group mode, LOGIN_NAME
+-- in user mode), then the right columns with the screens' tri-state values (1 granted, 0 denied,
+-- 2 unspecified; NULL is shown as 2). Holders with no row for the subject are left out.
+
+-- One report row of GET_SECURITY_STATUS: NAME, then every right column of the level/object
+-- rights tables (SEC_GENEALOGY_USER and SEC_OBJECT_USER(_GRP) hold the same ones), in table order.
+DO $$
+BEGIN
+    EXECUTE (SELECT 'CREATE TYPE SEC_STATUS_ROW AS (NAME varchar, '
+                    || string_agg(column_name || ' integer', ', ' ORDER BY ordinal_position) || ')'
+               FROM information_schema.columns
+              WHERE table_schema = current_schema() AND table_name = 'sec_genealogy_user'
+                AND column_name NOT IN ('geno_key', 'object_type', 'login_name', 'last_edited_by', 'last_edited_on'));
+END
+$$;
+
+-- GET_SECURITY_STATUS(object type, logins 'a,b' or '', group codes '3,7' or '-1', node, level):
+-- the rights on genealogy node p_geno_key for object type p_object_type, from
+-- SEC_GENEALOGY_USER(_GRP) (level 0, "Genealogy") or SEC_OBJECT_USER(_GRP) with OBJECT_ID = the
+-- node (level 1, "Object"); the users' own rows when logins are given, else the groups' rows.
+CREATE OR REPLACE FUNCTION GET_SECURITY_STATUS(
+    p_object_type integer,
+    p_logins      varchar,
+    p_groups      varchar,
+    p_geno_key    integer,
+    p_level       integer)
+RETURNS SETOF SEC_STATUS_ROW
+LANGUAGE plpgsql STABLE AS $$
+DECLARE
+    v_cols  text;
+    v_table text := CASE WHEN p_level = 1 THEN 'SEC_OBJECT_USER' ELSE 'SEC_GENEALOGY_USER' END;
+    v_key   text := CASE WHEN p_level = 1 THEN 'OBJECT_ID' ELSE 'GENO_KEY' END;
+BEGIN
+    SELECT string_agg('COALESCE(r.' || a.attname || ', 2)', ', ' ORDER BY a.attnum) INTO v_cols
+      FROM pg_attribute a
+     WHERE a.attrelid = 'sec_status_row'::regclass AND a.attnum > 1 AND NOT a.attisdropped;
+    IF COALESCE(p_logins, '') <> '' THEN
+        RETURN QUERY EXECUTE format('SELECT r.LOGIN_NAME::varchar, %s FROM %s r'
+            || ' WHERE r.OBJECT_TYPE = $1 AND r.%s = $2 AND r.LOGIN_NAME = ANY (string_to_array($3, '',''))'
+            || ' ORDER BY 1', v_cols, v_table, v_key)
+            USING p_object_type, p_geno_key, p_logins;
+    ELSE
+        RETURN QUERY EXECUTE format('SELECT g.GROUP_DESC::varchar, %s FROM %s_GRP r'
+            || ' JOIN USER_GROUP_MSTR g ON g.GROUP_CODE = r.USER_GROUP_ID'
+            || ' WHERE r.OBJECT_TYPE = $1 AND r.%s = $2 AND r.USER_GROUP_ID = ANY (string_to_array($3, '','')::integer[])'
+            || ' ORDER BY 1', v_cols, v_table, v_key)
+            USING p_object_type, p_geno_key, p_groups;
+    END IF;
+END
+$$;
+
+-- GET_MASTER_SECURITY_REPORT(MAC id, group codes '3,7' or '-1', master id): the rights on master
+-- item p_master_id and the items under it in MASTER_STRUCTURE (all items when it is empty), from
+-- SEC_MASTER_USER_GRP for the groups, or, when the groups are '-1', from SEC_MASTER_USER for the
+-- logins this machine put into SEC_MASTER_SECURITY_LIST. MODULE is MASTER_STRUCTURE.MASTER_NAME;
+-- the screen replaces it by its own name for the MASTER_ID and then drops MASTER_ID.
+CREATE OR REPLACE FUNCTION GET_MASTER_SECURITY_REPORT(
+    p_mac_id    varchar,
+    p_groups    varchar,
+    p_master_id varchar)
+RETURNS TABLE (MASTER_ID integer, MODULE varchar, NAME varchar,
+               CAN_ADD integer, CAN_EDIT integer, CAN_DELETE integer, CAN_VIEW integer)
+LANGUAGE sql STABLE AS $$
+    WITH RECURSIVE items (MASTER_KEY) AS (
+        SELECT NULLIF(p_master_id, '')::integer
+        UNION
+        SELECT ms.MASTER_KEY FROM MASTER_STRUCTURE ms JOIN items i ON ms.PARENT_MASTER_KEY = i.MASTER_KEY),
+    rights AS (
+        SELECT r.MASTER_ITEM_ID, g.GROUP_DESC::varchar AS HOLDER, r.CAN_ADD, r.CAN_EDIT, r.CAN_DELETE, r.CAN_VIEW
+          FROM SEC_MASTER_USER_GRP r
+          JOIN USER_GROUP_MSTR g ON g.GROUP_CODE = r.USER_GROUP_ID
+         WHERE p_groups <> '-1' AND r.USER_GROUP_ID = ANY (string_to_array(p_groups, ',')::integer[])
+        UNION ALL
+        SELECT r.MASTER_ITEM_ID, r.LOGIN_NAME::varchar, r.CAN_ADD, r.CAN_EDIT, r.CAN_DELETE, r.CAN_VIEW
+          FROM SEC_MASTER_USER r
+         WHERE p_groups = '-1'
+           AND r.LOGIN_NAME IN (SELECT l.LOGIN_NAME FROM SEC_MASTER_SECURITY_LIST l
+                                 WHERE l.MAC_ID = p_mac_id AND l.GROUP_CODE = -1))
+    SELECT r.MASTER_ITEM_ID, COALESCE(ms.MASTER_NAME, r.MASTER_ITEM_ID::varchar)::varchar, r.HOLDER,
+           COALESCE(r.CAN_ADD, 2), COALESCE(r.CAN_EDIT, 2), COALESCE(r.CAN_DELETE, 2), COALESCE(r.CAN_VIEW, 2)
+      FROM rights r
+      LEFT JOIN MASTER_STRUCTURE ms ON ms.MASTER_KEY = r.MASTER_ITEM_ID
+     WHERE COALESCE(p_master_id, '') = '' OR r.MASTER_ITEM_ID IN (SELECT i.MASTER_KEY FROM items i)
+     ORDER BY 1, 3;
+$$;

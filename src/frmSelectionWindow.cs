@@ -591,7 +591,8 @@ namespace WSecurity
 				}
 				else
 				{
-                    gvGroups.PostEditor();
+                    // Commits a user check box still being edited, so the Select below sees it.
+                    gvUsers.PostEditor();
                     if ((grdUsers.DefaultView as DevExpress.XtraGrid.Views.Grid.GridView).RowCount == 0)
                     {
                         return;
