@@ -2475,7 +2475,8 @@ $$;
 -- GET_SECURITY_STATUS(object type, logins 'a,b' or '', group codes '3,7' or '-1', node, level):
 -- the rights on genealogy node p_geno_key for object type p_object_type, from
 -- SEC_GENEALOGY_USER(_GRP) (level 0, "Genealogy") or SEC_OBJECT_USER(_GRP) with OBJECT_ID = the
--- node (level 1, "Object"); the users' own rows when logins are given, else the groups' rows.
+-- node (level 1, "Object"); the users' own rows when the groups are '-1' (the user tab), else
+-- the groups' rows (the group tab sends the logins as a lone quote).
 CREATE OR REPLACE FUNCTION GET_SECURITY_STATUS(
     p_object_type integer,
     p_logins      varchar,
@@ -2492,7 +2493,7 @@ BEGIN
     SELECT string_agg('COALESCE(r.' || a.attname || ', 2)', ', ' ORDER BY a.attnum) INTO v_cols
       FROM pg_attribute a
      WHERE a.attrelid = 'sec_status_row'::regclass AND a.attnum > 1 AND NOT a.attisdropped;
-    IF COALESCE(p_logins, '') <> '' THEN
+    IF p_groups = '-1' THEN
         RETURN QUERY EXECUTE format('SELECT r.LOGIN_NAME::varchar, %s FROM %s r'
             || ' WHERE r.OBJECT_TYPE = $1 AND r.%s = $2 AND r.LOGIN_NAME = ANY (string_to_array($3, '',''))'
             || ' ORDER BY 1', v_cols, v_table, v_key)
