@@ -186,10 +186,10 @@ CREATE TABLE SEC_FUNC_UN (
     PRIMARY KEY (LOGIN_NAME, MODULE_ID)
 );
 
--- Older functional rights per group. The module column is named SEC_FUNC_UN, as Tools.cs:340 filters.
+-- Older functional rights per group (Tools.cs:281-340), one row per group and MODULE_ID.
 CREATE TABLE SEC_FUNC_UG (
     USER_GROUP_ID                integer NOT NULL,
-    SEC_FUNC_UN                  integer NOT NULL,
+    MODULE_ID                    integer NOT NULL,
     ORD_READ                     integer,
     ORD_ADD                      integer,
     ORD_EDIT                     integer,
@@ -228,7 +228,7 @@ CREATE TABLE SEC_FUNC_UG (
     REPORT_DELETE                integer,
     LAST_EDITED_BY               varchar(128) COLLATE ci,
     LAST_EDITED_ON               timestamp(3),
-    PRIMARY KEY (USER_GROUP_ID, SEC_FUNC_UN)
+    PRIMARY KEY (USER_GROUP_ID, MODULE_ID)
 );
 
 -- Module (functional) rights per user. MODULE_ID -1 on function rows (FUNC_ID set). Not unique (JOBS/DATABASE §6).
@@ -2452,4 +2452,15 @@ INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYP
     (2047, 'CAN_VIEW', 20, 47, 39, 'MODULE', 'Submittal.Security.VIEW'),
     (2048, 'CAN_COMPLETE', 20, 48, 39, 'MODULE', 'Submittal.Security.COMPLETE'),
     (2079, 'CAN_SUBMIT', 20, 79, 39, 'MODULE', 'Submittal.Security.SUBMIT')
+ON CONFLICT (FIELD_ID) DO NOTHING;
+
+-- ---------------------------------------------------------------------------------------------
+-- Public rights API (issue 12)
+-- Nucleus_Objects.USERS = 22 (Tools.GetUserManageRight through CSecurity.SM_CheckSecurity): the
+-- SecurityAccess asked is the security type; module 122 (100 + object type, no function-tree row).
+INSERT INTO SEC_SECURITY_FIELD (FIELD_ID, COLUMN_NAME, OBJECT_TYPE, SECURITY_TYPE, MODULE_ID, RIGHTS_AREA, DESCRIPTION) VALUES
+    (2200, 'CAN_ADD', 22, 0, 122, 'MODULE', 'SecurityAccess.Create'),
+    (2201, 'CAN_EDIT', 22, 1, 122, 'MODULE', 'SecurityAccess.Edit'),
+    (2207, 'CAN_DELETE', 22, 7, 122, 'MODULE', 'SecurityAccess.Delete'),
+    (2247, 'CAN_VIEW', 22, 47, 122, 'MODULE', 'SecurityAccess.View')
 ON CONFLICT (FIELD_ID) DO NOTHING;

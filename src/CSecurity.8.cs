@@ -35,7 +35,7 @@ namespace WSecurity
                  iObjectType == Shared.NucleusEnumerators.Nucleus_Objects.TIMESHEET || iObjectType == Shared.NucleusEnumerators.Nucleus_Objects.REPORTS ||
                  iObjectType == Shared.NucleusEnumerators.Nucleus_Objects.PERSONAL || iObjectType == Shared.NucleusEnumerators.Nucleus_Objects.DASHBOARD ||
                  iObjectType == Shared.NucleusEnumerators.Nucleus_Objects.CERTIFICATION_BREAKDOWNSTRUCTURE ||
-                 iObjectType == Shared.NucleusEnumerators.Nucleus_Objects.FACTORYORDER || (iObjectType == Shared.NucleusEnumerators.Nucleus_Objects.IDEATION && (iObjectType != Shared.NucleusEnumerators.Nucleus_Objects.DOCUMENT || (iObjectAccess != SecurityAccess.Assign_Reassign_Resourse && iObjectAccess != SecurityAccess.ViewAttachment)))))
+                 iObjectType == Shared.NucleusEnumerators.Nucleus_Objects.FACTORYORDER || iObjectType == Shared.NucleusEnumerators.Nucleus_Objects.USERS || (iObjectType == Shared.NucleusEnumerators.Nucleus_Objects.IDEATION && (iObjectType != Shared.NucleusEnumerators.Nucleus_Objects.DOCUMENT || (iObjectAccess != SecurityAccess.Assign_Reassign_Resourse && iObjectAccess != SecurityAccess.ViewAttachment)))))
                 {
                     // A null DataSet or one with no tables counts as denied.
                     if (oDsObjectAccess == null || oDsObjectAccess.Tables.Count < 1 || oDsObjectAccess.Tables[0].Rows.Count < 0)
@@ -1070,6 +1070,21 @@ namespace WSecurity
                             oDrObjectInputForSecurity["OBJECT_TYPE"] = (int)Shared.NucleusEnumerators.Nucleus_Objects.IDEATION;
                             oDrObjectInputForSecurity["OBJECT_ID"] = oDsObjectAccess.Tables[0].Rows[iCurr]["OBJECT_ID"];
                             oDrObjectInputForSecurity["SECURITY_TYPE"] = (int)iObjectSecurity;
+                            oDrObjectInputForSecurity["LOGIN_NAME"] = oTools.LoginName;
+                            oDsObjectInputForSecurity.Tables["INPUT_MAIN"].Rows.Add(oDrObjectInputForSecurity);
+                        }
+                    }
+                    // The users object (Tools.GetUserManageRight) is checked with the access itself
+                    // as the security type.
+                    if (iObjectType == Shared.NucleusEnumerators.Nucleus_Objects.USERS)
+                    {
+                        for (int iCurr = 0; iCurr < oDsObjectAccess.Tables[0].Rows.Count; iCurr++)
+                        {
+                            oDrObjectInputForSecurity = oDsObjectInputForSecurity.Tables["INPUT_MAIN"].NewRow();
+                            oDrObjectInputForSecurity["PROCESS_ID"] = iCurr + 1;
+                            oDrObjectInputForSecurity["OBJECT_TYPE"] = (int)Shared.NucleusEnumerators.Nucleus_Objects.USERS;
+                            oDrObjectInputForSecurity["OBJECT_ID"] = oDsObjectAccess.Tables[0].Rows[iCurr]["OBJECT_ID"];
+                            oDrObjectInputForSecurity["SECURITY_TYPE"] = (int)iObjectAccess;
                             oDrObjectInputForSecurity["LOGIN_NAME"] = oTools.LoginName;
                             oDsObjectInputForSecurity.Tables["INPUT_MAIN"].Rows.Add(oDrObjectInputForSecurity);
                         }

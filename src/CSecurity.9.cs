@@ -124,8 +124,8 @@ namespace WSecurity
              {"HandleObsolete", "Handle Obsolete"},  
               {"ViewOldRevisions","View Old Revision"},
               {"ManageSecurity", "Manage Security"},
-              {"CreateFrom", "Create From"},
               {"CreateSpecial", "Create Special"},
+              {"CreateFrom", "Create From"},
               {"AssignWorkflow", "Assign/Start/Flush Workflow"}     
         };
 
@@ -209,8 +209,8 @@ namespace WSecurity
              {"HandleObsolete","CAN_HANDLE_OBSELETE"},
               {"ViewOldRevisions","CAN_VIEW_OLD_REVISIONS"},
               {"ManageSecurity","CAN_MANAGE_SECURITY"},
-              {"CreateFrom","CAN_CREATE_FROM"},
               {"CreateSpecial","CAN_CREATE_SPECIAL"},
+              {"CreateFrom","CAN_CREATE_FROM"},
               {"AssignWorkflow","CAN_START_WORKFLOW"}
         };
         }

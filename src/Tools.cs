@@ -336,7 +336,7 @@ namespace WSecurity
                         + " FROM  SEC_FUNC_UG INNER JOIN USERS_IN_GROUP ON "
                         + "  SEC_FUNC_UG.USER_GROUP_ID = USERS_IN_GROUP.GROUP_CODE "
                         + " WHERE UPPER(USERS_IN_GROUP.LOGIN_NAME) = N'" + oTools.CompileSQL(sLoginName.ToUpper()) + "'"
-                        + " AND SEC_FUNC_UN = " + iModule.ToString()
+                        + " AND MODULE_ID = " + iModule.ToString()
                         + "  AND SEC_FUNC_UG." + sUpdtColmn + " = 1";
 
                     iRetVal = oTools.GetData(oTools.Native, cmdarr2, ref oDs, ref sErr);
@@ -742,13 +742,14 @@ namespace WSecurity
                                 }
                             }
                         }
-                        // With the third query present, a zero count in table 1 resets the right
-                        // to 0. Without it, the right is set to 2.
+                        // With the third query present, a zero count in table 2 (none of the
+                        // target's groups is manageable) resets the right to 0. Without it, the
+                        // right is set to 2.
                         if (oLocDs.Tables[0].Rows.Count > 0)
                         {
                             if (oLocDs.Tables.Count > 2)
                             {
-                                if (oLocDs.Tables[1].Rows[0][0].ToString() == "0")
+                                if (oLocDs.Tables[2].Rows[0][0].ToString() == "0")
                                 {
                                     iSuperRight = 0;
                                 }
@@ -885,13 +886,13 @@ namespace WSecurity
                 switch (DocumentRight)
                 {
                     case Shared.Enumerators.LevelSecurity.DocumentRights.Add:
-                        sSecurity = "Edit";
+                        sSecurity = "Add";
                         break;
                     case Shared.Enumerators.LevelSecurity.DocumentRights.Edit:
-                        sSecurity = "View Original";
+                        sSecurity = "Edit";
                         break;
                     case Shared.Enumerators.LevelSecurity.DocumentRights.VIEWORIGINAL:
-                        sSecurity = "Add";
+                        sSecurity = "View Original";
                         break;
                     case Shared.Enumerators.LevelSecurity.DocumentRights.CANCELOTHERS:
                         sSecurity = "Cancel Others Check out";
@@ -1222,13 +1223,13 @@ namespace WSecurity
                 }
                 else
                 {
-                    // When the WBS has an order, approval is decided from the order's resources
-                    // that may edit the WBS, not from the user's own approve setting.
+                    // When the WBS has an order, approval is decided from the user's own row in
+                    // the order's resources (EDIT_WBS = 1), not from the user's approve setting.
                     iOrderId = Convert.ToInt32(oDs.Tables[0].Rows[0][0].ToString());
-                    sSql_Resource[0] = "*,Select count(*) as WBS_COUNT from ORDER_RESOURCES where ORDER_ID = " + iOrderId.ToString() + " and EDIT_WBS = 1 ";
+                    sSql_Resource[0] = "*,Select count(*) as WBS_COUNT from ORDER_RESOURCES where ORDER_ID = " + iOrderId.ToString() + " and EDIT_WBS = 1 and UPPER(LOGIN_NAME) = N'" + oTools.CompileSQL(sLoginName.ToUpper()) + "'";
                     iRetVal = oTools.GetData(oTools.Native, sSql_Resource, ref oDs, ref sErr);
                     oDs.AcceptChanges();
-                    if (oDs.Tables[0].Rows.Count.Equals(0))
+                    if (oDs.Tables[0].Rows.Count.Equals(0) || Convert.ToInt32(oDs.Tables[0].Rows[0][0].ToString()) == 0)
                     {
                         iRetVal = 0; 
                         return iRetVal;
