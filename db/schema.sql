@@ -2542,6 +2542,7 @@ LANGUAGE sql STABLE AS $$
      WHERE COALESCE(p_master_id, '') = '' OR r.MASTER_ITEM_ID IN (SELECT i.MASTER_KEY FROM items i)
      ORDER BY 1, 3;
 $$;
+
 -- Public rights API (issue 12)
 -- Nucleus_Objects.USERS = 22 (Tools.GetUserManageRight through CSecurity.SM_CheckSecurity): the
 -- SecurityAccess asked is the security type; module 122 (100 + object type, no function-tree row).
