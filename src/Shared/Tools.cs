@@ -110,10 +110,6 @@ namespace Shared
         public int IntegrateFactoryOrder { get; private set; }
         /// <summary>0 = task security off (every task right is granted).</summary>
         public int TaskSecurity { get; private set; }
-        /// <summary>The last status text given to Msg (empty when cleared).</summary>
-        public string StatusText { get; private set; } = "";
-        /// <summary>Raised whenever the status text changes.</summary>
-        public event EventHandler<string> StatusChanged;
         #endregion
 
         #region Data
@@ -257,7 +253,7 @@ namespace Shared
         /// <param name="sEntry">the batch entry as the caller wrote it</param>
         /// <param name="sTableName">the table name given before the comma, or null</param>
         /// <returns>the statement to send</returns>
-        public static string PrepareQuery(string sEntry, out string sTableName)
+        private static string PrepareQuery(string sEntry, out string sTableName)
         {
             sTableName = null;
             string sText = sEntry.Trim();
@@ -296,7 +292,7 @@ namespace Shared
         /// </summary>
         /// <param name="sSql">the statement</param>
         /// <returns>the statement PostgreSQL reads as SQL Server did</returns>
-        public static string RewriteLiterals(string sSql)
+        private static string RewriteLiterals(string sSql)
         {
             StringBuilder oSb = new StringBuilder(sSql.Length + 8);
             int i = 0;
@@ -502,16 +498,10 @@ namespace Shared
             return sText + " (message " + sRef + ")";
         }
 
-        /// <summary>Shows a status text (the status event and the console).</summary>
+        /// <summary>Shows a status text on the console.</summary>
         public void Msg(string sText)
         {
-            StatusText = sText ?? "";
-            try
-            {
-                if (StatusText.Length > 0) Console.WriteLine(StatusText);
-                StatusChanged?.Invoke(this, StatusText);
-            }
-            catch { }
+            if (!string.IsNullOrEmpty(sText)) Console.WriteLine(sText);
         }
 
         /// <summary>Clears the status text.</summary>

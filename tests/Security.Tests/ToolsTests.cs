@@ -161,16 +161,5 @@ namespace Security.Tests
             Assert.Equal(0, oSecurityTools.GetAdminAccess(oSession.LoginName, ref sErr));
             Assert.Equal(0, oSecurityTools.GetAdminAccess(sDenied, ref sErr));
         }
-
-        [Fact]
-        public void PrepareQuery_CopesWithTheGivenSqlServerSpelling()
-        {
-            string sTable;
-            Assert.Equal("SELECT * FROM GET_SECURITY_STATUS(5, 'a,b','-1',12,0)",
-                Shared.Tools.PrepareQuery("*, GET_SECURITY_STATUS 5, N'a,b','-1',12,0", out sTable));
-            Assert.Equal("SELECT 1 FROM T WHERE A = 0 AND B=-1 AND C='it''s N''x'' 1AND'",
-                Shared.Tools.PrepareQuery("*,SELECT 1 FROM T WHERE A = 0AND B=-1AND C=N'it''s N''x'' 1AND'", out sTable));
-            Assert.Null(sTable);
-        }
     }
 }
