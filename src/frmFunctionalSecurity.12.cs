@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Shared;
 using Nucleus_GateWay;
 using WBizLogics;
-using DevExpress.Data.Filtering;
 
 namespace WSecurity
 {

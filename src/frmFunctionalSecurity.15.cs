@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using DevExpress.XtraEditors;
 using WBizLogics;
 using WMsg;
 using Shared;

@@ -4,18 +4,11 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList;
-using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.DXErrorProvider;
-using DevExpress.Utils;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraGrid.Views.Card;
 using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraTab;
-using DevExpress.XtraTab.Drawing;
 
 using Shared;
 using Nucleus_GateWay;

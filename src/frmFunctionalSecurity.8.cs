@@ -1,14 +1,8 @@
 namespace WSecurity
 {
-    using DevExpress.Utils;
-    using DevExpress.XtraEditors;
-    using DevExpress.XtraEditors.Controls;
-    using DevExpress.XtraEditors.Mask;
     using DevExpress.XtraGrid.Columns;
-    using DevExpress.XtraGrid.Views.Layout;
     using DevExpress.XtraTreeList;
     using DevExpress.XtraTreeList.Nodes;
-    using DevExpress.XtraTreeList.StyleFormatConditions;
     using Nucleus_GateWay;
     using Shared;
     using System;

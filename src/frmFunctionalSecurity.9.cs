@@ -3,8 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList;
-using DevExpress.Utils;
-using DevExpress.XtraEditors;
 using WMsg;
 using WBizLogics;
 

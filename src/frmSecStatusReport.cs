@@ -11,7 +11,6 @@ using Shared;
 using Microsoft.Win32;
 using WMsg;
 using WBL=WBizLogics;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.Data;
 using System.Reflection;
 

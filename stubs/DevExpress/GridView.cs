@@ -6,8 +6,7 @@
 // and Click, and ExportToXls writing the visible columns and rows as SpreadsheetML.
 //
 // Conventions of the stand-in: binding a source with rows focuses and selects its first row;
-// SelectionChanged is raised only while at least one row is selected; setting FocusedRowHandle
-// makes that row the only selected one, as a plain click does.
+// SelectionChanged is raised only while at least one row is selected.
 using System;
 using System.ComponentModel;
 using System.Data;
@@ -139,19 +138,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>The selected row handles, in the order they were selected.</summary>
         public int[] GetSelectedRows() => Engine.Selected.ToArray();
         public int SelectedRowsCount => Engine.Selected.Count;
-        public bool IsRowSelected(int rowHandle) => Engine.Selected.Contains(rowHandle);
-
-        /// <summary>The focused row's handle, or -1. Setting it makes that row the only selected one.</summary>
-        public int FocusedRowHandle
-        {
-            get => Engine.Focused;
-            set => Engine.FocusRow(value);
-        }
-
         public void SelectRow(int rowHandle) => Engine.SetSelected(rowHandle, true);
-        public void UnselectRow(int rowHandle) => Engine.SetSelected(rowHandle, false);
         public void ClearSelection() => Engine.SetSelection(new int[0]);
-        public void SelectAll() => Engine.SetSelection(Enumerable.Range(0, Engine.RowCount));
 
         public object GetRowCellValue(int rowHandle, string fieldName) => Engine.GetValue(rowHandle, fieldName);
         public object GetRowCellValue(int rowHandle, GridColumn column) => Engine.GetValue(rowHandle, column?.FieldName);

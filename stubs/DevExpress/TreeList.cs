@@ -136,8 +136,6 @@ namespace DevExpress.XtraTreeList
             set { if (value != null && value.TreeList == this) Engine.FocusRow(value.Id); }
         }
 
-        public void SetFocusedNode(TreeListNode node) => FocusedNode = node;
-
         /// <summary>Removes every node and detaches the data source.</summary>
         public void ClearNodes()
         {
@@ -147,8 +145,6 @@ namespace DevExpress.XtraTreeList
 
         /// <summary>Every node is a root node, so there is nothing to expand.</summary>
         public void ExpandAll() { }
-
-        public void SelectAll() => Engine.SetSelection(Enumerable.Range(0, nodeList.Count));
 
         /// <summary>The node whose KeyFieldName value equals key, or null.</summary>
         public TreeListNode FindNodeByKeyID(object key) => FindNodeByFieldValue(KeyFieldName, key);
