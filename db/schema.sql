@@ -48,7 +48,7 @@ CREATE TABLE USER_MSTR (
     EMAIL_ID                     varchar(255) COLLATE ci,
     MOBILE_NO                    varchar(50) COLLATE ci,
     USERDISABLED                 integer NOT NULL DEFAULT 0,
-    SEC_WBS_APPROVE              integer,
+    SEC_WBS_APPROVE              integer DEFAULT 2,   -- 2: not set, the groups decide
     SEC_ADMIN                    integer,
     PRIMARY KEY (LOGIN_NAME)
 );
@@ -57,7 +57,7 @@ CREATE TABLE USER_MSTR (
 CREATE TABLE USER_GROUP_MSTR (
     GROUP_CODE                   integer NOT NULL,
     GROUP_DESC                   varchar(255) COLLATE ci,
-    SEC_WBS_APPROVE              integer,
+    SEC_WBS_APPROVE              integer DEFAULT 0,   -- 0: not set, no approval
     SEC_ADMIN                    integer,
     PRIMARY KEY (GROUP_CODE)
 );

@@ -1223,10 +1223,10 @@ namespace WSecurity
                 }
                 else
                 {
-                    // When the WBS has an order, approval is decided from the user's own row in
-                    // the order's resources (EDIT_WBS = 1), not from the user's approve setting.
+                    // When the WBS has an order, approval is decided from the order's resources
+                    // that may edit the WBS, not from the user's own approve setting.
                     iOrderId = Convert.ToInt32(oDs.Tables[0].Rows[0][0].ToString());
-                    sSql_Resource[0] = "*,Select count(*) as WBS_COUNT from ORDER_RESOURCES where ORDER_ID = " + iOrderId.ToString() + " and EDIT_WBS = 1 and UPPER(LOGIN_NAME) = N'" + oTools.CompileSQL(sLoginName.ToUpper()) + "'";
+                    sSql_Resource[0] = "*,Select count(*) as WBS_COUNT from ORDER_RESOURCES where ORDER_ID = " + iOrderId.ToString() + " and EDIT_WBS = 1 ";
                     iRetVal = oTools.GetData(oTools.Native, sSql_Resource, ref oDs, ref sErr);
                     oDs.AcceptChanges();
                     if (oDs.Tables[0].Rows.Count.Equals(0) || Convert.ToInt32(oDs.Tables[0].Rows[0][0].ToString()) == 0)

@@ -70,7 +70,8 @@ namespace Shared
             IntegrateFactoryOrder = ConvertToInt(ReadSetting("IntegrateFactoryOrder", "0"));
             TaskSecurity = ConvertToInt(ReadSetting("TaskSecurity", "0"));
             DBTransactionExists = 0;
-            sLogFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Security.log");
+            // CodeBase, not Location: beside Security.exe also when the host shadow-copies it.
+            sLogFile = Path.Combine(Path.GetDirectoryName(new Uri(typeof(Tools).Assembly.CodeBase).LocalPath), "Security.log");
             Current = this;
         }
 
@@ -551,7 +552,7 @@ namespace Shared
             return Environment.MachineName;
         }
 
-        /// <summary>Appends an entry to Security.log beside the program.</summary>
+        /// <summary>Appends an entry to Security.log beside Security.exe.</summary>
         /// <param name="sDetail">the detail (usually the exception's ToString)</param>
         /// <param name="sMessage">the message</param>
         /// <param name="sMethod">the method</param>

@@ -9,14 +9,14 @@ namespace WMsg
     /// Message catalogue of the module: the text for each message key ("M_nnnn").
     /// </summary>
     /// <remarks>
-    /// The texts come from Messages.xml, shipped next to the program
+    /// The texts come from Messages.xml, shipped next to Security.exe, the assembly of this class
     /// (&lt;Messages&gt;&lt;Message Id="M_nnnn"&gt;text&lt;/Message&gt;...&lt;/Messages&gt;). The file is read
     /// once, on the first look-up.
     /// </remarks>
     public static class MsgManager
     {
         /// <summary>
-        /// Name of the message file in the program's folder.
+        /// Name of the message file in the folder of this assembly.
         /// </summary>
         public const string MessageFileName = "Messages.xml";
 
@@ -51,7 +51,8 @@ namespace WMsg
                 Dictionary<string, string> oRead = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
                 try
                 {
-                    string sFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, MessageFileName);
+                    // CodeBase, not Location: beside Security.exe also when the host shadow-copies it.
+                    string sFile = Path.Combine(Path.GetDirectoryName(new Uri(typeof(MsgManager).Assembly.CodeBase).LocalPath), MessageFileName);
                     if (File.Exists(sFile))
                     {
                         XmlDocument oDoc = new XmlDocument();

@@ -178,7 +178,7 @@ namespace Security.Tests
             Assert.Equal(1, oApi.GetOrderManageAccess1(USER_1, "SEC_WBS_APPROVE", ref sErr)); Assert.Equal(0, oApi.GetOrderManageAccess1(MANAGER, "SEC_WBS_APPROVE", ref sErr));
         }
 
-        /// <summary>WBS rights: approval by the login's own EDIT_WBS resource row (or USER_MSTR/groups without an order) and the WBS's users.</summary>
+        /// <summary>WBS rights: approval by the order's EDIT_WBS resources (or USER_MSTR/groups without an order) and the WBS's users.</summary>
         [Fact]
         public void WbsRights()
         {
@@ -190,8 +190,7 @@ namespace Security.Tests
             GrantGroupDenyUser2(2, "CAN_EDIT");
             Tools oApi = ToolsAs(MANAGER);
             string sErr = "";
-            Assert.Equal(1, oApi.GetWBSApproveAccess1(USER_1, WBS_OF_ORDER, ref sErr));
-            Assert.Equal(0, oApi.GetWBSApproveAccess1(MANAGER, WBS_OF_ORDER, ref sErr));
+            Assert.Equal(1, oApi.GetWBSApproveAccess1(MANAGER, WBS_OF_ORDER, ref sErr));
             Assert.Equal(1, oApi.GetWBSApproveAccess1(MANAGER, WBS_ALONE, ref sErr));
             Assert.Equal(0, oApi.GetWBSApproveAccess1(USER_1, WBS_ALONE, ref sErr));
 
@@ -202,6 +201,22 @@ namespace Security.Tests
                 Assert.Single(oDs.Tables[0].Select("LOGIN_NAME = '" + USER_1 + "'"));
                 Assert.Empty(oDs.Tables[0].Select("LOGIN_NAME = '" + USER_2 + "'"));
             }
+            Exec("UPDATE ORDER_RESOURCES SET EDIT_WBS = 0 WHERE ORDER_ID = @p0", ORDER);
+            Assert.Equal(0, oApi.GetWBSApproveAccess1(USER_1, WBS_OF_ORDER, ref sErr));
+        }
+
+        /// <summary>A user and groups stored without SEC_WBS_APPROVE: the user's default defers to the groups' (GROUP_A 1, GROUP_B's default 0).</summary>
+        [Fact]
+        public void WbsApproveNotSetDefersToGroups()
+        {
+            Exec("UPDATE USER_GROUP_MSTR SET SEC_WBS_APPROVE = 1 WHERE GROUP_CODE = @p0", GROUP_A);
+            Exec("INSERT INTO USERS_IN_GROUP (GROUP_CODE, LOGIN_NAME) VALUES (@p0, @p1)", GROUP_B, MANAGER);
+            Tools oApi = ToolsAs(MANAGER);
+            string sErr = "";
+            Assert.Equal(1, oApi.GetOrderManageAccess1(USER_1, "SEC_WBS_APPROVE", ref sErr));
+            Assert.Equal(1, oApi.GetWBSApproveAccess1(USER_1, WBS_ALONE, ref sErr));
+            Assert.Equal(0, oApi.GetOrderManageAccess1(MANAGER, "SEC_WBS_APPROVE", ref sErr));
+            Assert.Equal(0, oApi.GetWBSApproveAccess1(MANAGER, WBS_ALONE, ref sErr));
         }
 
         /// <summary>GetMasterRight1: a group grant allows; the user's own 0 denies.</summary>
