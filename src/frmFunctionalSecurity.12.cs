@@ -62,8 +62,8 @@ namespace WSecurity
                 // Tab index picks the mode: 0 assigns rights to user groups, 1 to single users.
                 if (tcFunctionalSecurity.SelectedIndex == 0)//Based on groups
                 {
-                    // Nothing is built unless at least one group and one function are selected;
-                    // otherwise the dataset stays empty and M_2710 asks for a group.
+                    // Nothing is built unless at least one group and one function are selected,
+                    // and then the dataset stays empty.
                     if (xtlUserGroups.Selection.Count > 0 && xtlListOfFunctions.Selection.Count > 0)
                     {
                         // Only the first selected function is used, so every selected group gets
@@ -605,7 +605,6 @@ namespace WSecurity
                             }
                         }
                     }
-                    else MessageBox.Show(WMsg.MsgManager.GetMessage("M_2710"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else if (tcFunctionalSecurity.SelectedIndex == 1)
                 {
@@ -1075,12 +1074,11 @@ namespace WSecurity
                             }
                         }
                     }
-                    else MessageBox.Show(WMsg.MsgManager.GetMessage("M_2712"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
 
                  // Nothing is sent unless tables 0 and 3 of the schema both have rows. With no
-                 // applicable right no call is made and no message is shown; with nothing selected
-                 // the message above says so.
+                 // applicable right, or with nothing selected, no call is made and no message is
+                 // shown.
                  if (dsSec != null)
                 {
                     // Tables are checked by position, so this depends on the table order returned
@@ -1126,7 +1124,7 @@ namespace WSecurity
         #region to Save And Unspecify for User Level
         /// <summary>
         /// User-tab save button. It only calls CheckExistUser when both a user and a function are
-        /// selected, and otherwise asks for a user.
+        /// selected, and otherwise does nothing.
         /// </summary>
         private void btnsaveUsr_Click(object sender, EventArgs e)
         {
@@ -1138,7 +1136,6 @@ namespace WSecurity
                 {
                     CheckExistUser();
                 }
-                else MessageBox.Show(WMsg.MsgManager.GetMessage("M_2712"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (Exception ex)
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace WSecurity
@@ -34,6 +35,25 @@ namespace WSecurity
         private CheckBox[] UserCheckBoxes()
         {
             return new CheckBox[] { chkUCreate, chkUMaintain, chkURemove, chkURelease, chkUbypass, chkUreassignresources, chkUReassignAdd, chkUReassignRemove, chkuReassignSelf, chkRepViewUser, chkURegret, chkUTransmitOldRevDoc, chkUAssignStartWf, chkUFlushWF, chkURedirect, chkURevise, chkUViewTendor, chkUObsolete, chkUPublish, chkUEditBudget, chkUEditCommitment, chkUEditCR, chkUEditCO, chkUApproveRejectCO, chkUViewCst, chkUReplace, chkUAddtoWrench, chkUShare, chkUManageRisk, chkUManageSnag, chkUManageIssue, chkUManageNCRSafety, chkUManageNCRQuality, chkUAdministerSession, chkUAdministerTimelogs };
+        }
+
+        /// <summary>
+        /// The boxes of both tabs whose CheckStateChanged handlers decide btnSaveGrp
+        /// (chkAdministerSession's handlers are empty).
+        /// </summary>
+        private CheckBox[] SaveRuleCheckBoxes()
+        {
+            return new CheckBox[] { chkCreate, chkMaintain, chkRelease, chkRemove, chkBypass, chkreassignresources, chkRegret, chkReportView, chkReplace, chkAddToWrench, chkShare, chkUCreate, chkUMaintain, chkURelease, chkURemove, chkUbypass, chkUreassignresources, chkURegret, chkRepViewUser, chkUReplace, chkUAddtoWrench, chkUShare };
+        }
+
+        /// <summary>
+        /// A box without a save rule of its own (Manage Risk, the cost rights ...): a definite
+        /// state enables btnSaveGrp for an admin, as the rule handlers do for their boxes, so that
+        /// several selected groups or users can be saved on those functions too.
+        /// </summary>
+        private void chkWithoutSaveRule_CheckStateChanged(object sender, EventArgs e)
+        {
+            if (((CheckBox)sender).CheckState != CheckState.Indeterminate && bIsAdminAccess) btnSaveGrp.Enabled = true;
         }
 
         /// <summary>
@@ -86,7 +106,8 @@ namespace WSecurity
         /// Several groups are selected: their stored rights may differ, so every group box shows
         /// Indeterminate. With every box Indeterminate and several groups selected there is
         /// nothing definite to save, so btnSaveGrp is disabled, as the box handlers
-        /// (chkCreate_CheckStateChanged ...) decide; setting a box later enables it for an admin.
+        /// (chkCreate_CheckStateChanged ...) decide; setting a box later enables it for an admin
+        /// (chkWithoutSaveRule_CheckStateChanged for the boxes without a handler of their own).
         /// </summary>
         private void checkMultiUser()
         {
@@ -135,6 +156,10 @@ namespace WSecurity
             try
             {
                 oTools.Localize(this, Shared.Enumerators.FormID.Security);
+                foreach (CheckBox chkBox in GroupCheckBoxes().Concat(UserCheckBoxes()).Except(SaveRuleCheckBoxes()))
+                {
+                    chkBox.CheckStateChanged += chkWithoutSaveRule_CheckStateChanged;
+                }
 
                 // The opener may already have set bIsAdminAccess; otherwise the database decides.
                 // -1 shows the error and stops loading, as in frmMasterSecurity.

@@ -40,31 +40,13 @@ namespace DevExpress.XtraGrid.Views.Grid
 {
     using DevExpress.XtraGrid.Views.Base;
 
-    public class GridOptionsBehavior { public bool Editable { get; set; } = true; }
-
     public class GridOptionsCustomization
     {
         public bool AllowFilter { get; set; } = true;
         public bool AllowQuickHideColumns { get; set; } = true;
     }
 
-    public class GridOptionsMenu
-    {
-        public bool EnableColumnMenu { get; set; } = true;
-        public bool EnableFooterMenu { get; set; } = true;
-        public bool EnableGroupPanelMenu { get; set; } = true;
-    }
-
     public class GridOptionsPrint { public bool EnableAppearanceEvenRow { get; set; } }
-
-    public class GridOptionsSelection
-    {
-        public bool MultiSelect { get; set; }
-        public bool InvertSelection { get; set; }
-        public bool EnableAppearanceFocusedCell { get; set; } = true;
-        public bool EnableAppearanceFocusedRow { get; set; } = true;
-        public bool EnableAppearanceHideSelection { get; set; } = true;
-    }
 
     public class GridOptionsView
     {
@@ -102,11 +84,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridColumnCollection Columns { get; }
         public GridViewAppearances Appearance { get; } = new GridViewAppearances();
         public GridGroupSummaryItemCollection GroupSummary { get; } = new GridGroupSummaryItemCollection();
-        public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
+        public ViewOptionsBehavior OptionsBehavior { get; } = new ViewOptionsBehavior();
         public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
-        public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
+        public ViewOptionsMenu OptionsMenu { get; } = new ViewOptionsMenu();
         public GridOptionsPrint OptionsPrint { get; } = new GridOptionsPrint();
-        public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
+        public ViewOptionsSelection OptionsSelection { get; } = new ViewOptionsSelection();
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
         public ScrollVisibility VertScrollVisibility { get; set; } = ScrollVisibility.Auto;
 
@@ -133,26 +115,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int RowCount => Engine.RowCount;
 
         public DataRow GetDataRow(int rowHandle) => Engine.GetRow(rowHandle);
-        public DataRow GetFocusedDataRow() => Engine.GetRow(Engine.Focused);
 
         /// <summary>The selected row handles, in the order they were selected.</summary>
         public int[] GetSelectedRows() => Engine.Selected.ToArray();
         public int SelectedRowsCount => Engine.Selected.Count;
-        public void SelectRow(int rowHandle) => Engine.SetSelected(rowHandle, true);
-        public void ClearSelection() => Engine.SetSelection(new int[0]);
-
-        public object GetRowCellValue(int rowHandle, string fieldName) => Engine.GetValue(rowHandle, fieldName);
-        public object GetRowCellValue(int rowHandle, GridColumn column) => Engine.GetValue(rowHandle, column?.FieldName);
-
-        /// <summary>Writes value into the row (converted to the field's type), as an edit in the
-        /// cell does.</summary>
-        public void SetRowCellValue(int rowHandle, string fieldName, object value) => Engine.SetValue(rowHandle, fieldName, value);
-        public void SetRowCellValue(int rowHandle, GridColumn column, object value) => Engine.SetValue(rowHandle, column?.FieldName, value);
 
         public override void PostEditor() => Engine.PostEditor();
-
-        /// <summary>Raises Click, as a mouse click on the grid does.</summary>
-        public void PerformClick() => RaiseClick(EventArgs.Empty);
 
         // ------------------------------------------------------------------ export
 

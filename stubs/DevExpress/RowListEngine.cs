@@ -196,10 +196,6 @@ namespace DevExpress.StandIn
             return r.Table.Columns.Contains(field) ? r.Table.Columns[field] : null;
         }
 
-        /// <summary>The stored value of field in row i (DBNull stays DBNull), or null when the
-        /// field does not exist.</summary>
-        public object GetValue(int i, string field) => ReadValue(GetRow(i), field);
-
         public static object ReadValue(DataRow r, string field)
         {
             var col = FindColumn(r, field);
@@ -238,16 +234,6 @@ namespace DevExpress.StandIn
                 if (bs.Trim() == "0") return false;
             }
             return Convert.ChangeType(v, t, CultureInfo.InvariantCulture);
-        }
-
-        /// <summary>Writes value into field of row i (converted to the column's type). The
-        /// DataView's own notification then refreshes the display.</summary>
-        public void SetValue(int i, string field, object value)
-        {
-            var r = GetRow(i);
-            var col = FindColumn(r, field);
-            if (col == null) throw new ArgumentException("No field '" + field + "' in the bound data.", nameof(field));
-            r[col] = ConvertTo(value, col);
         }
 
         private object CellValue(DataRow r, ColumnSpec s)

@@ -36,20 +36,6 @@ namespace DevExpress.XtraTreeList
         public TreeListNode OldNode { get; }
     }
 
-    public class TreeListOptionsBehavior { public bool Editable { get; set; } = true; }
-
-    public class TreeListOptionsMenu
-    {
-        public bool EnableColumnMenu { get; set; } = true;
-        public bool EnableFooterMenu { get; set; } = true;
-    }
-
-    public class TreeListOptionsSelection
-    {
-        public bool EnableAppearanceFocusedCell { get; set; } = true;
-        public bool MultiSelect { get; set; }
-    }
-
     public class TreeListOptionsView
     {
         public bool ShowFocusedFrame { get; set; } = true;
@@ -104,14 +90,13 @@ namespace DevExpress.XtraTreeList
         public TreeListColumnCollection Columns { get; }
         public TreeListNodes Nodes { get; }
         public TreeListMultiSelection Selection { get; }
-        public TreeListOptionsBehavior OptionsBehavior { get; } = new TreeListOptionsBehavior();
-        public TreeListOptionsMenu OptionsMenu { get; } = new TreeListOptionsMenu();
-        public TreeListOptionsSelection OptionsSelection { get; } = new TreeListOptionsSelection();
+        public ViewOptionsBehavior OptionsBehavior { get; } = new ViewOptionsBehavior();
+        public ViewOptionsMenu OptionsMenu { get; } = new ViewOptionsMenu();
+        public ViewOptionsSelection OptionsSelection { get; } = new ViewOptionsSelection();
         public TreeListOptionsView OptionsView { get; } = new TreeListOptionsView();
 
         /// <summary>Names the key column; matched without regard to letter case.</summary>
         public string KeyFieldName { get; set; } = "";
-        public string ParentFieldName { get; set; } = "";
 
         public event NodeEventHandler AfterFocusNode;
         public event EventHandler SelectionChanged;
@@ -145,20 +130,6 @@ namespace DevExpress.XtraTreeList
 
         /// <summary>Every node is a root node, so there is nothing to expand.</summary>
         public void ExpandAll() { }
-
-        /// <summary>The node whose KeyFieldName value equals key, or null.</summary>
-        public TreeListNode FindNodeByKeyID(object key) => FindNodeByFieldValue(KeyFieldName, key);
-
-        /// <summary>The first node whose field value equals value, or null.</summary>
-        public TreeListNode FindNodeByFieldValue(string fieldName, object value)
-        {
-            foreach (var n in nodeList)
-                if (RowListEngine.ValuesEqual(n.GetValue(fieldName), value)) return n;
-            return null;
-        }
-
-        /// <summary>Raises Click, as a mouse click on the list does.</summary>
-        public void PerformClick() => OnClick(EventArgs.Empty);
 
         protected virtual void OnAfterFocusNode(NodeEventArgs e) => AfterFocusNode?.Invoke(this, e);
         protected virtual void OnSelectionChanged(EventArgs e) => SelectionChanged?.Invoke(this, e);
@@ -269,72 +240,11 @@ namespace DevExpress.XtraTreeList.Nodes
 
 namespace DevExpress.XtraTreeList.Columns
 {
-    public class TreeListOptionsColumn
+    /// <summary>A tree-list column (see Columns.cs).</summary>
+    public class TreeListColumn : ColumnBase { }
+
+    public class TreeListColumnCollection : ColumnCollection<TreeListColumn>
     {
-        public bool AllowEdit { get; set; } = true;
-        public bool AllowMoveToCustomizationForm { get; set; } = true;
-        public bool ShowInCustomizationForm { get; set; } = true;
-        public bool AllowSort { get; set; } = true;
-    }
-
-    /// <summary>A column: FieldName names the bound field; Caption, Visible, VisibleIndex and
-    /// Width (set in code or by resources) shape how it is shown.</summary>
-    public class TreeListColumn : Component
-    {
-        private string fieldName = "", caption = "";
-        private bool visible = true;
-        private int visibleIndex = -1, width;
-
-        internal TreeList Owner { get; set; }
-        private void Changed() => Owner?.RefreshColumns();
-
-        public string Name { get; set; } = "";
-        public string FieldName { get => fieldName; set { fieldName = value ?? ""; Changed(); } }
-        public string Caption { get => caption; set { caption = value ?? ""; Changed(); } }
-        public bool Visible { get => visible; set { visible = value; Changed(); } }
-        /// <summary>Display order; a negative value set here hides the column.</summary>
-        public int VisibleIndex
-        {
-            get => visibleIndex;
-            set { visibleIndex = value; visible = value >= 0; Changed(); }
-        }
-        public int Width { get => width; set { width = value; Changed(); } }
-        public TreeListOptionsColumn OptionsColumn { get; } = new TreeListOptionsColumn();
-
-        public override string ToString() => string.IsNullOrEmpty(Caption) ? FieldName : Caption;
-    }
-
-    public class TreeListColumnCollection : IEnumerable<TreeListColumn>
-    {
-        private readonly TreeList tree;
-        private readonly List<TreeListColumn> list = new List<TreeListColumn>();
-        internal TreeListColumnCollection(TreeList tree) { this.tree = tree; }
-
-        public int Count => list.Count;
-        public TreeListColumn this[int index] => list[index];
-        public TreeListColumn this[string fieldName] =>
-            list.FirstOrDefault(c => string.Equals(c.FieldName, fieldName, StringComparison.OrdinalIgnoreCase));
-
-        public void Add(TreeListColumn column) => AddRange(new[] { column });
-
-        public void AddRange(TreeListColumn[] columns)
-        {
-            foreach (var c in columns)
-            {
-                if (c == null || list.Contains(c)) continue;
-                c.Owner = tree;
-                list.Add(c);
-            }
-            tree.OnColumnsAdded();
-        }
-
-        internal void ClearInternal()
-        {
-            foreach (var c in list) c.Owner = null;
-            list.Clear();
-        }
-
-        public IEnumerator<TreeListColumn> GetEnumerator() => list.GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+        internal TreeListColumnCollection(TreeList tree) : base(tree.RefreshColumns, tree.OnColumnsAdded) { }
     }
 }

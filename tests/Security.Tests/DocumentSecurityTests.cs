@@ -9,7 +9,7 @@ using Xunit;
 namespace Security.Tests
 {
     /// <summary>
-    /// Issue 9: frmDocumentSecurity on the database of SECURITY_CONNECTION, driven through its own
+    /// frmDocumentSecurity on the database of SECURITY_CONNECTION, driven through its own
     /// handlers: each tab's job (select a category and a group or user, change, save, read back),
     /// a non-admin login and a save with no category selected. Each test makes its own category,
     /// group and users and removes them afterwards.
@@ -130,8 +130,8 @@ namespace Security.Tests
             TestSupport.RunUi(() =>
             {
                 frmDocumentSecurity oForm = Open(OUTSIDER);
-                Assert.NotNull(Get<TreeList>(oForm, "xtlDocCategory").FindNodeByKeyID(CATEGORY));
-                Assert.NotNull(Get<TreeList>(oForm, "xtlUserGroup").FindNodeByFieldValue("GROUP_CODE", GROUP));
+                Assert.NotNull(TestSupport.NodeOf(Get<TreeList>(oForm, "xtlDocCategory"), "CATE_CODE", CATEGORY));
+                Assert.NotNull(TestSupport.NodeOf(Get<TreeList>(oForm, "xtlUserGroup"), "GROUP_CODE", GROUP));
                 Assert.False(Get<Button>(oForm, "btnSaveRight").Enabled);
                 Assert.False(Get<Button>(oForm, "btnsaveUser").Enabled);
                 oForm.Close();
@@ -177,13 +177,13 @@ namespace Security.Tests
         private static void Click(Form oForm, string sHandler) =>
             typeof(frmDocumentSecurity).GetMethod(sHandler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oForm, new object[] { null, EventArgs.Empty });
 
-        /// <summary>Focuses the node with the key and clicks the list, as a mouse click does.</summary>
+        /// <summary>Focuses the node with the key and runs the list's Click handler, as a mouse click does.</summary>
         private static void Pick(Form oForm, string sTree, object oKey)
         {
             TreeList xtl = Get<TreeList>(oForm, sTree);
             string sField = sTree == "xtlUserGroup" ? "GROUP_CODE" : sTree == "xtlUser" ? "LOGIN_NAME" : "CATE_CODE";
-            xtl.FocusedNode = xtl.FindNodeByFieldValue(sField, oKey);
-            xtl.PerformClick();
+            xtl.FocusedNode = TestSupport.NodeOf(xtl, sField, oKey);
+            Click(oForm, sTree + "_Click");
         }
 
         /// <summary>A stored right of the test's row in SEC_DOC_UG or SEC_DOC_UN.</summary>

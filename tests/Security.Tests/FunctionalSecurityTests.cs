@@ -9,16 +9,16 @@ using static Security.Tests.TestSupport;
 namespace Security.Tests
 {
     /// <summary>
-    /// Issue 7: frmFunctionalSecurity's two jobs as the program starts them, driven through the
-    /// form's own trees, boxes and buttons: group rights (tab 0) and user rights (tab 1) are shown,
-    /// changed, saved and read back; several selected show Indeterminate and save as unspecified
-    /// (2); a save with nothing selected asks for a selection and writes nothing.
+    /// frmFunctionalSecurity's two jobs as the program starts them, driven through the form's own
+    /// trees, boxes and buttons: group rights (tab 0) and user rights (tab 1) are shown, changed,
+    /// saved and read back; several selected show Indeterminate and save as unspecified (2); a
+    /// save with nothing selected writes nothing.
     /// </summary>
     public class FunctionalSecurityTests : IDisposable
     {
         private const int GROUP_A = 30711, GROUP_B = 30712;
         private const string USER_1 = "fs_test_u1", USER_2 = "fs_test_u2", USER_3 = "fs_test_u3";
-        private const string WBS = "6", TIMESHEET = "14";
+        private const string WBS = "6", TIMESHEET = "14", REPORT = "16", RISK = "72";
 
         /// <summary>Two groups, three users: USER_1 and USER_2 in GROUP_A.</summary>
         public FunctionalSecurityTests()
@@ -64,14 +64,14 @@ namespace Security.Tests
         private static void Pick(Form oForm, string sTree, string sField, object oValue)
         {
             TreeList xtl = F<TreeList>(oForm, sTree);
-            xtl.FocusedNode = xtl.FindNodeByFieldValue(sField, oValue);
+            xtl.FocusedNode = NodeOf(xtl, sField, oValue);
         }
 
         /// <summary>Selects all the given nodes of the tree, as a ctrl-click would.</summary>
         private static void PickAlso(Form oForm, string sTree, string sField, params object[] oaValues)
         {
             TreeList xtl = F<TreeList>(oForm, sTree);
-            foreach (object oValue in oaValues) xtl.Selection.Add(xtl.FindNodeByFieldValue(sField, oValue));
+            foreach (object oValue in oaValues) xtl.Selection.Add(NodeOf(xtl, sField, oValue));
         }
 
         private static void UserTab(Form oForm) => F<TabControl>(oForm, "tcFunctionalSecurity").SelectedIndex = 1;
@@ -104,9 +104,9 @@ namespace Security.Tests
         }
 
         /// <summary>
-        /// User tab: the group filter and look-for narrow the list; Save writes through the service
-        /// and a reselect shows it; btnsaveUsr writes SEC_MODULE_USER. The group tab showing
-        /// TimeSheet must not bring its Create-Maintain rule to the user tab's WBS (JOBS §4 item 20).
+        /// User tab: the group filter and look-for narrow the list; the one save button shown
+        /// writes through the service and a reselect shows it, on WBS, Report and Risk. The group
+        /// tab showing TimeSheet must not bring its Create-Maintain rule to the user tab's WBS.
         /// </summary>
         [Fact]
         public void UserRightsAreFilteredShownSavedAndReadBack()
@@ -116,7 +116,7 @@ namespace Security.Tests
                 Pick(oForm, "xtlListOfFunctions", "FUNC_ID", TIMESHEET);
                 UserTab(oForm);
                 TreeList xtlUser = F<TreeList>(oForm, "xtlUser");
-                Assert.NotNull(xtlUser.FindNodeByFieldValue("LOGIN_NAME", USER_3));
+                Assert.Contains(xtlUser.Nodes, oNode => oNode["LOGIN_NAME"].ToString() == USER_3);
                 F<ComboBox>(oForm, "cboUserGroup").SelectedValue = GROUP_A;
                 Assert.Equal(2, xtlUser.Nodes.Count);
                 F<TextBox>(oForm, "txtLookForNames").Text = "Func O";
@@ -127,25 +127,35 @@ namespace Security.Tests
                 Assert.Equal(CheckState.Indeterminate, Box(oForm, "chkUCreate"));
                 Set(oForm, "chkUMaintain", CheckState.Unchecked);
                 Set(oForm, "chkUCreate", CheckState.Checked);
+                Assert.False(F<Button>(oForm, "btnsaveUsr").Visible);
+                Assert.Equal("Save Rights", F<Button>(oForm, "btnSaveGrp").Text);
+                F<Button>(oForm, "btnSaveGrp").PerformClick();
+                Pick(oForm, "xtlFunction", "FUNC_ID", REPORT);
+                Set(oForm, "chkURemove", CheckState.Checked);
+                F<Button>(oForm, "btnSaveGrp").PerformClick();
+                Pick(oForm, "xtlFunction", "FUNC_ID", RISK);
+                Set(oForm, "chkUManageRisk", CheckState.Checked);
                 F<Button>(oForm, "btnSaveGrp").PerformClick();
 
                 F<TextBox>(oForm, "txtLookForNames").Text = "";
                 Pick(oForm, "xtlUser", "LOGIN_NAME", USER_2);
                 Pick(oForm, "xtlUser", "LOGIN_NAME", USER_1);
+                Assert.Equal(CheckState.Checked, Box(oForm, "chkUManageRisk"));
+                Pick(oForm, "xtlFunction", "FUNC_ID", REPORT);
+                Assert.Equal(CheckState.Checked, Box(oForm, "chkURemove"));
+                Pick(oForm, "xtlFunction", "FUNC_ID", WBS);
                 Assert.Equal(CheckState.Checked, Box(oForm, "chkUCreate"));
                 Assert.Equal(CheckState.Unchecked, Box(oForm, "chkUMaintain"));
-
-                Set(oForm, "chkURemove", CheckState.Checked);
-                F<Button>(oForm, "btnsaveUsr").PerformClick();
                 Assert.Empty(Messages);
             });
             Assert.Equal("102", Rights("SEC_MODULE_USER", "LOGIN_NAME", USER_1, 6));
-            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT CAN_DELETE FROM SEC_MODULE_USER WHERE LOGIN_NAME = @p0 AND FUNC_ID = 6 AND MODULE_ID = -1", USER_1)));
+            Assert.Equal("1", Scalar("SELECT CAN_EDIT::text FROM SEC_MODULE_USER WHERE LOGIN_NAME = @p0 AND MODULE_ID = 72", USER_1));
         }
 
         /// <summary>
         /// Several groups or users selected show Indeterminate whatever one of them holds, and Save
-        /// cannot run until a box is set; boxes left Indeterminate are saved as unspecified (2).
+        /// cannot run until a box is set, also on a function whose box has no save rule (Risk);
+        /// boxes left Indeterminate are saved as unspecified (2).
         /// </summary>
         [Fact]
         public void SeveralSelectedShowAndSaveUnspecified()
@@ -161,6 +171,10 @@ namespace Security.Tests
                 Assert.False(F<Button>(oForm, "btnSaveGrp").Enabled);
                 Set(oForm, "chkRemove", CheckState.Unchecked);
                 F<Button>(oForm, "btnSaveGrp").PerformClick();
+                Pick(oForm, "xtlListOfFunctions", "FUNC_ID", RISK);
+                Set(oForm, "chkManageRisk", CheckState.Checked);
+                Assert.True(F<Button>(oForm, "btnSaveGrp").Enabled);
+                F<Button>(oForm, "btnSaveGrp").PerformClick();
 
                 UserTab(oForm);
                 Pick(oForm, "xtlFunction", "FUNC_ID", WBS);
@@ -169,16 +183,21 @@ namespace Security.Tests
                 Assert.Equal(CheckState.Indeterminate, Box(oForm, "chkUCreate"));
                 Set(oForm, "chkUCreate", CheckState.Checked);
                 F<Button>(oForm, "btnSaveGrp").PerformClick();
+                Pick(oForm, "xtlFunction", "FUNC_ID", RISK);
+                Set(oForm, "chkUManageRisk", CheckState.Checked);
+                F<Button>(oForm, "btnSaveGrp").PerformClick();
             });
             Assert.Equal("220", Rights("SEC_MODULE_USER_GRP", "USER_GROUP_ID", GROUP_A, 6));
             Assert.Equal("220", Rights("SEC_MODULE_USER_GRP", "USER_GROUP_ID", GROUP_B, 6));
+            Assert.Equal(2L, Scalar("SELECT count(*) FROM SEC_MODULE_USER_GRP WHERE USER_GROUP_ID IN (@p0, @p1) AND MODULE_ID = 72 AND CAN_EDIT = 1", GROUP_A, GROUP_B));
             Assert.Equal("122", Rights("SEC_MODULE_USER", "LOGIN_NAME", USER_1, 6));
             Assert.Equal("122", Rights("SEC_MODULE_USER", "LOGIN_NAME", USER_3, 6));
+            Assert.Equal(2L, Scalar("SELECT count(*) FROM SEC_MODULE_USER WHERE LOGIN_NAME IN (@p0, @p1) AND MODULE_ID = 72 AND CAN_EDIT = 1", USER_1, USER_3));
         }
 
-        /// <summary>With no group or no user listed (look-for matches none), each save asks for one and writes nothing.</summary>
+        /// <summary>With no group or no user listed (look-for matches none), the save shows nothing and writes nothing.</summary>
         [Fact]
-        public void SaveWithNothingSelectedSaysSoAndWritesNothing()
+        public void SaveWithNothingSelectedWritesNothing()
         {
             object oRows = Scalar("SELECT (SELECT count(*) FROM SEC_MODULE_USER_GRP) + (SELECT count(*) FROM SEC_MODULE_USER)");
             OnScreen(oForm =>
@@ -188,9 +207,8 @@ namespace Security.Tests
                 UserTab(oForm);
                 F<TextBox>(oForm, "txtLookForNames").Text = "zzz";
                 F<Button>(oForm, "btnSaveGrp").PerformClick();
-                F<Button>(oForm, "btnsaveUsr").PerformClick();
             });
-            Assert.Equal(new[] { "Please select at least one user group.", "Please select at least one user.", "Please select at least one user." }, Messages);
+            Assert.Empty(Messages);
             Assert.Equal(oRows, Scalar("SELECT (SELECT count(*) FROM SEC_MODULE_USER_GRP) + (SELECT count(*) FROM SEC_MODULE_USER)"));
         }
     }

@@ -8,9 +8,9 @@ using static Security.Tests.TestSupport;
 namespace Security.Tests
 {
     /// <summary>
-    /// Issue 10: frmMasterSecurity opened by the start command (master &lt;key&gt; &lt;parentKey&gt;) on a
-    /// master tree, groups and users of its own: the group and user jobs, inherit and extend. The
-    /// group grid, user grid and save reads go through WBizLogics.CAccessGateway batches (issue 4).
+    /// frmMasterSecurity opened by the start command (master &lt;key&gt; &lt;parentKey&gt;) on a master
+    /// tree, groups and users of its own: the group and user jobs, inherit and extend. The group
+    /// grid, user grid and save reads go through WBizLogics.CAccessGateway batches.
     /// </summary>
     public class MasterSecurityTests : IDisposable
     {
@@ -53,26 +53,26 @@ namespace Security.Tests
             {
                 frmMasterSecurity oForm = Open();
                 var gv = Grid(oForm, "gvGroups");
-                Select(gv, "GROUP_CODE", GROUP_1);
+                SelectRows(gv, "GROUP_CODE", GROUP_1);
                 Box(oForm, "chkCreateUG").CheckState = CheckState.Checked;
                 Box(oForm, "chkEditUG").CheckState = CheckState.Unchecked;
                 Box(oForm, "chkRemoveUG").CheckState = CheckState.Indeterminate;
                 Button(oForm, "btnSave").PerformClick();
                 Assert.Equal("1,0,2,1", GroupRights(ITEM, GROUP_1));
 
-                Select(gv, "GROUP_CODE", GROUP_2);
-                Select(gv, "GROUP_CODE", GROUP_1);
+                SelectRows(gv, "GROUP_CODE", GROUP_2);
+                SelectRows(gv, "GROUP_CODE", GROUP_1);
                 Assert.Equal(CheckState.Checked, Box(oForm, "chkCreateUG").CheckState);
                 Assert.Equal(CheckState.Unchecked, Box(oForm, "chkEditUG").CheckState);
 
-                gv.SelectRow(Row(gv, "GROUP_CODE", GROUP_2));
+                SelectRows(gv, "GROUP_CODE", GROUP_1, GROUP_2);
                 Assert.Equal(CheckState.Indeterminate, Box(oForm, "chkViewUG").CheckState);
                 Box(oForm, "chkEditUG").CheckState = CheckState.Checked;
                 Button(oForm, "btnSave").PerformClick();
                 Assert.Equal("1,1,2,1", GroupRights(ITEM, GROUP_1));
                 Assert.Equal(",1,,1", GroupRights(ITEM, GROUP_2));
 
-                gv.ClearSelection();
+                SelectRows(gv, "GROUP_CODE");
                 Box(oForm, "chkCreateUG").CheckState = CheckState.Unchecked;
                 Button(oForm, "btnSave").PerformClick();
                 Assert.Equal("1,1,2,1", GroupRights(ITEM, GROUP_1));
@@ -82,8 +82,8 @@ namespace Security.Tests
         }
 
         /// <summary>
-        /// User tab: the first group of the filter lists only its members (JOBS §4.17); a user with
-        /// nothing stored shows Indeterminate (§4.18); the rights set are saved by OK, which closes.
+        /// User tab: the first group of the filter lists only its members; a user with nothing
+        /// stored shows Indeterminate; the rights set are saved by OK, which closes.
         /// </summary>
         [Fact]
         public void UserRightsAreSavedByOk()
@@ -101,9 +101,9 @@ namespace Security.Tests
                 Assert.Equal(iMembers, (long)gv.RowCount);
 
                 cbo.SelectedIndex = cbo.Items.Count - 1;
-                Select(gv, "LOGIN_NAME", USER_2);
+                SelectRows(gv, "LOGIN_NAME", USER_2);
                 Button(oForm, "btnselectU").PerformClick();
-                Select(gv, "LOGIN_NAME", USER_1);
+                SelectRows(gv, "LOGIN_NAME", USER_1);
                 Assert.Equal(CheckState.Indeterminate, Box(oForm, "chkCreateU").CheckState);
                 Box(oForm, "chkEditU").CheckState = CheckState.Checked;
                 Box(oForm, "chkRemoveU").CheckState = CheckState.Unchecked;
@@ -126,8 +126,7 @@ namespace Security.Tests
             {
                 frmMasterSecurity oForm = Open();
                 var gv = Grid(oForm, "gvGroups");
-                Select(gv, "GROUP_CODE", GROUP_1);
-                gv.SelectRow(Row(gv, "GROUP_CODE", GROUP_2));
+                SelectRows(gv, "GROUP_CODE", GROUP_1, GROUP_2);
                 Box(oForm, "chkInheritUG").CheckState = CheckState.Checked;
                 Button(oForm, "btnSave").PerformClick();
                 oForm.Close();
@@ -143,7 +142,7 @@ namespace Security.Tests
             RunUi(() =>
             {
                 frmMasterSecurity oForm = Open();
-                Select(Grid(oForm, "gvGroups"), "GROUP_CODE", GROUP_1);
+                SelectRows(Grid(oForm, "gvGroups"), "GROUP_CODE", GROUP_1);
                 Button(oForm, "btnDeselectUG").PerformClick();
                 Box(oForm, "chkViewUG").CheckState = CheckState.Checked;
                 Box(oForm, "chkExtendUG").CheckState = CheckState.Checked;
@@ -184,22 +183,6 @@ namespace Security.Tests
         private static CheckBox Box(Form oForm, string sName) => Field<CheckBox>(oForm, sName);
         private static Button Button(Form oForm, string sName) => Field<Button>(oForm, sName);
         private static DevExpress.XtraGrid.Views.Grid.GridView Grid(Form oForm, string sName) => Field<DevExpress.XtraGrid.Views.Grid.GridView>(oForm, sName);
-
-        /// <summary>The handle of the row whose column holds the value.</summary>
-        private static int Row(DevExpress.XtraGrid.Views.Grid.GridView gv, string sColumn, object oValue)
-        {
-            for (int i = 0; i < gv.RowCount; i++)
-                if (string.Equals(gv.GetRowCellValue(i, sColumn).ToString(), oValue.ToString(), StringComparison.OrdinalIgnoreCase)) return i;
-            throw new Exception(oValue + " is not listed");
-        }
-
-        /// <summary>Makes that row the only one selected.</summary>
-        private static void Select(DevExpress.XtraGrid.Views.Grid.GridView gv, string sColumn, object oValue)
-        {
-            int iRow = Row(gv, sColumn, oValue);
-            gv.ClearSelection();
-            gv.SelectRow(iRow);
-        }
         #endregion
     }
 }

@@ -9,7 +9,7 @@ using static Security.Tests.TestSupport;
 namespace Security.Tests
 {
     /// <summary>
-    /// Issue 12: the public rights API (CSecurity and WSecurity.Tools) as another module calls it,
+    /// The public rights API (CSecurity and WSecurity.Tools) as another module calls it,
     /// each answer read from rows stored here: USER_1 is granted, USER_2 denied (its own 0 over
     /// GROUP_A's 1 where the rights are tri-state). Both are in GROUP_A; MANAGER is in no group.
     /// </summary>
@@ -124,14 +124,19 @@ namespace Security.Tests
             Assert.True(fSees(USER_2, false)); Assert.True(fSees(USER_2, true));
         }
 
-        /// <summary>GetAdminAccess from USER_MSTR.SEC_ADMIN; an empty login shows M_6320's text.</summary>
+        /// <summary>
+        /// GetAdminAccess: USER_1 (SEC_ADMIN not set) through GROUP_A's SEC_ADMIN 1, USER_2's own 0
+        /// over it, MANAGER in no group denied; an empty login shows M_6320's text.
+        /// </summary>
         [Fact]
         public void AdminAccess_AndEmptyLoginMessage()
         {
-            Exec("UPDATE USER_MSTR SET SEC_ADMIN = CASE LOGIN_NAME WHEN @p0 THEN 1 ELSE 0 END WHERE LOGIN_NAME IN (@p0, @p1)", USER_1, USER_2);
+            Exec("UPDATE USER_GROUP_MSTR SET SEC_ADMIN = 1 WHERE GROUP_CODE = @p0", GROUP_A);
+            Exec("UPDATE USER_MSTR SET SEC_ADMIN = 0 WHERE LOGIN_NAME = @p0", USER_2);
             int iEmpty = 0; string sErr = "";
             Assert.Equal(1, ToolsAs(USER_1).GetAdminAccess(USER_1, ref sErr));
             Assert.Equal(0, ToolsAs(USER_2).GetAdminAccess(USER_2, ref sErr));
+            Assert.Equal(0, ToolsAs(MANAGER).GetAdminAccess(MANAGER, ref sErr));
             RunUi(() => iEmpty = ToolsAs(USER_1).GetAdminAccess("", ref sErr));
             Assert.Equal(-1, iEmpty);
             Assert.Single(Messages);

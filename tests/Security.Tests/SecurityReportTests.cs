@@ -10,7 +10,7 @@ using WSecurity;
 namespace Security.Tests
 {
     /// <summary>
-    /// Issue 11: the security status report from frmSelectionWindow. Groups or users are ticked on
+    /// The security status report from frmSelectionWindow. Groups or users are ticked on
     /// the screen, Generate Report runs GET_SECURITY_STATUS / GET_MASTER_SECURITY_REPORT on the
     /// rights stored here, and the rows frmSecStatusReport opens with are checked (tri-state 1/0/2).
     /// </summary>
@@ -167,9 +167,7 @@ namespace Security.Tests
         private static void TickRow(Form oForm, string sView, string sKeyField, object oKey)
         {
             DevExpress.XtraGrid.Views.Grid.GridView oView = Field<DevExpress.XtraGrid.Views.Grid.GridView>(oForm, sView);
-            for (int i = 0; i < oView.RowCount; i++)
-                if (oView.GetRowCellValue(i, sKeyField).ToString() == oKey.ToString())
-                    oView.SetRowCellValue(i, "SELECTED", 1);
+            oView.GetDataRow(TestSupport.RowOf(oView, sKeyField, oKey))["SELECTED"] = 1;
         }
 
         /// <summary>Types the file name into Mono's save dialog and presses its Save button.</summary>

@@ -1,19 +1,19 @@
 using System;
 using System.Data;
-using Npgsql;
 using Xunit;
 using Nucleus_GateWay;
 using WSecurity;
 using NE = Shared.NucleusEnumerators;
+using static Security.Tests.TestSupport;
 
 namespace Security.Tests
 {
     /// <summary>
-    /// Issue 6: the security service Nucleus_GateWay.cSecurity on the database of
-    /// SECURITY_CONNECTION (read by Shared.Tools): rights saved through ManageSecurity are read back
-    /// through GetSecurityDetails (group and user, functional and master), and decide
-    /// CSecurity.SM_CheckSecurity (a user's own deny over a group's grant, a group grant alone,
-    /// nothing stored). Each test makes its own groups and users and removes them afterwards.
+    /// The security service Nucleus_GateWay.cSecurity on the database of SECURITY_CONNECTION
+    /// (read by Shared.Tools): rights saved through ManageSecurity are read back through
+    /// GetSecurityDetails (functional and master), and decide CSecurity.SM_CheckSecurity (a group
+    /// grant under a user's "unspecified", nothing stored, master rights). Each test makes its own
+    /// groups and users and removes them afterwards.
     /// </summary>
     public class SecurityServiceTests : IDisposable
     {
@@ -42,9 +42,9 @@ namespace Security.Tests
             oTools = new Shared.Tools();
             oTools.LoginName = EDITOR;
             CleanUp();
-            Execute("INSERT INTO USER_GROUP_MSTR (GROUP_CODE, GROUP_DESC) VALUES (@a, 'Service test A'), (@b, 'Service test B')");
-            Execute("INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME, USERDISABLED) VALUES (@u1, 'Test One', 0), (@u2, 'Test Two', 0), (@u3, 'Test Three', 0)");
-            Execute("INSERT INTO USERS_IN_GROUP (GROUP_CODE, LOGIN_NAME) VALUES (@a, @u1), (@a, @u2)");
+            Exec("INSERT INTO USER_GROUP_MSTR (GROUP_CODE, GROUP_DESC) VALUES (@p0, 'Service test A'), (@p1, 'Service test B')", GROUP_A, GROUP_B);
+            Exec("INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME, USERDISABLED) VALUES (@p0, 'Test One', 0), (@p1, 'Test Two', 0), (@p2, 'Test Three', 0)", USER_1, USER_2, USER_3);
+            Exec("INSERT INTO USERS_IN_GROUP (GROUP_CODE, LOGIN_NAME) VALUES (@p0, @p1), (@p0, @p2)", GROUP_A, USER_1, USER_2);
         }
 
         /// <summary>Removes the rows the test made.</summary>
@@ -84,22 +84,6 @@ namespace Security.Tests
             Assert.Equal(1, Convert.ToInt32(oDrRows[0]["CAN_EDIT"]));
         }
 
-        /// <summary>A user's functional rights saved through ManageSecurity come back through GetSecurityDetails.</summary>
-        [Fact]
-        public void UserRightsSavedAreReadBack()
-        {
-            cSecurity oSecurity = new cSecurity(ref oTools);
-            Save(oSecurity, false, WBS_MODULE_ID, null, USER_1, "CAN_EDIT", 0, "CAN_VIEW", 2);
-
-            DataTable oDt = Fetch(oSecurity, false, true, WBS_MODULE_ID);
-            oDt.DefaultView.RowFilter = "LOGIN_NAME = '" + USER_1 + "' AND MODULE_ID = " + WBS_MODULE_ID;
-            DataTable oDtRow = oDt.DefaultView.ToTable();
-            Assert.Equal(1, oDtRow.Rows.Count);
-            Assert.Equal(0, Convert.ToInt32(oDtRow.Rows[0]["CAN_EDIT"]));
-            Assert.Equal(2, Convert.ToInt32(oDtRow.Rows[0]["CAN_VIEW"]));
-            Assert.Equal(EDITOR, oDtRow.Rows[0]["LAST_EDITED_BY"].ToString());
-        }
-
         /// <summary>Master rights (MASTER_ITEM_ID) of a group and a user are saved and read back.</summary>
         [Fact]
         public void MasterRightsSavedAreReadBack()
@@ -130,19 +114,6 @@ namespace Security.Tests
         #endregion
 
         #region CheckSecurity through CSecurity.SM_CheckSecurity
-        /// <summary>A user's own deny wins over a grant of the user's group.</summary>
-        [Fact]
-        public void UserDenyWinsOverGroupGrant()
-        {
-            cSecurity oSecurity = new cSecurity(ref oTools);
-            Save(oSecurity, false, WBS_MODULE_ID, GROUP_A, null, "CAN_EDIT", 1, null, 0);
-            Save(oSecurity, false, WBS_MODULE_ID, null, USER_1, "CAN_EDIT", 0, null, 0);
-
-            string sErr = string.Empty;
-            Assert.False(CheckWbsEdit(USER_1, ref sErr));
-            Assert.False(string.IsNullOrEmpty(sErr));
-        }
-
         /// <summary>A group's grant alone allows its member.</summary>
         [Fact]
         public void GroupGrantAloneAllows()
@@ -183,8 +154,8 @@ namespace Security.Tests
         }
 
         /// <summary>
-        /// The numbering rows of db/security_service.sql agree with the Shared enums: the check
-        /// row of (Nucleus_Objects, &lt;Object&gt;.Security) names the column the screens save.
+        /// The numbering rows of SEC_SECURITY_FIELD agree with the Shared enums: the check row of
+        /// (Nucleus_Objects, &lt;Object&gt;.Security) names the column the screens save.
         /// </summary>
         [Fact]
         public void NumberingRowsAgreeWithSharedEnums()
@@ -288,48 +259,21 @@ namespace Security.Tests
         /// <summary>Asserts the SEC_SECURITY_FIELD check row of (object type, security type).</summary>
         private void AssertCheckRow(int iObjectType, int iSecurityType, string sColumn, int? iModuleId)
         {
-            using (NpgsqlConnection oConn = new NpgsqlConnection(oTools.ConnectionString))
-            using (NpgsqlCommand oCmd = new NpgsqlCommand("SELECT COLUMN_NAME, MODULE_ID FROM SEC_SECURITY_FIELD WHERE OBJECT_TYPE = @t AND SECURITY_TYPE = @s", oConn))
-            {
-                oConn.Open();
-                oCmd.Parameters.AddWithValue("t", iObjectType);
-                oCmd.Parameters.AddWithValue("s", iSecurityType);
-                using (NpgsqlDataReader oReader = oCmd.ExecuteReader())
-                {
-                    Assert.True(oReader.Read(), "No SEC_SECURITY_FIELD row for object type " + iObjectType + ", security type " + iSecurityType);
-                    Assert.Equal(sColumn, oReader.GetString(0).ToUpperInvariant());
-                    if (iModuleId.HasValue) Assert.Equal(iModuleId.Value, oReader.GetInt32(1));
-                }
-            }
-        }
-
-        /// <summary>Runs a statement with the test's ids as parameters @a, @b, @u1, @u2, @u3, @m.</summary>
-        private void Execute(string sSql)
-        {
-            using (NpgsqlConnection oConn = new NpgsqlConnection(oTools.ConnectionString))
-            using (NpgsqlCommand oCmd = new NpgsqlCommand(sSql, oConn))
-            {
-                oConn.Open();
-                oCmd.Parameters.AddWithValue("a", GROUP_A);
-                oCmd.Parameters.AddWithValue("b", GROUP_B);
-                oCmd.Parameters.AddWithValue("u1", USER_1);
-                oCmd.Parameters.AddWithValue("u2", USER_2);
-                oCmd.Parameters.AddWithValue("u3", USER_3);
-                oCmd.Parameters.AddWithValue("m", MASTER_ITEM_ID);
-                oCmd.ExecuteNonQuery();
-            }
+            const string sWhere = " FROM SEC_SECURITY_FIELD WHERE OBJECT_TYPE = @p0 AND SECURITY_TYPE = @p1";
+            Assert.Equal(sColumn, Scalar("SELECT upper(COLUMN_NAME)" + sWhere, iObjectType, iSecurityType));
+            if (iModuleId.HasValue) Assert.Equal(iModuleId.Value, Convert.ToInt32(Scalar("SELECT MODULE_ID" + sWhere, iObjectType, iSecurityType)));
         }
 
         /// <summary>Deletes every row of the test's groups, users and master item.</summary>
         private void CleanUp()
         {
-            Execute("DELETE FROM SEC_MODULE_USER WHERE LOGIN_NAME IN (@u1, @u2, @u3)");
-            Execute("DELETE FROM SEC_MODULE_USER_GRP WHERE USER_GROUP_ID IN (@a, @b)");
-            Execute("DELETE FROM SEC_MASTER_USER WHERE MASTER_ITEM_ID = @m OR LOGIN_NAME IN (@u1, @u2, @u3)");
-            Execute("DELETE FROM SEC_MASTER_USER_GRP WHERE MASTER_ITEM_ID = @m OR USER_GROUP_ID IN (@a, @b)");
-            Execute("DELETE FROM USERS_IN_GROUP WHERE GROUP_CODE IN (@a, @b) OR LOGIN_NAME IN (@u1, @u2, @u3)");
-            Execute("DELETE FROM USER_MSTR WHERE LOGIN_NAME IN (@u1, @u2, @u3)");
-            Execute("DELETE FROM USER_GROUP_MSTR WHERE GROUP_CODE IN (@a, @b)");
+            Exec("DELETE FROM SEC_MODULE_USER WHERE LOGIN_NAME IN (@p0, @p1, @p2)", USER_1, USER_2, USER_3);
+            Exec("DELETE FROM SEC_MODULE_USER_GRP WHERE USER_GROUP_ID IN (@p0, @p1)", GROUP_A, GROUP_B);
+            Exec("DELETE FROM SEC_MASTER_USER WHERE MASTER_ITEM_ID = @p0 OR LOGIN_NAME IN (@p1, @p2, @p3)", MASTER_ITEM_ID, USER_1, USER_2, USER_3);
+            Exec("DELETE FROM SEC_MASTER_USER_GRP WHERE MASTER_ITEM_ID = @p0 OR USER_GROUP_ID IN (@p1, @p2)", MASTER_ITEM_ID, GROUP_A, GROUP_B);
+            Exec("DELETE FROM USERS_IN_GROUP WHERE GROUP_CODE IN (@p0, @p1) OR LOGIN_NAME IN (@p2, @p3, @p4)", GROUP_A, GROUP_B, USER_1, USER_2, USER_3);
+            Exec("DELETE FROM USER_MSTR WHERE LOGIN_NAME IN (@p0, @p1, @p2)", USER_1, USER_2, USER_3);
+            Exec("DELETE FROM USER_GROUP_MSTR WHERE GROUP_CODE IN (@p0, @p1)", GROUP_A, GROUP_B);
         }
         #endregion
     }

@@ -1,8 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
 using Npgsql;
 using Xunit;
 
@@ -81,6 +85,27 @@ namespace Security.Tests
                 throw new TimeoutException("the screen did not return");
             if (oError != null)
                 throw new Exception(oError.Message, oError);
+        }
+
+        /// <summary>The first node of the list whose sField holds oValue (as text, any case).</summary>
+        public static TreeListNode NodeOf(TreeList xtl, string sField, object oValue) =>
+            xtl.Nodes.First(oNode => string.Equals(Convert.ToString(oNode[sField]), Convert.ToString(oValue), StringComparison.OrdinalIgnoreCase));
+
+        /// <summary>The handle of the first grid row whose sColumn holds oValue (as text, any case).</summary>
+        public static int RowOf(GridView gv, string sColumn, object oValue) =>
+            Enumerable.Range(0, gv.RowCount).First(i => string.Equals(Convert.ToString(gv.GetDataRow(i)[sColumn]), Convert.ToString(oValue), StringComparison.OrdinalIgnoreCase));
+
+        /// <summary>Selects only the grid rows whose sColumn holds the values, as a click and then ctrl-clicks do.</summary>
+        public static void SelectRows(GridView gv, string sColumn, params object[] oaValues)
+        {
+            DataGridView dgv = (DataGridView)gv.GridControl.Controls[0];
+            dgv.ClearSelection();
+            foreach (object oValue in oaValues)
+            {
+                DataGridViewRow oRow = dgv.Rows[RowOf(gv, sColumn, oValue)];
+                if (oValue == oaValues[0]) dgv.CurrentCell = oRow.Cells.Cast<DataGridViewCell>().First(oCell => oCell.Visible);
+                oRow.Selected = true;
+            }
         }
 
         /// <summary>Lets the form's events (Load, Activated) run.</summary>

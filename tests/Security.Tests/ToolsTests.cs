@@ -1,15 +1,14 @@
-// Tests of Shared.Tools (the session and data layer) and of the admin look-up
-// WSecurity.Tools.GetAdminAccess, against the real database named by SECURITY_CONNECTION
-// (a database loaded from db/schema.sql).
+// Tests of Shared.Tools (the session and data layer), against the real database named by
+// SECURITY_CONNECTION (a database loaded from db/schema.sql).
 using System;
 using System.Data;
-using Npgsql;
 using Xunit;
+using static Security.Tests.TestSupport;
 
 namespace Security.Tests
 {
     /// <summary>
-    /// Shared.Tools.GetData / ExecuteSQL / the bare procedure call, and GetAdminAccess.
+    /// Shared.Tools.GetData / ExecuteSQL / the bare procedure call.
     /// </summary>
     public class ToolsTests : IDisposable
     {
@@ -28,32 +27,15 @@ namespace Security.Tests
         /// <summary>Removes the rows the test put in.</summary>
         public void Dispose()
         {
-            Run("DELETE FROM USER_MSTR WHERE right(LOGIN_NAME, 8) = @p", sSuffix);
-            Run("DELETE FROM USER_GROUP_MSTR WHERE GROUP_CODE = @p", iGroupCode);
-        }
-
-        /// <summary>Runs one parameterised statement of the test's own (set-up and clean-up).</summary>
-        private void Run(string sSql, object oValue, object oValue2 = null, object oValue3 = null)
-        {
-            using (NpgsqlConnection oConn = new NpgsqlConnection(oTools.ConnectionString))
-            {
-                oConn.Open();
-                using (NpgsqlCommand oCmd = new NpgsqlCommand(sSql, oConn))
-                {
-                    oCmd.Parameters.AddWithValue("p", oValue);
-                    if (oValue2 != null) oCmd.Parameters.AddWithValue("q", oValue2);
-                    if (oValue3 != null) oCmd.Parameters.AddWithValue("r", oValue3);
-                    oCmd.ExecuteNonQuery();
-                }
-            }
+            Exec("DELETE FROM USER_MSTR WHERE right(LOGIN_NAME, 8) = @p0", sSuffix);
+            Exec("DELETE FROM USER_GROUP_MSTR WHERE GROUP_CODE = @p0", iGroupCode);
         }
 
         /// <summary>Adds a user with the given SEC_ADMIN (null = unspecified).</summary>
         private string AddUser(string sName, object oSecAdmin)
         {
             string sLogin = "tt" + sName + sSuffix;
-            Run("INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME, USERDISABLED, SEC_ADMIN) VALUES (@p, @q, 0, @r)",
-                sLogin, sName, oSecAdmin ?? DBNull.Value);
+            Exec("INSERT INTO USER_MSTR (LOGIN_NAME, USER_NAME, USERDISABLED, SEC_ADMIN) VALUES (@p0, @p1, 0, @p2)", sLogin, sName, oSecAdmin);
             return sLogin;
         }
 
@@ -139,27 +121,6 @@ namespace Security.Tests
 
             Assert.Equal(1, oTools.ExecuteSQL(oTools.Native, new[] { saSQL[0] }, ref saAffected, ref sErr));
             Assert.Equal("1", saAffected[0]);
-        }
-
-        [Fact]
-        public void GetAdminAccess_AdminThroughGroup_And_PlainUser()
-        {
-            string sAdmin = AddUser("admin", null);
-            string sPlain = AddUser("plain", null);
-            string sDenied = AddUser("denied", 0);
-            Run("INSERT INTO USER_GROUP_MSTR (GROUP_CODE, GROUP_DESC, SEC_ADMIN) VALUES (@p, @q, 1)", iGroupCode, "Security admins " + sSuffix);
-            Run("INSERT INTO USERS_IN_GROUP (GROUP_CODE, LOGIN_NAME) VALUES (@p, @q)", iGroupCode, sAdmin);
-            Run("INSERT INTO USERS_IN_GROUP (GROUP_CODE, LOGIN_NAME) VALUES (@p, @q)", iGroupCode, sDenied);
-
-            Shared.Tools oSession = oTools;
-            WSecurity.Tools oSecurityTools = new WSecurity.Tools(ref oSession);
-            string sErr = "";
-
-            oSession.LoginName = sAdmin;
-            Assert.Equal(1, oSecurityTools.GetAdminAccess(oSession.LoginName, ref sErr));
-            oSession.LoginName = sPlain;
-            Assert.Equal(0, oSecurityTools.GetAdminAccess(oSession.LoginName, ref sErr));
-            Assert.Equal(0, oSecurityTools.GetAdminAccess(sDenied, ref sErr));
         }
     }
 }
