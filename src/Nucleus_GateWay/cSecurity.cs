@@ -19,7 +19,7 @@ namespace Nucleus_GateWay
     /// INPUT_MAIN means master rights, otherwise MODULE_ID and functional rights. The module
     /// argument of the methods (4 / NucleusBizObjects.NDOC_SECURITY from frmFunctionalSecurity,
     /// Enumerators.Module.Security from frmMasterSecurity) is therefore not needed to tell them apart.
-    /// Right columns are numbered in the table SEC_SECURITY_FIELD (db/security_service.sql):
+    /// Right columns are numbered in the table SEC_SECURITY_FIELD (db/schema.sql):
     /// rows with OBJECT_TYPE NULL give the SECURITY_ID of a column for the screens' saves, rows
     /// with an OBJECT_TYPE map (OBJECT_TYPE, SECURITY_TYPE) of CheckSecurity to a column and module.
     /// Tri-state values: 1 granted, 0 denied, 2 (or NULL) unspecified. A user's own 0 or 1

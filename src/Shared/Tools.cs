@@ -116,6 +116,8 @@ namespace Shared
         #region Data
         /// <summary>
         /// Runs a batch of `*,` entries, one DataTable per non-null entry, in order, even when empty.
+        /// The tables are named TS_Table0, TS_Table1 ... by position (callers merge into a table of
+        /// that name, Tools.cs GetTaskAccess1 / GetTaskEditDenyGenealogy).
         /// </summary>
         /// <param name="oNative">Native: the connection string (null or empty = this session's)</param>
         /// <param name="saSQL">entries: `*` then an optional comma then SQL; null entries are skipped</param>
@@ -137,10 +139,8 @@ namespace Shared
                     foreach (string sEntry in saSQL)
                     {
                         if (sEntry == null || sEntry.Trim().Length == 0) continue;
-                        string sTableName;
-                        string sSql = PrepareQuery(sEntry, out sTableName);
-                        if (string.IsNullOrEmpty(sTableName)) sTableName = "TS_Table" + iTable.ToString(CultureInfo.InvariantCulture);
-                        DataTable oDt = new DataTable(sTableName);
+                        string sSql = PrepareQuery(sEntry);
+                        DataTable oDt = new DataTable("TS_Table" + iTable.ToString(CultureInfo.InvariantCulture));
                         using (NpgsqlCommand oCmd = new NpgsqlCommand(sSql, oConn))
                         using (NpgsqlDataAdapter oAdapter = new NpgsqlDataAdapter(oCmd))
                         {
@@ -248,29 +248,18 @@ namespace Shared
 
         /// <summary>
         /// Turns one GetData entry into the SQL to run: strips the `*` prefix (with or without
-        /// a comma; a bare identifier before the first comma names the table), rewrites the
-        /// literals, and runs a bare procedure call `NAME arg, arg` as `SELECT * FROM name(args)`.
+        /// a comma), rewrites the literals, and runs a bare procedure call `NAME arg, arg` as
+        /// `SELECT * FROM name(args)`.
         /// </summary>
-        /// <param name="sEntry">the batch entry as the caller wrote it</param>
-        /// <param name="sTableName">the table name given before the comma, or null</param>
+        /// <param name="sEntry">the batch entry as the caller wrote it: `*`, an optional comma, SQL</param>
         /// <returns>the statement to send</returns>
-        private static string PrepareQuery(string sEntry, out string sTableName)
+        private static string PrepareQuery(string sEntry)
         {
-            sTableName = null;
             string sText = sEntry.Trim();
             if (sText.StartsWith("*", StringComparison.Ordinal))
             {
                 sText = sText.Substring(1).TrimStart();
                 if (sText.StartsWith(",", StringComparison.Ordinal)) sText = sText.Substring(1);
-            }
-            else
-            {
-                Match oMatch = Regex.Match(sText, @"^([A-Za-z_][A-Za-z0-9_]*)\s*,");
-                if (oMatch.Success && !oStatementKeywords.Contains(oMatch.Groups[1].Value))
-                {
-                    sTableName = oMatch.Groups[1].Value;
-                    sText = sText.Substring(oMatch.Length);
-                }
             }
             sText = RewriteLiterals(sText.Trim());
             return ToProcedureCall(sText);
