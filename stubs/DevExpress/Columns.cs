@@ -7,6 +7,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Data;
 using System.Linq;
 
 namespace DevExpress.StandIn
@@ -76,7 +77,7 @@ namespace DevExpress.StandIn
     }
 
     /// <summary>The columns of a view or tree, by position or by field name (any letter case).</summary>
-    public class ColumnCollection<TColumn> : IEnumerable<TColumn> where TColumn : ColumnBase
+    public class ColumnCollection<TColumn> : IEnumerable<TColumn> where TColumn : ColumnBase, new()
     {
         private readonly List<TColumn> list = new List<TColumn>();
         private readonly Action refresh, added;
@@ -105,10 +106,13 @@ namespace DevExpress.StandIn
             added();
         }
 
-        internal void ClearInternal()
+        /// <summary>Replaces the columns with one for each column of the table.</summary>
+        internal void FillFrom(DataTable table)
         {
             foreach (var c in list) c.OwnerRefresh = null;
             list.Clear();
+            foreach (DataColumn c in table.Columns)
+                Add(new TColumn { FieldName = c.ColumnName, Caption = c.ColumnName, Name = "col" + c.ColumnName });
         }
 
         public IEnumerator<TColumn> GetEnumerator() => list.GetEnumerator();

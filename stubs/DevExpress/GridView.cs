@@ -212,9 +212,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private void PopulateColumns(DataTable table)
         {
-            Columns.ClearInternal();
-            foreach (DataColumn c in table.Columns)
-                Columns.Add(new GridColumn { FieldName = c.ColumnName, Caption = c.ColumnName, Name = "col" + c.ColumnName });
+            Columns.FillFrom(table);
             autoColumns = true;
         }
 

@@ -163,9 +163,7 @@ namespace DevExpress.XtraTreeList
 
         private void PopulateColumns(DataTable table)
         {
-            Columns.ClearInternal();
-            foreach (DataColumn c in table.Columns)
-                Columns.Add(new TreeListColumn { FieldName = c.ColumnName, Caption = c.ColumnName, Name = "col" + c.ColumnName });
+            Columns.FillFrom(table);
             autoColumns = true;
         }
 
