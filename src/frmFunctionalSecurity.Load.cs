@@ -156,6 +156,9 @@ namespace WSecurity
             try
             {
                 oTools.Localize(this, Shared.Enumerators.FormID.Security);
+
+                // The boxes without a save rule of their own (no CheckStateChanged handler, or an
+                // empty one) enable saving when set, as the rule handlers do for theirs.
                 foreach (CheckBox chkBox in GroupCheckBoxes().Concat(UserCheckBoxes()).Except(SaveRuleCheckBoxes()))
                 {
                     chkBox.CheckStateChanged += chkWithoutSaveRule_CheckStateChanged;
