@@ -549,9 +549,10 @@ namespace WSecurity
                                             for ( int i = 0; i < oDsObjectAccess.Tables[0].Rows.Count; i++ )
                                             {
                                                 oDataRows = null;
-                                                // Convert.ToInt32 throws on an empty or non-numeric
-                                                // OBJECT_ID, because this loop does not skip empty
-                                                // ids as the loop above does.
+                                                // Empty ids are skipped as in the loop above.
+                                                // Convert.ToInt32 throws on a non-numeric OBJECT_ID.
+                                                if ( oDsObjectAccess.Tables[0].Rows[i]["OBJECT_ID"].ToString().Length == 0 )
+                                                    continue;
                                                 oDataRows = oDataSetGetData.Tables[1].Select("WBS_ID =" + Convert.ToInt32(oDsObjectAccess.Tables[0].Rows[i]["OBJECT_ID"].ToString()).ToString());
                                                 if ( oDataRows != null && oDataRows.Length != 0 )
                                                 {
