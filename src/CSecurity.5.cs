@@ -87,9 +87,9 @@ namespace WSecurity
                     }
                 }
 
-                // An empty column name skips all queries, and the records keep whatever permission
-                // values they already had.
-                if (sColumnName.Length > 0)
+                // An empty column name or no key skips all queries, and the records keep whatever
+                // permission values they already had.
+                if (sColumnName.Length > 0 && sGenoKey.Length > 0)
                 {
                     // Result tables are read by position: table 0 holds the user grants, table 1
                     // the group grants and table 2 the genealogy paths. Reordering these queries
@@ -187,6 +187,9 @@ namespace WSecurity
                                             }
                                         }
                                     }
+                                    // A key without a user row is left to the group pass.
+                                    else
+                                        oDsObjectAccess.Tables[0].Rows[i]["OBJECT_PERMISSION"] = 2;
                                 }
                                 else if (oDsObjectAccess.Tables[0].Rows[i]["GENO_KEY"].ToString().Length > 0)
                                 {
@@ -234,6 +237,8 @@ namespace WSecurity
 
                                         }
                                     }
+                                    else
+                                        oDsObjectAccess.Tables[0].Rows[i]["OBJECT_PERMISSION"] = 2;
                                 }
                             }
                         }
@@ -293,12 +298,13 @@ namespace WSecurity
                                     }
                                 }
 
-                                // sViewColMsg is shared across rows here too, so each non-TAB row
-                                // appends its own path to the text built by earlier rows.
+                                // Each non-TAB row appends its own path to a copy of sViewColMsg,
+                                // so no row carries the path of another.
+                                string sRowMsg = sViewColMsg;
                                 if (iObjectType != Shared.NucleusEnumerators.Nucleus_Objects.TAB)
-                                    sViewColMsg = sViewColMsg + sGenoString + ".";
+                                    sRowMsg = sViewColMsg + sGenoString + ".";
                                 oDsObjectAccess.Tables[0].Rows[i]["OBJECT_PERMISSION"] = 2;
-                                oDsObjectAccess.Tables[0].Rows[i]["SEC_MESSAGE"] = sViewColMsg.ToString();
+                                oDsObjectAccess.Tables[0].Rows[i]["SEC_MESSAGE"] = sRowMsg.ToString();
                             }
                         }
                     }
@@ -307,6 +313,7 @@ namespace WSecurity
                     {
                         // The group pass touches only rows still at 2. A user-level grant of 0 or
                         // 1 always takes precedence over group grants.
+                        string sBaseViewColMsg = sViewColMsg;
                         DataRow[] drObjects = oDsObjectAccess.Tables[0].Select("OBJECT_PERMISSION = 2");
                         if (drObjects != null && drObjects.Length > 0)
                         {
@@ -429,6 +436,7 @@ namespace WSecurity
                                 }
                                 else if (drObjects[i]["GENO_KEY"].ToString().Length > 0)
                                 {
+                                    sViewColMsg = sBaseViewColMsg;
                                     oDrProcess = oDsSecurity.Tables[1].Select("OBJECT_ID=" + Convert.ToInt32(drObjects[i]["GENO_KEY"].ToString()).ToString());
 
                                     if (oDrProcess != null && oDrProcess.Length == 1)
@@ -437,6 +445,8 @@ namespace WSecurity
                                         {
                                             int.TryParse(oDrProcess[0][sColumnName].ToString(), out iVal2);
                                             drObjects[i]["OBJECT_PERMISSION"] = iVal2;
+                                            if (iVal2 == 1)
+                                                drObjects[i]["SEC_MESSAGE"] = string.Empty;
 
                                             sGenoString = string.Empty;
 
@@ -455,9 +465,8 @@ namespace WSecurity
 
                                                 if (iObjectType != Shared.NucleusEnumerators.Nucleus_Objects.TAB)
                                                 {
-                                                    // sViewColMsg is not reset between rows, so paths
-                                                    // from earlier rows stay in it. The Contains check
-                                                    // only stops the same path being appended again.
+                                                    // sViewColMsg is reset for each row, so the Contains
+                                                    // check only stops the same path being appended again.
                                                     if (!sViewColMsg.Contains(sGenoString))
                                                     {
                                                         sViewColMsg = sViewColMsg + sGenoString + ".";
