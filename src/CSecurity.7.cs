@@ -792,10 +792,11 @@ namespace WSecurity
                             for (int i = 0; i < DrRow.Length; i++)
                             {
                                 // The loop edits rows inside DsTempobjectAccess, not
-                                // oDsObjectAccess. Nothing in this branch merges them back.
+                                // oDsObjectAccess. They are merged back after the loop.
                                 DrRow[i]["OBJECT_PERMISSION"] = 0;
                                 DrRow[i]["SEC_MESSAGE"] = "You are not a active stage user.You can not add object.";
                             }
+                            oDsObjectAccess.Tables[0].Merge(DsTempobjectAccess.Tables[0]);
                         }
                     }
                     oDsObjectAccess.AcceptChanges();
@@ -839,6 +840,7 @@ namespace WSecurity
                                 DrRow[i]["OBJECT_PERMISSION"] = 0;
                                 DrRow[i]["SEC_MESSAGE"] = "You are not a active stage user.You can not check stage permission.";
                             }
+                            oDsObjectAccess.Tables[0].Merge(DsTempobjectAccess.Tables[0]);
                         }
 
                         DrRow = null;
@@ -850,8 +852,8 @@ namespace WSecurity
                             DsTempobjectAccess.Merge(DrRow);
                             DsTempobjectAccess.AcceptChanges();
 
-                            // Only active-stage rows reach stage rights. Refusals set above stay
-                            // in the temporary set and are not merged.
+                            // Only active-stage rows reach stage rights. Refusals set above were
+                            // already merged back.
                             SM_StageSecurity(iObjectType, ref DsTempobjectAccess, sLoginName, iObjectAccess); 
                             
                             oDsObjectAccess.Tables[0].Merge(DsTempobjectAccess.Tables[0]);
