@@ -155,8 +155,8 @@ namespace WSecurity
 				{
 
 					// For each supplied row, only the first user-level row with a matching
-					// OBJECT_ID is used. Rows with no user-level entry keep their
-					// OBJECT_PERMISSION unchanged in this branch.
+					// OBJECT_ID is used. Rows with no user-level entry are marked 2 (not
+					// resolved) so that the group merge below can pick them up.
 					for (int i = 0; i < oDsObjectAccess.Tables[0].Rows.Count; i++)
 					{
 						//For documents
@@ -177,10 +177,9 @@ namespace WSecurity
 								SM_ColumnCreationForViewOrEdit(iObjectType, iObjectAccess, iRights, ref sRightsColumn,
 															ref sRightsMessageColumn, CSecurity.SecurityAccessType.Object);
 
-								// Convert.ToInt32 throws on ids outside the int range, even though
-								// the filter above accepts any long.
-								DataRow[] rows = oDsReturn.Tables[0].Select("OBJECT_ID=" +
-									System.Convert.ToInt32(oDsObjectAccess.Tables[0].Rows[i]["OBJECT_ID"].ToString()).ToString());
+								// Ids that do not parse as a long match no user-level row.
+								DataRow[] rows = long.TryParse(oDsObjectAccess.Tables[0].Rows[i]["OBJECT_ID"].ToString(), out lObjectId) ?
+									oDsReturn.Tables[0].Select("OBJECT_ID=" + lObjectId.ToString()) : null;
 								if (rows != null && rows.Length > 0)
 								{
 									if (rows[0].Table.Columns.Contains(sRightsColumn))
@@ -198,12 +197,17 @@ namespace WSecurity
 										}
 									}
 								}
+								else
+								{
+									oDsObjectAccess.Tables[0].Rows[i]["OBJECT_PERMISSION"] = 2;
+									oDsObjectAccess.Tables[0].Rows[i]["SEC_MESSAGE"] = sRightsMessageColumn.ToString();
+								}
 							}
 							//Works over the individual genealogy objects
 							else if (oDsObjectAccess.Tables[0].Rows[i]["OBJECT_ID"].ToString().Length > 0)
 							{
-								DataRow[] rows = oDsReturn.Tables[0].Select("OBJECT_ID=" +
-										System.Convert.ToInt32(oDsObjectAccess.Tables[0].Rows[i]["OBJECT_ID"].ToString()).ToString());
+								DataRow[] rows = long.TryParse(oDsObjectAccess.Tables[0].Rows[i]["OBJECT_ID"].ToString(), out lObjectId) ?
+										oDsReturn.Tables[0].Select("OBJECT_ID=" + lObjectId.ToString()) : null;
 								if (rows != null && rows.Length > 0)
 								{
 									if (rows[0].Table.Columns.Contains(sSingleIdentityColumn))
@@ -216,6 +220,11 @@ namespace WSecurity
 										if (iPermission == 0)
 											oDsObjectAccess.Tables[0].Rows[i]["SEC_MESSAGE"] = sSingleDefaultMessage.ToString();
 									}
+								}
+								else
+								{
+									oDsObjectAccess.Tables[0].Rows[i]["OBJECT_PERMISSION"] = 2;
+									oDsObjectAccess.Tables[0].Rows[i]["SEC_MESSAGE"] = sSingleDefaultMessage.ToString();
 								}
 							}
 						}
@@ -273,8 +282,8 @@ namespace WSecurity
 								}
 								SM_ColumnCreationForViewOrEdit(iObjectType, iObjectAccess, iRights, ref sRightsColumn,
 															ref sRightsMessageColumn, CSecurity.SecurityAccessType.Object);
-								DataRow[] Datarows = oDsReturn.Tables[1].Select("OBJECT_ID=" +
-									System.Convert.ToInt32(rows[j]["OBJECT_ID"].ToString()).ToString());
+								DataRow[] Datarows = long.TryParse(rows[j]["OBJECT_ID"].ToString(), out lObjectId) ?
+									oDsReturn.Tables[1].Select("OBJECT_ID=" + lObjectId.ToString()) : new DataRow[0];
 
 								// Exactly one group row is taken as it stands. An unparsable value
 								// gives 0, so it becomes a denial.
@@ -329,8 +338,8 @@ namespace WSecurity
 							//Works over the individual genealogy objects
 							else if (rows[j]["OBJECT_ID"].ToString().Length > 0)
 							{
-								DataRow[] Datarows = oDsReturn.Tables[1].Select("OBJECT_ID=" +
-										System.Convert.ToInt32(rows[j]["OBJECT_ID"].ToString()).ToString());
+								DataRow[] Datarows = long.TryParse(rows[j]["OBJECT_ID"].ToString(), out lObjectId) ?
+										oDsReturn.Tables[1].Select("OBJECT_ID=" + lObjectId.ToString()) : new DataRow[0];
 
 								if (Datarows != null && Datarows.Length == 1)
 								{
@@ -506,7 +515,8 @@ namespace WSecurity
 								// SECURE_GENO is written as the string form of the first matching
 								// row's SEC_GENO_WF_RES. Rows with no match keep their current
 								// value.
-								oRows = oReturnDataSet.Tables[0].Select("GENO_KEY =" + Convert.ToInt32(oDsObjectAccess.Tables[0].Rows[j]["GENO_KEY"].ToString()).ToString());
+								if (!long.TryParse(oDsObjectAccess.Tables[0].Rows[j]["GENO_KEY"].ToString(), out lGenoKey)) continue;
+								oRows = oReturnDataSet.Tables[0].Select("GENO_KEY =" + lGenoKey.ToString());
 								if (oRows != null && oRows.Length > 0)
 								{
 									if (oRows[0].Table.Columns.Contains(sColumnToTest))
@@ -611,7 +621,8 @@ namespace WSecurity
 								// allowed, and this overrides any OBJECT_PERMISSION set earlier.
 								// Rows with a run id that is not listed are forced to 0 with the
 								// genealogy-level denial message.
-								oRows = oReturnDataSet.Tables[0].Select("RUN_ID =" + Convert.ToInt32(oDsObjectAccess.Tables[0].Rows[j]["WF_RUN_ID"].ToString()).ToString() + "AND LOGIN_NAME ='" + oTools.CompileSQL(sLoginName) + "'");
+								if (!long.TryParse(oDsObjectAccess.Tables[0].Rows[j]["WF_RUN_ID"].ToString(), out lRunId)) continue;
+								oRows = oReturnDataSet.Tables[0].Select("RUN_ID =" + lRunId.ToString() + "AND LOGIN_NAME ='" + oTools.CompileSQL(sLoginName) + "'");
 								if (oRows != null && oRows.Length > 0)
 								{
 									oDsObjectAccess.Tables[0].Rows[j]["IS_WF_RES"] = 1;
