@@ -94,12 +94,12 @@ namespace WSecurity
 		/// </summary>
 		private void btnselectall_Click(object sender, System.EventArgs e)
 		{
-			// Only the user tree's node count is tested, yet both branches read Selection[0], so
-			// with nodes present but nothing selected, or with an empty tree, the else branch
-			// still indexes the selection.
+			// Only the user tree's node count is tested, yet the populated branch reads
+			// Selection[0], so with nodes present but nothing selected it still indexes the
+			// selection.
 			if(this.xtlFunction.Nodes.Count>0){
 				// The three file rights are hidden first for every function; only the File Manager
-				// paths below tick them and, with an empty tree, show them again.
+				// paths below tick them and show them again.
 				chkUReplace.Visible = false;
 				chkUAddtoWrench.Visible = false;
 				chkUShare.Visible = false;
@@ -284,6 +284,9 @@ namespace WSecurity
 					chkUReplace.CheckState = System.Windows.Forms.CheckState.Checked;
 					chkUAddtoWrench.CheckState = System.Windows.Forms.CheckState.Checked;
 					chkUShare.CheckState = System.Windows.Forms.CheckState.Checked;
+					chkUReplace.Visible = true;
+					chkUAddtoWrench.Visible = true;
+					chkUShare.Visible = true;
 					
 					chkUCreate.Visible = false;
 					chkUMaintain.Visible = false;
@@ -313,7 +316,7 @@ namespace WSecurity
 			// When the user function tree has no nodes, only File Manager gets the relabelled
 			// layout: its three file rights are moved onto the Create, Maintain and Release
 			// positions so they appear in place of the hidden general rights.
-			if(((System.Object)this.xtlFunction.Selection[0]["FUNC_DESCR"]).ToString().Equals("File Manager")){
+			if(this.xtlFunction.Selection.Count>0 && ((System.Object)this.xtlFunction.Selection[0]["FUNC_DESCR"]).ToString().Equals("File Manager")){
 				chkUReplace.Visible = true;
 				chkUAddtoWrench.Visible = true;
 				chkUShare.Visible = true;
@@ -366,7 +369,7 @@ namespace WSecurity
 			}
 			// This check runs after every branch, so for Report the Release right ends unticked
 			// even though the branch above ticked it; moving it earlier would let that tick win.
-			if(((System.Object)this.xtlFunction.Selection[0]["FUNC_DESCR"] ).ToString().Equals("Report")){
+			if(this.xtlFunction.Selection.Count>0 && ((System.Object)this.xtlFunction.Selection[0]["FUNC_DESCR"] ).ToString().Equals("Report")){
 				chkURelease.Checked = false;
 			}
  
