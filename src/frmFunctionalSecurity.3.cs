@@ -328,17 +328,23 @@ namespace WSecurity
                         throw new Exception(sErrorMsg);
                     }
 
-                    // Each fetch overwrites Security.xml in the application start-up folder with
-                    // the returned DataSet. This runs before the null check below, so a null
-                    // result fails here and is handled by the catch block.
-                    oDs_Group_Security.WriteXml(Application.StartupPath + @"\Security.xml");
-
                     if (oDs_Group_Security == null || oDs_Group_Security.Tables.Count.Equals(0))
                     {
                         MessageBox.Show(oTools.GetMessage(WMsg.MsgManager.GetMessage("M_4083"), 1600043, true),
                         oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return functionReturnValue;
                     }
+
+                    // Each fetch overwrites Security.xml in the application start-up folder with
+                    // the returned DataSet. A failure to write the file does not stop the boxes
+                    // from being set.
+                    try
+                    {
+                        oDs_Group_Security.WriteXml(Application.StartupPath + @"\Security.xml");
+                    }
+                    catch (Exception)
+                    { }
+
                     // An empty first table is handed to CheckUnspecufiedGroup, and no boxes are
                     // set here.
                     if (oDs_Group_Security.Tables[0].Rows.Count.Equals(0))
