@@ -199,7 +199,7 @@ namespace WSecurity
 				// the function in Selection[0], so only the first selected function is ever saved.
 				for(int i=0;i<iCount;i++)
 				{
-					lsSql="select * from SEC_MODULE_USER_GRP WHERE MODULE_ID=" + xtlListOfFunctions.Selection[0]["FUNC_ID"].ToString().Trim()
+					lsSql="select * from SEC_MODULE_USER_GRP WHERE FUNC_ID=" + xtlListOfFunctions.Selection[0]["FUNC_ID"].ToString().Trim() + " AND MODULE_ID=-1"
 						+ "  AND USER_GROUP_ID=" + xtlUserGroups.Selection[i]["GROUP_CODE"].ToString().Trim();
 
 					// The builders leave sUpdate ending in its WHERE clause and sInsert ending
@@ -320,7 +320,7 @@ namespace WSecurity
 
                 for (int i = 0; i < iCount; i++)
 				{
-					lsSql="select * from SEC_MODULE_USER WHERE MODULE_ID=" + xtlFunction.Selection[0]["FUNC_ID"].ToString().Trim()
+					lsSql="select * from SEC_MODULE_USER WHERE FUNC_ID=" + xtlFunction.Selection[0]["FUNC_ID"].ToString().Trim() + " AND MODULE_ID=-1"
 						+ "  AND LOGIN_NAME=  N'" + oTools.CompileSQL(xtlUser.Selection[i]["LOGIN_NAME"].ToString().Trim()) + "'";
 
 					// This is the user-tab form of the group statement above. The login name
