@@ -310,13 +310,14 @@ namespace WSecurity
 
                 if (sUpdate.Trim().Length > 0)
                 {
-                    // The WHERE clause here filters on FUNC_ID alone, with no MODULE_ID condition.
+                    // Both WHERE clauses filter on FUNC_ID and MODULE_ID = -1.
                     if (iChange == 0)
                     {
                         sUpdate = "UPDATE SEC_MODULE_USER_GRP SET " +
                             sUpdate +
                             " WHERE FUNC_ID=" +
-                            xtlListOfFunctions.Selection[0][("FUNC_ID")].ToString().Trim() + " ";
+                            xtlListOfFunctions.Selection[0][("FUNC_ID")].ToString().Trim() +
+                            " AND MODULE_ID = -1 ";
 
 
                         sInsert = "Insert into SEC_MODULE_USER_GRP (FUNC_ID,MODULE_ID, IS_MODIFIED,LAST_EDITED_BY, LAST_EDITED_ON," + sFieldList + ", USER_GROUP_ID) " +
@@ -333,7 +334,8 @@ namespace WSecurity
                         sUpdate = "UPDATE SEC_MODULE_USER SET " +
                             sUpdate +
                             " WHERE FUNC_ID=" +
-                            xtlFunction.Selection[0][("FUNC_ID")].ToString().Trim() + " ";
+                            xtlFunction.Selection[0][("FUNC_ID")].ToString().Trim() +
+                            " AND MODULE_ID = -1 ";
 
                         sInsert = "Insert into SEC_MODULE_USER (FUNC_ID,MODULE_ID, IS_MODIFIED,LAST_EDITED_BY, LAST_EDITED_ON," + sFieldList + ", LOGIN_NAME) " +
                             "Values(" +
