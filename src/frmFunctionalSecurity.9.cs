@@ -49,13 +49,17 @@ namespace WSecurity
                     chkAdministerTimelogs.Visible = false;
                     chkTransmitOldRevDoc.Visible = true;
 
-                    // Both positions sit on the same 20-pixel grid at x = 19 that the branches use
+                    // These positions sit on the same 20-pixel grid at x = 19 that the branches use
                     // (18, 38, 58, 78, 98, 118, 138).
                     chkTransmitOldRevDoc.Location = new System.Drawing.Point(19, 98);
                     chkRemove.Location = new System.Drawing.Point(19, 78);
+                    chkCreate.Location = new System.Drawing.Point(19, 18);
+                    chkMaintain.Location = new System.Drawing.Point(19, 38);
 
                     chkRedirect.Text = "Redirect";
                     chkRegret.Text = "Regret";
+                    chkRemove.Text = "Remove";
+                    chkCreate.Text = "Create";
                     // This is the default spot for chkReportView. The Report branch moves it onto
                     // chkRelease's position instead.
                     chkReportView.Left = 143;
@@ -444,10 +448,15 @@ namespace WSecurity
                     else if (xtlListOfFunctions.Selection[0]["FUNC_DESCR"].ToString().Equals("DashBoard"))
                     {
                         chkRelease.Visible = false;
-                        // DashBoard relabels chkCreate as "Publish". Controls this branch does not
-                        // mention, such as chkTransmitOldRevDoc and the cost checkboxes, keep the
-                        // visibility set at the top or by the previous module.
+                        // DashBoard relabels chkCreate as "Publish".
                         chkCreate.Text = "Publish";
+                        chkTransmitOldRevDoc.Visible = false;
+                        chkEditBudget.Visible = false;
+                        chkEditCommitment.Visible = false;
+                        chkEditCR.Visible = false;
+                        chkEditCO.Visible = false;
+                        chkApproveRejectCO.Visible = false;
+                        chkViewCst.Visible = false;
                         chkCreate.Visible = true;
                         chkCreate.Enabled = true;
                         chkMaintain.Visible = false;
@@ -568,8 +577,7 @@ namespace WSecurity
                     else if (xtlListOfFunctions.Selection[0]["FUNC_DESCR"].ToString().Equals("Live Review"))
                     {
                         // Live Review shows only chkAdministerSession. It is placed where
-                        // chkCreate currently sits, which is wherever the last module left
-                        // chkCreate.
+                        // chkCreate sits.
                         chkCreate.Visible = false;
                         chkMaintain.Visible = false;
                         chkRelease.Visible = false;
@@ -616,6 +624,7 @@ namespace WSecurity
                         chkBypass.Visible = false;
                         // Risk exposes only chkManageRisk, placed in the second row (y = 38).
                         chkMaintain.Enabled = false;
+                        chkMaintain.Visible = false;
                         chkCreate.Visible = false;
                         chkRemove.Enabled = false;
                         chkRemove.Visible = false;
@@ -648,6 +657,7 @@ namespace WSecurity
                     }
                     else if (xtlListOfFunctions.Selection[0]["FUNC_DESCR"].ToString().Equals("Defects and NCR"))
                     {
+                        chkMaintain.Visible = false;
                         chkTransmitOldRevDoc.Visible = false;
 
                         chkreassignresources.Visible = false;
@@ -736,9 +746,8 @@ namespace WSecurity
                     else if (xtlListOfFunctions.Selection[0]["FUNC_DESCR"].ToString().Equals("File Manager"))
                     {
                         // The File Manager checkboxes copy the current positions of Create,
-                        // Maintain and Release before those are hidden. After Tender has been
-                        // selected, those positions are Tender's (y = 38 and 58), not the
-                        // defaults.
+                        // Maintain and Release before those are hidden. Create and Maintain are
+                        // set back to their default rows at the top.
                         chkReplace.Visible = true;
                         chkAddToWrench.Visible = true;
                         chkShare.Visible = true;
@@ -779,12 +788,13 @@ namespace WSecurity
                     else if (xtlListOfFunctions.Selection[0]["FUNC_DESCR"].ToString().Equals("Tender"))
                     {
                         // Tender lays out seven rights from y = 18 to y = 138. This moves
-                        // chkCreate and chkMaintain away from their usual rows, and the other
-                        // branches do not move them back.
+                        // chkCreate and chkMaintain away from their usual rows; the resets at the
+                        // top move them back for other modules.
                         chkTendorView.Visible = true;
                         chkTendorView.Location = new Point(19, 18);
                         chkCreate.Visible = true;
                         chkCreate.Location = new Point(19, 38);
+                        chkCreate.Enabled = true;
                         chkMaintain.Visible = true;
                         chkMaintain.Enabled = true;
                         chkMaintain.Text = "Edit";
@@ -846,6 +856,7 @@ namespace WSecurity
                         // shown.
                         chkreassignresources.Text = "Bypass";
                         chkRegret.Visible = false;
+                        chkManageRisk.Visible = false;
                         chkRedirect.Visible = false;
                         chkStartWF.Visible = false;
                         chkMaintain.Text = "Edit";
