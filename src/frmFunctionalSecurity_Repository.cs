@@ -80,8 +80,7 @@ namespace WSecurity
                                          " AND USER_GROUP_ID=" + xtlUserGroups.Selection[0]["GROUP_CODE"].ToString().Trim() +
                                          " AND MODULE_ID=-1";
                         break;
-                    // Unlike the CP case, this one does not set CAN_REASSIGN_SELF, so that column
-                    // keeps its stored value for CN rows.
+                    // Like the CP case, this one also sets CAN_REASSIGN_SELF for CN rows.
                     case "CN":
                         arrStrQuery[0] = "UPDATE SEC_MODULE_USER_GRP SET " +
                                          "CAN_ADD =" + iCreate.ToString() + ", " +
@@ -92,6 +91,7 @@ namespace WSecurity
                                          "CAN_REASSIGN_RESOURCES=" + ireassignuser.ToString() + "," +
                                          "CAN_REASSIGN_ADD=" + ireassignAdd.ToString() + "," +
                                          "CAN_REASSIGN_REMOVE=" + ireassignRemove.ToString() + "," +
+                                         "CAN_REASSIGN_SELF=" + ireassignUserSelf.ToString() + "," +
                                          "CAN_BYPASS=" + iBypass.ToString() + "," +
                                          "CAN_REDIRECT=" + iRedirect.ToString() +
                                          " WHERE FUNC_ID=" + xtlListOfFunctions.Selection[0]["FUNC_ID"].ToString().Trim() +
@@ -251,8 +251,7 @@ namespace WSecurity
                                          " AND MODULE_ID = -1";
                         break;
                     // Here CP and CN share one statement that includes CAN_REASSIGN_SELF. The
-                    // group save handles CN separately and does not write that column, so the two
-                    // saves can leave different columns updated.
+                    // group save handles CN in its own case, which writes the same columns.
                     case "CP":
                     case "CN":
                         arrStrQuery[0] = "UPDATE SEC_MODULE_USER SET " +
