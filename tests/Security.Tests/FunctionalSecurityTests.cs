@@ -18,7 +18,7 @@ namespace Security.Tests
     {
         private const int GROUP_A = 30711, GROUP_B = 30712;
         private const string USER_1 = "fs_test_u1", USER_2 = "fs_test_u2", USER_3 = "fs_test_u3";
-        private const string WBS = "6", TIMESHEET = "14", REPORT = "16", RISK = "72";
+        private const string WBS = "6", TIMESHEET = "14", REPORT = "16", RISK = "72", WORKFLOW = "12", SUBMITTAL = "39", TRANSMITTAL = "13", DEFECTS = "68", FILE_MANAGER = "65";
 
         /// <summary>Two groups, three users: USER_1 and USER_2 in GROUP_A.</summary>
         public FunctionalSecurityTests()
@@ -210,6 +210,36 @@ namespace Security.Tests
             });
             Assert.Empty(Messages);
             Assert.Equal(oRows, Scalar("SELECT (SELECT count(*) FROM SEC_MODULE_USER_GRP) + (SELECT count(*) FROM SEC_MODULE_USER)"));
+        }
+
+        /// <summary>
+        /// Group tab: a function's caption or box does not carry over to the next function, and
+        /// Risk and Defects and NCR hide Maintain under their own rows. User tab: Select All on
+        /// File Manager shows and ticks its file rights.
+        /// </summary>
+        [Fact]
+        public void EachFunctionShowsItsOwnBoxes()
+        {
+            OnScreen(oForm =>
+            {
+                Pick(oForm, "xtlUserGroups", "GROUP_CODE", GROUP_A);
+                Pick(oForm, "xtlListOfFunctions", "FUNC_ID", WORKFLOW);
+                Pick(oForm, "xtlListOfFunctions", "FUNC_ID", SUBMITTAL);
+                Assert.Equal("Remove", F<CheckBox>(oForm, "chkRemove").Text);
+                Pick(oForm, "xtlListOfFunctions", "FUNC_ID", DEFECTS);
+                Assert.False(F<CheckBox>(oForm, "chkMaintain").Visible);
+                Pick(oForm, "xtlListOfFunctions", "FUNC_ID", RISK);
+                Assert.False(F<CheckBox>(oForm, "chkMaintain").Visible);
+                Pick(oForm, "xtlListOfFunctions", "FUNC_ID", TRANSMITTAL);
+                Assert.False(F<CheckBox>(oForm, "chkManageRisk").Visible);
+
+                UserTab(oForm);
+                Pick(oForm, "xtlUser", "LOGIN_NAME", USER_1);
+                Pick(oForm, "xtlFunction", "FUNC_ID", FILE_MANAGER);
+                F<Button>(oForm, "btnselectall").PerformClick();
+                Assert.True(F<CheckBox>(oForm, "chkUReplace").Visible);
+                Assert.Equal(CheckState.Checked, Box(oForm, "chkUReplace"));
+            });
         }
     }
 }

@@ -102,6 +102,37 @@ namespace Security.Tests
             Assert.False(Api(USER_2).SM_CheckGenealogySecurity(NE.Nucleus_Objects.TASK, GENO, USER_2, CSecurity.SecurityAccess.Create, ref sErr));
         }
 
+        /// <summary>
+        /// A batch of two genealogies (Copy): each denied row names its own path alone, a group grant
+        /// clears the denial text, and a key the user holds no row for takes the group's grant.
+        /// </summary>
+        [Fact]
+        public void GenealogyBatch_EachKeyResolvedAndExplainedAlone()
+        {
+            int iTask = (int)NE.Nucleus_Objects.TASK;
+            Exec("INSERT INTO SEC_GENEALOGY_USER_GRP (GENO_KEY, OBJECT_TYPE, USER_GROUP_ID, CAN_COPY) VALUES (@p0, @p2, @p3, 0), (@p1, @p2, @p3, 0)", GENO, GENO_2, iTask, GROUP_A);
+            DataSet oDs = null;
+            Func<string, bool> fCheck = sLogin =>
+            {
+                oDs = new DataSet();
+                oDs.Tables.Add().Columns.Add("GENO_KEY", typeof(int));
+                oDs.Tables[0].Rows.Add(GENO); oDs.Tables[0].Rows.Add(GENO_2);
+                return Api(sLogin).SM_CheckGenealogySecurity(NE.Nucleus_Objects.TASK, ref oDs, sLogin, CSecurity.SecurityAccess.Copy);
+            };
+            Func<int, string> fMessage = iRow => oDs.Tables[0].Rows[iRow]["SEC_MESSAGE"].ToString();
+
+            Assert.False(fCheck(USER_1));
+            Assert.Contains("Plant/Area", fMessage(0)); Assert.DoesNotContain("Plant/Other", fMessage(0));
+            Assert.Contains("Plant/Other", fMessage(1)); Assert.DoesNotContain("Plant/Area", fMessage(1));
+
+            Exec("UPDATE SEC_GENEALOGY_USER_GRP SET CAN_COPY = 1 WHERE USER_GROUP_ID = @p0", GROUP_A);
+            Assert.True(fCheck(USER_1));
+            Assert.Equal("", fMessage(0) + fMessage(1));
+
+            Exec("INSERT INTO SEC_GENEALOGY_USER (GENO_KEY, OBJECT_TYPE, LOGIN_NAME, CAN_COPY) VALUES (@p0, @p1, @p2, 1)", GENO, iTask, USER_2);
+            Assert.True(fCheck(USER_2));
+        }
+
         /// <summary>Both ProjectViewResourcesSecurity fragments, run on ORDER_MASTER: view resources see the order, others only with "view all".</summary>
         [Fact]
         public void ProjectVisibilityFragments()
