@@ -489,14 +489,12 @@ namespace WSecurity
             }
         }
 
-        private void chkBypass_CheckStateChanged(object sender, EventArgs e)
+        private void chkreassignresources_CheckStateChanged(object sender, EventArgs e)
         {
             try
             {
                 int i = -1;
-                // The early save-button test in this handler looks at chkreassignresources, not
-                // chkBypass. Its Indeterminate branch does not consult the three reassign
-                // sub-boxes.
+                // The Indeterminate branch does not consult the three reassign sub-boxes.
                 if (chkreassignresources.CheckState != CheckState.Indeterminate)
                 {
                     if (bIsAdminAccess) btnSaveGrp.Enabled = true;
@@ -523,19 +521,17 @@ namespace WSecurity
             }
             catch (Exception ex)
             {
-                try { oTools.ErrorLog(ex.ToString(), ex.Message, "chkBypass_CheckStateChanged", this.Name, "Security"); }
+                try { oTools.ErrorLog(ex.ToString(), ex.Message, "chkreassignresources_CheckStateChanged", this.Name, "Security"); }
                 catch { }
             }
         }
 
-        private void chkreassignresources_CheckStateChanged(object sender, EventArgs e)
+        private void chkBypass_CheckStateChanged(object sender, EventArgs e)
         {
             try
             {
                 int i = -1;
-                // The early save-button test in this handler looks at chkBypass, not
-                // chkreassignresources. Its Indeterminate branch does not consult the three
-                // reassign sub-boxes.
+                // The Indeterminate branch does not consult the three reassign sub-boxes.
                 if (chkBypass.CheckState != CheckState.Indeterminate)
                 {
                     if (bIsAdminAccess) btnSaveGrp.Enabled = true;
@@ -562,7 +558,7 @@ namespace WSecurity
             }
             catch (Exception ex)
             {
-                try { oTools.ErrorLog(ex.ToString(), ex.Message, "chkreassignresources_CheckStateChanged", this.Name, "Security"); }
+                try { oTools.ErrorLog(ex.ToString(), ex.Message, "chkBypass_CheckStateChanged", this.Name, "Security"); }
                 catch { }
             }
         }

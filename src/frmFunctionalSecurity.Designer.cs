@@ -465,14 +465,14 @@ namespace WSecurity
             resources.ApplyResources(this.chkreassignresources, "chkreassignresources");
             this.chkreassignresources.Name = "chkreassignresources";
             this.chkreassignresources.ThreeState = true;
-            this.chkreassignresources.CheckStateChanged += new System.EventHandler(this.chkBypass_CheckStateChanged);
+            this.chkreassignresources.CheckStateChanged += new System.EventHandler(this.chkreassignresources_CheckStateChanged);
             // 
             // chkBypass
             // 
             resources.ApplyResources(this.chkBypass, "chkBypass");
             this.chkBypass.Name = "chkBypass";
             this.chkBypass.ThreeState = true;
-            this.chkBypass.CheckStateChanged += new System.EventHandler(this.chkreassignresources_CheckStateChanged);
+            this.chkBypass.CheckStateChanged += new System.EventHandler(this.chkBypass_CheckStateChanged);
             // 
             // btnunSp
             // 
