@@ -807,7 +807,7 @@ namespace WSecurity
             {
                 // This handler logs under the chkUCreate_CheckStateChanged name, so its entries
                 // share a tag with the Create handler.
-                try { oTools.ErrorLog(ex.ToString(), ex.Message, "chkUCreate_CheckStateChanged", this.Name, "Security"); }
+                try { oTools.ErrorLog(ex.ToString(), ex.Message, "chkUMaintain_CheckStateChanged", this.Name, "Security"); }
                 catch { }
             }
         }

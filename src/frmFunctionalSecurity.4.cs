@@ -768,7 +768,7 @@ namespace WSecurity
             {
                 try
                 {
-                    oTools.ErrorLog(ex.ToString(), ex.Message, "GetWBSGrpQuery", this.Name, "Security");
+                    oTools.ErrorLog(ex.ToString(), ex.Message, "GetWBSQuery", this.Name, "Security");
                 }
                 catch { }
             }
@@ -908,7 +908,7 @@ namespace WSecurity
 			{
                 try
                 {
-                    oTools.ErrorLog(ex.ToString(), ex.Message, "GetTransmittalGrpQuery", this.Name, "Security");
+                    oTools.ErrorLog(ex.ToString(), ex.Message, "GetTransmittalQuery", this.Name, "Security");
                 }
                 catch { }
 			}

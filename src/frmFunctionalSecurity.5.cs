@@ -394,7 +394,7 @@ namespace WSecurity
                 // Logging is best effort, and any exception it raises is swallowed.
                 try
                 {
-                    oTools.ErrorLog(ex.ToString(), ex.Message, "GetMOMGrpQuery", this.Name, "Security");
+                    oTools.ErrorLog(ex.ToString(), ex.Message, "GetMOMQuery", this.Name, "Security");
                 }
                 catch { }
 
@@ -694,7 +694,7 @@ namespace WSecurity
 				// built before the failure.
 				try
 				{
-					oTools.ErrorLog(ex.ToString(), ex.Message, "GetDCNGrpQuery", this.Name, "Security");
+					oTools.ErrorLog(ex.ToString(), ex.Message, "GetDCNQuery", this.Name, "Security");
 				}
 				catch{}
 				

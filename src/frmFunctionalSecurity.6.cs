@@ -818,7 +818,7 @@ namespace WSecurity
 				{
 					// Errors are logged and swallowed, so the caller gets back whatever strings
 					// were built.
-					oTools.ErrorLog(ex.ToString(),ex.Message,"GetMOMGrpQuery",this.Name,"Security");
+					oTools.ErrorLog(ex.ToString(),ex.Message,"GetFOQuery",this.Name,"Security");
 				}
 				catch
 				{

@@ -2836,7 +2836,7 @@ namespace WSecurity
                 {
                     try
                     {
-                        oTools.ErrorLog(ex.ToString(), ex.Message, "chkCreateUG_CheckStateChanged", this.Name, "Security");
+                        oTools.ErrorLog(ex.ToString(), ex.Message, "chkCreateU_CheckStateChanged", this.Name, "Security");
                     }
                     catch
                     {
@@ -2900,7 +2900,7 @@ namespace WSecurity
                 {
                     try
                     {
-                        oTools.ErrorLog(ex.ToString(), ex.Message, "chkEditUG_CheckStateChanged", this.Name, "Security");
+                        oTools.ErrorLog(ex.ToString(), ex.Message, "chkEditU_CheckStateChanged", this.Name, "Security");
                     }
                     catch
                     {
@@ -2965,7 +2965,7 @@ namespace WSecurity
                 {
                     try
                     {
-                        oTools.ErrorLog(ex.ToString(), ex.Message, "chkEditUG_CheckStateChanged", this.Name, "Security");
+                        oTools.ErrorLog(ex.ToString(), ex.Message, "chkRemoveU_CheckStateChanged", this.Name, "Security");
                     }
                     catch
                     {
@@ -3163,7 +3163,7 @@ namespace WSecurity
             {
                 try
                 {
-                    oTools.ErrorLog(ex.ToString(), ex.Message, "chkEditUG_CheckStateChanged", this.Name, "Security");
+                    oTools.ErrorLog(ex.ToString(), ex.Message, "chkRemoveUG_CheckStateChanged", this.Name, "Security");
                 }
                 catch
                 {

@@ -2131,7 +2131,7 @@ namespace WSecurity
                 MessageBox.Show(oExce.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 try
                 {
-                    oTools.ErrorLog(oExce.ToString(), oExce.Message, "AddMAstersToList", this.Name, "Document");
+                    oTools.ErrorLog(oExce.ToString(), oExce.Message, "AddMastersToList", this.Name, "Document");
                 }
                 catch { }
             }
