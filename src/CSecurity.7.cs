@@ -888,8 +888,8 @@ namespace WSecurity
         {
             string[] sSqlQuery = new string[1];
             DataSet dsResult = new DataSet();
-            string iStatus = string.Empty;
-            string sDescisionPickingForRQ = string.Empty;
+            string sErr = string.Empty;
+            string sAllResourcesClause = string.Empty;
 
             try
             {
@@ -909,7 +909,7 @@ namespace WSecurity
 
                 // If the lookup fails or returns no row, the all-resources clause is left empty
                 // and only the assigned-resource condition is applied.
-                if (oTools.GetData(oTools.Native, sSqlQuery, ref dsResult, ref iStatus) == 1)
+                if (oTools.GetData(oTools.Native, sSqlQuery, ref dsResult, ref sErr) == 1)
                 {
                     if (dsResult != null && dsResult.Tables.Count > 0 && dsResult.Tables[0].Rows.Count > 0)
                     {
@@ -917,7 +917,7 @@ namespace WSecurity
                         {
                             // This compares a caller-supplied column alias against every login, so
                             // it matches any row whose value is a known user.
-                            sDescisionPickingForRQ = " OR " + sAllUserAlias + " IN (SELECT LOGIN_NAME FROM USER_MSTR)";
+                            sAllResourcesClause = " OR " + sAllUserAlias + " IN (SELECT LOGIN_NAME FROM USER_MSTR)";
                         }
                     }
                 }
@@ -925,7 +925,7 @@ namespace WSecurity
                 // A null login name becomes an empty literal instead of throwing. The clause
                 // starts with OR, so the caller must already have an open condition to attach it
                 // to.
-                sQuery = " OR ORDER_VIEW_RESOURCES.LOGIN_NAME= N'" + (sLoginName ?? string.Empty).Replace("'", "''") + "' " + sDescisionPickingForRQ + "";
+                sQuery = " OR ORDER_VIEW_RESOURCES.LOGIN_NAME= N'" + (sLoginName ?? string.Empty).Replace("'", "''") + "' " + sAllResourcesClause + "";
             }
             finally
             {

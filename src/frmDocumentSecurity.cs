@@ -940,7 +940,7 @@ namespace WSecurity
 			// 
 			resources.ApplyResources(this.btnsaveUser, "btnsaveUser");
 			this.btnsaveUser.Name = "btnsaveUser";
-			this.btnsaveUser.Click += new System.EventHandler(this.btnsave_Click);
+			this.btnsaveUser.Click += new System.EventHandler(this.btnsaveUser_Click);
 			// 
 			// btnExit
 			// 
@@ -2801,7 +2801,7 @@ RetEx:oTools.Msg();
 			oTools.Msg();
 			Cursor.Current = Cursors.Default;
 		}
-		private void btnsave_Click(object sender, System.EventArgs e)
+		private void btnsaveUser_Click(object sender, System.EventArgs e)
 		{
 			oTools.Msg("Saving Security details...");
 			Cursor.Current = Cursors.WaitCursor;

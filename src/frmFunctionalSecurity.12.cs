@@ -40,7 +40,7 @@ namespace WSecurity
             // Stays INT_RC_ERROR unless ManageSecurity runs, so it only means something after that
             // call.
             NucleusEnumerators.ReturnCode_Nucleus iRet = NucleusEnumerators.ReturnCode_Nucleus.INT_RC_ERROR;
-            int pid = -1;
+            int iSelectedCount = -1;
             // PROCESS_ID counter shared by every row in the request; it starts at 0 so the first
             // id issued is 1. The Tender modulo mapping below relies on this starting point.
             int iPID = 0;
@@ -79,8 +79,8 @@ namespace WSecurity
 
                         // One pass per selected group; each pass adds its own INPUT_MAIN and
                         // INPUT_GROUPS rows.
-                        pid = xtlUserGroups.Selection.Count;
-                        for (int iCount = 0; iCount < pid; iCount++)
+                        iSelectedCount = xtlUserGroups.Selection.Count;
+                        for (int iCount = 0; iCount < iSelectedCount; iCount++)
                         {
 
                             // A Tender function is never stored under its own id. It expands into
@@ -620,8 +620,8 @@ namespace WSecurity
                         // Fills the iU* fields from the user-tab checkboxes; it must run before
                         // the loop.
                         fInsertCheckBoxValuesUserSec();
-                        pid = xtlUser.Selection.Count;
-                        for (int iCount = 0; iCount < pid; iCount++)
+                        iSelectedCount = xtlUser.Selection.Count;
+                        for (int iCount = 0; iCount < iSelectedCount; iCount++)
                         {
                             // Same four-row Tender expansion as in group mode, in the same order,
                             // so the same modulo mapping applies.

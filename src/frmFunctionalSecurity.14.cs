@@ -20,10 +20,10 @@ namespace WSecurity
         {
             try
             {
-                // iMultopleFuncs starts at -1 and becomes 1 as soon as any peer box holds a
+                // iPeerBoxSpecified starts at -1 and becomes 1 as soon as any peer box holds a
                 // definite value. At that point some change exists that can still be saved for the
                 // whole selection.
-                int iMultopleFuncs = -1;
+                int iPeerBoxSpecified = -1;
 
                 if (chkURelease.CheckState != CheckState.Indeterminate)
                 {
@@ -33,29 +33,29 @@ namespace WSecurity
                 else
                 {
                     if (chkUCreate.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkUMaintain.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkURemove.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkUbypass.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkUreassignresources.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkUReassignAdd.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkUReassignRemove.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkURegret.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkRepViewUser.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
 
                     // Saving is disabled only when no box has a definite value and several users
                     // are selected. With one user selected, or with at least one definite box,
                     // saving is enabled again, but only for admin access. No branch in these
                     // handlers ever enables saving without bIsAdminAccess.
-                    if (!(iMultopleFuncs == 1) && this.xtlUser.Selection.Count > 1)
+                    if (!(iPeerBoxSpecified == 1) && this.xtlUser.Selection.Count > 1)
                         btnSaveGrp.Enabled = false;
                     else
                     {
@@ -79,7 +79,7 @@ namespace WSecurity
         {
             try
             {
-                int iMultopleFuncs = -1;
+                int iPeerBoxSpecified = -1;
 
                 if (chkURemove.CheckState != CheckState.Indeterminate)
                 {
@@ -89,25 +89,25 @@ namespace WSecurity
                 else
                 {
                     if (chkUCreate.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkUMaintain.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkURelease.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkUbypass.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkUreassignresources.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkUReassignAdd.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkUReassignRemove.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkURegret.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkRepViewUser.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
 
-                    if (!(iMultopleFuncs == 1) && this.xtlUser.Selection.Count > 1)
+                    if (!(iPeerBoxSpecified == 1) && this.xtlUser.Selection.Count > 1)
                         btnSaveGrp.Enabled = false;
                     else
                     {
@@ -148,7 +148,7 @@ namespace WSecurity
         {
             try
             {
-                int iMultopleFuncs = -1;
+                int iPeerBoxSpecified = -1;
 
                 if (chkUbypass.CheckState != CheckState.Indeterminate)
                 {
@@ -158,25 +158,25 @@ namespace WSecurity
                 else
                 {
                     if (chkUCreate.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkUMaintain.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkURelease.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkURemove.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkUreassignresources.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkUReassignAdd.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkUReassignRemove.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkURegret.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkRepViewUser.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
 
-                    if (!(iMultopleFuncs == 1) && this.xtlUser.Selection.Count > 1)
+                    if (!(iPeerBoxSpecified == 1) && this.xtlUser.Selection.Count > 1)
                         btnSaveGrp.Enabled = false;
                     else
                     {
@@ -202,7 +202,7 @@ namespace WSecurity
         {
             try
             {
-                int iMultopleFuncs = -1;
+                int iPeerBoxSpecified = -1;
 
                 if (chkUreassignresources.CheckState != CheckState.Indeterminate)
                 {
@@ -212,21 +212,21 @@ namespace WSecurity
                 else
                 {
                     if (chkUCreate.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkUMaintain.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkURelease.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkURemove.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkUbypass.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkURegret.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkRepViewUser.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
 
-                    if (!(iMultopleFuncs == 1) && this.xtlUser.Selection.Count > 1)
+                    if (!(iPeerBoxSpecified == 1) && this.xtlUser.Selection.Count > 1)
                         btnSaveGrp.Enabled = false;
                     else
                     {
@@ -248,7 +248,7 @@ namespace WSecurity
         {
             try
             {
-                int iMultopleFuncs = -1;
+                int iPeerBoxSpecified = -1;
 
                 if (chkURegret.CheckState != CheckState.Indeterminate)
                 {
@@ -258,25 +258,25 @@ namespace WSecurity
                 else
                 {
                     if (chkUCreate.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkUMaintain.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkURelease.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkURemove.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkUbypass.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkUreassignresources.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkUReassignAdd.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkUReassignRemove.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkRepViewUser.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
 
-                    if (!(iMultopleFuncs == 1) && this.xtlUser.Selection.Count > 1)
+                    if (!(iPeerBoxSpecified == 1) && this.xtlUser.Selection.Count > 1)
                         btnSaveGrp.Enabled = false;
                     else
                     {
@@ -298,7 +298,7 @@ namespace WSecurity
         {
             try
             {
-                int iMultopleFuncs = -1;
+                int iPeerBoxSpecified = -1;
 
                 if (chkRepViewUser.CheckState != CheckState.Indeterminate)
                 {
@@ -308,25 +308,25 @@ namespace WSecurity
                 else
                 {
                     if (chkUCreate.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkUMaintain.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkURelease.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkURemove.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkUbypass.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkUreassignresources.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkUReassignAdd.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkUReassignRemove.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkURegret.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
 
-                    if (!(iMultopleFuncs == 1) && this.xtlUser.Selection.Count > 1)
+                    if (!(iPeerBoxSpecified == 1) && this.xtlUser.Selection.Count > 1)
                         btnSaveGrp.Enabled = false;
                     else
                     {
@@ -481,7 +481,7 @@ namespace WSecurity
         {
             try
             {
-                int iMultopleFuncs = -1;
+                int iPeerBoxSpecified = -1;
 
                 if (chkReplace.CheckState != CheckState.Indeterminate)
                 {
@@ -491,11 +491,11 @@ namespace WSecurity
                 else
                 {
                     if (chkAddToWrench.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkShare.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
 
-                    if (!(iMultopleFuncs == 1) && this.xtlUserGroups.Selection.Count > 1)
+                    if (!(iPeerBoxSpecified == 1) && this.xtlUserGroups.Selection.Count > 1)
                         btnSaveGrp.Enabled = false;
                     else
                     {
@@ -517,7 +517,7 @@ namespace WSecurity
         {
             try
             {
-                int iMultopleFuncs = -1;
+                int iPeerBoxSpecified = -1;
 
                 if (chkAddToWrench.CheckState != CheckState.Indeterminate)
                 {
@@ -527,11 +527,11 @@ namespace WSecurity
                 else
                 {
                     if (chkReplace.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkShare.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
 
-                    if (!(iMultopleFuncs == 1) && this.xtlUserGroups.Selection.Count > 1)
+                    if (!(iPeerBoxSpecified == 1) && this.xtlUserGroups.Selection.Count > 1)
                         btnSaveGrp.Enabled = false;
                     else
                     {
@@ -553,7 +553,7 @@ namespace WSecurity
         {
             try
             {
-                int iMultopleFuncs = -1;
+                int iPeerBoxSpecified = -1;
 
                 if(chkShare.CheckState != CheckState.Indeterminate)
                 {
@@ -563,11 +563,11 @@ namespace WSecurity
                 else
                 {
                     if (chkReplace.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkAddToWrench.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
 
-                    if (!(iMultopleFuncs == 1) && this.xtlUserGroups.Selection.Count > 1)
+                    if (!(iPeerBoxSpecified == 1) && this.xtlUserGroups.Selection.Count > 1)
                         btnSaveGrp.Enabled = false;
                     else
                     {
@@ -593,7 +593,7 @@ namespace WSecurity
         {
             try
             {
-                int iMultopleFuncs = -1;
+                int iPeerBoxSpecified = -1;
 
                 if (chkUReplace.CheckState != CheckState.Indeterminate)
                 {
@@ -603,11 +603,11 @@ namespace WSecurity
                 else
                 {
                     if (chkUAddtoWrench.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkUShare.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
 
-                    if (!(iMultopleFuncs == 1) && this.xtlUserGroups.Selection.Count > 1)
+                    if (!(iPeerBoxSpecified == 1) && this.xtlUserGroups.Selection.Count > 1)
                         btnSaveGrp.Enabled = false;
                     else
                     {
@@ -629,7 +629,7 @@ namespace WSecurity
         {
             try
             {
-                int iMultopleFuncs = -1;
+                int iPeerBoxSpecified = -1;
 
                 if (chkUAddtoWrench.CheckState != CheckState.Indeterminate)
                 {
@@ -639,11 +639,11 @@ namespace WSecurity
                 else
                 {
                     if (chkUReplace.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkUShare.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
 
-                    if (!(iMultopleFuncs == 1) && this.xtlUserGroups.Selection.Count > 1)
+                    if (!(iPeerBoxSpecified == 1) && this.xtlUserGroups.Selection.Count > 1)
                         btnSaveGrp.Enabled = false;
                     else
                     {
@@ -665,7 +665,7 @@ namespace WSecurity
         {
             try
             {
-                int iMultopleFuncs = -1;
+                int iPeerBoxSpecified = -1;
 
                 if (chkUShare.CheckState != CheckState.Indeterminate)
                 {
@@ -675,11 +675,11 @@ namespace WSecurity
                 else
                 {
                     if (chkUReplace.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
                     if (chkUAddtoWrench.CheckState != CheckState.Indeterminate)
-                        iMultopleFuncs = 1;
+                        iPeerBoxSpecified = 1;
 
-                    if (!(iMultopleFuncs == 1) && this.xtlUserGroups.Selection.Count > 1)
+                    if (!(iPeerBoxSpecified == 1) && this.xtlUserGroups.Selection.Count > 1)
                         btnSaveGrp.Enabled = false;
                     else
                     {

@@ -32,7 +32,7 @@ namespace WSecurity
             int module_ID = -1;
             bool BLnGetUnApprovedSecurity = true;
             string _LoginName = string.Empty;
-            string structErrormsgInside = string.Empty;
+            string sErrorMsg = string.Empty;
             try
             {
                 // Saving is enabled up front for admins, before any lookup, so an admin can save
@@ -65,9 +65,9 @@ namespace WSecurity
                 // The schema request returns an empty input structure, which must exist before
                 // rows can be added to INPUT_MAIN. A non-success return code is turned into an
                 // exception so that the shared catch block reports it.
-                if (nc.GetSchemaForFetchSecurityDetails(ref ds_User_Security_Details, BLnGetUnApprovedSecurity, 4, ref structErrormsgInside) != NucleusEnumerators.ReturnCode_Nucleus.Success)
+                if (nc.GetSchemaForFetchSecurityDetails(ref ds_User_Security_Details, BLnGetUnApprovedSecurity, 4, ref sErrorMsg) != NucleusEnumerators.ReturnCode_Nucleus.Success)
                 {
-                    throw new Exception(structErrormsgInside);
+                    throw new Exception(sErrorMsg);
                 }
                 // Ds_InputStructure points to the same DataSet the schema call filled, so changes
                 // to either name affect both.
@@ -88,9 +88,9 @@ namespace WSecurity
                     // or empty call therefore never leaves stale rows from a previous module in
                     // the field.
                     this.oDs_User_Security = new DataSet();
-                    if (nc.GetSecurityDetails(ref Ds_InputStructure, ref this.oDs_User_Security, 4, ref structErrormsgInside) != NucleusEnumerators.ReturnCode_Nucleus.Success)
+                    if (nc.GetSecurityDetails(ref Ds_InputStructure, ref this.oDs_User_Security, 4, ref sErrorMsg) != NucleusEnumerators.ReturnCode_Nucleus.Success)
                     {
-                        throw new Exception(structErrormsgInside);
+                        throw new Exception(sErrorMsg);
                     }
                     // A null or table-less result only shows a warning. The method still returns
                     // -1, and the checkboxes are left as they were.
@@ -153,9 +153,9 @@ namespace WSecurity
                         dr["MODULE_ID"] = 70;
                         Ds_InputStructure.Tables["INPUT_MAIN"].Rows.Add(dr);
                         this.oDs_User_Security = new DataSet();
-                        if (nc.GetSecurityDetails(ref Ds_InputStructure, ref this.oDs_User_Security, 4, ref structErrormsgInside) != NucleusEnumerators.ReturnCode_Nucleus.Success)
+                        if (nc.GetSecurityDetails(ref Ds_InputStructure, ref this.oDs_User_Security, 4, ref sErrorMsg) != NucleusEnumerators.ReturnCode_Nucleus.Success)
                         {
-                            throw new Exception(structErrormsgInside);
+                            throw new Exception(sErrorMsg);
                         }
                         if ((this.oDs_User_Security == null) || this.oDs_User_Security.Tables.Count.Equals(0))
                         {
@@ -199,9 +199,9 @@ namespace WSecurity
                             dr["MODULE_ID"] = 0x4e;
                             Ds_InputStructure.Tables["INPUT_MAIN"].Rows.Add(dr);
                             this.oDs_User_Security = new DataSet();
-                            if (nc.GetSecurityDetails(ref Ds_InputStructure, ref this.oDs_User_Security, 4, ref structErrormsgInside) != NucleusEnumerators.ReturnCode_Nucleus.Success)
+                            if (nc.GetSecurityDetails(ref Ds_InputStructure, ref this.oDs_User_Security, 4, ref sErrorMsg) != NucleusEnumerators.ReturnCode_Nucleus.Success)
                             {
-                                throw new Exception(structErrormsgInside);
+                                throw new Exception(sErrorMsg);
                             }
                             if ((this.oDs_User_Security == null) || this.oDs_User_Security.Tables.Count.Equals(0))
                             {
@@ -249,9 +249,9 @@ namespace WSecurity
                                 // do.
                                 Ds_InputStructure.AcceptChanges();
                                 this.oDs_User_Security = new DataSet();
-                                if (nc.GetSecurityDetails(ref Ds_InputStructure, ref this.oDs_User_Security, 4, ref structErrormsgInside) != NucleusEnumerators.ReturnCode_Nucleus.Success)
+                                if (nc.GetSecurityDetails(ref Ds_InputStructure, ref this.oDs_User_Security, 4, ref sErrorMsg) != NucleusEnumerators.ReturnCode_Nucleus.Success)
                                 {
-                                    throw new Exception(structErrormsgInside);
+                                    throw new Exception(sErrorMsg);
                                 }
                                 if ((this.oDs_User_Security == null) || this.oDs_User_Security.Tables.Count.Equals(0))
                                 {
@@ -310,9 +310,9 @@ namespace WSecurity
                     // passed to the service.
                     Ds_InputStructure.AcceptChanges();
                     this.oDs_User_Security = new DataSet();
-                    if (nc.GetSecurityDetails(ref Ds_InputStructure, ref this.oDs_User_Security, 4, ref structErrormsgInside) != NucleusEnumerators.ReturnCode_Nucleus.Success)
+                    if (nc.GetSecurityDetails(ref Ds_InputStructure, ref this.oDs_User_Security, 4, ref sErrorMsg) != NucleusEnumerators.ReturnCode_Nucleus.Success)
                     {
-                        throw new Exception(structErrormsgInside);
+                        throw new Exception(sErrorMsg);
                     }
                     if ((this.oDs_User_Security == null) || this.oDs_User_Security.Tables.Count.Equals(0))
                     {

@@ -104,7 +104,7 @@ namespace Security.Tests
                 Click(oForm, "btnselectall_Click");
                 Assert.Equal(new[] { CheckState.Checked }, States(oForm, USER_BOXES));
                 Box(oForm, "chkEdit").CheckState = CheckState.Unchecked;
-                Click(oForm, "btnsave_Click");
+                Click(oForm, "btnsaveUser_Click");
                 Assert.Equal(1, Right("SEC_DOC_UN", "DOC_ADD"));
                 Assert.Equal(0, Right("SEC_DOC_UN", "DOC_EDIT"));
 
