@@ -156,7 +156,7 @@ namespace WSecurity
                                         // DataTable filters compare strings case-insensitively
                                         // unless CaseSensitive is set, so SENT_TO matches the
                                         // login name regardless of case.
-                                        System.Data.DataRow[] oDataRowAccessRights = (System.Data.DataRow[])oDataSetTemp.Tables[0].Select(sAccess + " = 1 AND SENT_TO ='" + oTools.CompileSQL(sLoginName) + "' ");
+                                        System.Data.DataRow[] oDataRowAccessRights = oDataSetTemp.Tables[0].Select(sAccess + " = 1 AND SENT_TO ='" + oTools.CompileSQL(sLoginName) + "' ");
                                         if (oDataRowAccessRights != null && oDataRowAccessRights.Length != 0)
                                         {
                                             oDsObjectAccess.Tables[0].Rows[i]["OBJECT_PERMISSION"] = 1;
@@ -164,7 +164,7 @@ namespace WSecurity
                                         }
                                         else
                                         {
-                                            System.Data.DataRow[] oDataRowNoAccessRights = (System.Data.DataRow[])oDataSetTemp.Tables[0].Select(sAccess + " = 0 AND SENT_TO ='" + oTools.CompileSQL(sLoginName) + "' ");
+                                            System.Data.DataRow[] oDataRowNoAccessRights = oDataSetTemp.Tables[0].Select(sAccess + " = 0 AND SENT_TO ='" + oTools.CompileSQL(sLoginName) + "' ");
                                             if (oDataRowNoAccessRights != null && oDataRowNoAccessRights.Length != 0)
                                             {
                                                 oDsObjectAccess.Tables[0].Rows[i]["OBJECT_PERMISSION"] = 0;
@@ -269,7 +269,7 @@ namespace WSecurity
                                         {
                                             if (oDataSetTemp.Tables[0].Columns.Contains(sAccess))
                                             {
-                                                System.Data.DataRow[] oDataRowAccessRights = (System.Data.DataRow[])oDataSetTemp.Tables[0].Select(sAccess + " = 1 AND SENT_TO = '" + oTools.CompileSQL(sLoginName) + "' ");
+                                                System.Data.DataRow[] oDataRowAccessRights = oDataSetTemp.Tables[0].Select(sAccess + " = 1 AND SENT_TO = '" + oTools.CompileSQL(sLoginName) + "' ");
                                                 if (oDataRowAccessRights != null && oDataRowAccessRights.Length != 0)
                                                 {
                                                     oDataRowDocumentAccess[i]["OBJECT_PERMISSION"] = 1;
@@ -277,7 +277,7 @@ namespace WSecurity
                                                 }
                                                 else
                                                 {
-                                                    System.Data.DataRow[] oDataRowNoAccessRights = (System.Data.DataRow[])oDataSetTemp.Tables[0].Select(sAccess + " = 0 AND SENT_TO = '" + oTools.CompileSQL(sLoginName) + "' ");
+                                                    System.Data.DataRow[] oDataRowNoAccessRights = oDataSetTemp.Tables[0].Select(sAccess + " = 0 AND SENT_TO = '" + oTools.CompileSQL(sLoginName) + "' ");
                                                     if (oDataRowNoAccessRights != null && oDataRowNoAccessRights.Length != 0)
                                                     {
                                                         oDataRowDocumentAccess[i]["OBJECT_PERMISSION"] = 0;

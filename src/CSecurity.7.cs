@@ -76,26 +76,26 @@ namespace WSecurity
                     switch (iObjectType)
                     {
                         // if the security level is checking for Transmittal
-                        case (Shared.NucleusEnumerators.Nucleus_Objects)Shared.NucleusEnumerators.Nucleus_Objects.TRANSMIT_REQUEST:
+                        case Shared.NucleusEnumerators.Nucleus_Objects.TRANSMIT_REQUEST:
                             if (iAccess == WSecurity.CSecurity.SecurityAccess.Approve)
                             {
                                 sType = "Release/Close";
                             }
                             break;
                         //if the security level is checking for Transmittal Response
-                        case (Shared.NucleusEnumerators.Nucleus_Objects)Shared.NucleusEnumerators.Nucleus_Objects.TRANSMIT_RESPONSE:
+                        case Shared.NucleusEnumerators.Nucleus_Objects.TRANSMIT_RESPONSE:
                             if (iAccess == WSecurity.CSecurity.SecurityAccess.Approve)
                             {
                                 sType = "Release/Close";
                             }
                             break;
-                        case (Shared.NucleusEnumerators.Nucleus_Objects)Shared.NucleusEnumerators.Nucleus_Objects.ORDER:
+                        case Shared.NucleusEnumerators.Nucleus_Objects.ORDER:
                             if (iAccess == WSecurity.CSecurity.SecurityAccess.Complete)
                             {
                                 sType = "Release";
                             }
                             break;
-                        case (Shared.NucleusEnumerators.Nucleus_Objects)Shared.NucleusEnumerators.Nucleus_Objects.SPLIT:
+                        case Shared.NucleusEnumerators.Nucleus_Objects.SPLIT:
                             if (iAccess == WSecurity.CSecurity.SecurityAccess.Complete)
                             {
                                 sType = "Release/Close";
@@ -148,7 +148,7 @@ namespace WSecurity
                             // For files, AddMarkup and AddComments share one column with
                             // attachments. A user holding CAN_ADD_ATTACHMENTS therefore gets all
                             // three.
-                            if (iObjectType == (Shared.NucleusEnumerators.Nucleus_Objects)Shared.NucleusEnumerators.Nucleus_Objects.FILE)
+                            if (iObjectType == Shared.NucleusEnumerators.Nucleus_Objects.FILE)
                             {
                                 if (iAccess == WSecurity.CSecurity.SecurityAccess.AddMarkup)
                                 {
@@ -161,7 +161,7 @@ namespace WSecurity
                                     sType = "Add Attachments/Comments/Markups";
                                 }
                             }
-                            else if (iObjectType == (Shared.NucleusEnumerators.Nucleus_Objects)Shared.NucleusEnumerators.Nucleus_Objects.RELESE)
+                            else if (iObjectType == Shared.NucleusEnumerators.Nucleus_Objects.RELESE)
                             {
                                 if (iAccess == WSecurity.CSecurity.SecurityAccess.Complete)
                                 {
@@ -200,7 +200,7 @@ namespace WSecurity
                             // This is a separate if rather than an else-if. A TRANSMIT object is
                             // still checked here after the FILE and RELESE tests above have been
                             // skipped.
-                            if (iObjectType == (Shared.NucleusEnumerators.Nucleus_Objects)Shared.NucleusEnumerators.Nucleus_Objects.TRANSMIT)
+                            if (iObjectType == Shared.NucleusEnumerators.Nucleus_Objects.TRANSMIT)
                             {
                                 if (iAccess == WSecurity.CSecurity.SecurityAccess.Create)
                                 {
@@ -220,7 +220,7 @@ namespace WSecurity
                                 }
                             }
                             //if the security level is checking for Workflow
-                            if (iObjectType == (Shared.NucleusEnumerators.Nucleus_Objects)Shared.NucleusEnumerators.Nucleus_Objects.WORKFLOW || iObjectType == (Shared.NucleusEnumerators.Nucleus_Objects)Shared.NucleusEnumerators.Nucleus_Objects.STYLE)
+                            if (iObjectType == Shared.NucleusEnumerators.Nucleus_Objects.WORKFLOW || iObjectType == Shared.NucleusEnumerators.Nucleus_Objects.STYLE)
                             {
                                 if (iAccess == WSecurity.CSecurity.SecurityAccess.RaiseChagneRequest)
                                 {
@@ -235,7 +235,7 @@ namespace WSecurity
                 {
                     // At stage level, only Edit on the release object maps to USR_ACCESS. Edit on
                     // any other object falls to the table lookup in the final else.
-                    if (iAccess == WSecurity.CSecurity.SecurityAccess.Edit && iObjectType == (Shared.NucleusEnumerators.Nucleus_Objects)Shared.NucleusEnumerators.Nucleus_Objects.RELESE)
+                    if (iAccess == WSecurity.CSecurity.SecurityAccess.Edit && iObjectType == Shared.NucleusEnumerators.Nucleus_Objects.RELESE)
                     {
                         sPermission = "USR_ACCESS";
                         sType = "Edit BOM";
@@ -287,7 +287,7 @@ namespace WSecurity
                         sMessage = "You do not have " + sType + " permission in this " + sObject + ".";
                     else if (IsTypeOfAccess == WSecurity.CSecurity.SecurityAccessType.Level)
                     {
-                        if (iObjectType == (Shared.NucleusEnumerators.Nucleus_Objects)Shared.NucleusEnumerators.Nucleus_Objects.RELESE)
+                        if (iObjectType == Shared.NucleusEnumerators.Nucleus_Objects.RELESE)
                             sMessage = "You do not have " + sType + " permission in " + sObject + ".";
                         else
                             sMessage = "You do not have " + sType + " permission in this genealogy:";
@@ -639,7 +639,7 @@ namespace WSecurity
                         // The checkout state is consulted only for file checkout or edit on
                         // workflow rows where the user is not in the active stage. Active-stage
                         // rows were already decided by stage security.
-                        if (iObjectType == (Shared.NucleusEnumerators.Nucleus_Objects)Shared.NucleusEnumerators.Nucleus_Objects.FILE)
+                        if (iObjectType == Shared.NucleusEnumerators.Nucleus_Objects.FILE)
                         {
                             if (iObjectAccess == WSecurity.CSecurity.SecurityAccess.CheckOut || iObjectAccess == WSecurity.CSecurity.SecurityAccess.Edit)
                             {

@@ -181,10 +181,10 @@ namespace WSecurity
                                             System.Data.DataSet oDataSetTemp = new System.Data.DataSet();
                                             oDataSetTemp.Merge(oDataRowAccess);
                                             oDataSetTemp.AcceptChanges();
-                                            System.Data.DataRow[] oDataRowAccessRights = (System.Data.DataRow[])oDataSetTemp.Tables[0].Select("SEC_SETTING = 1");
+                                            System.Data.DataRow[] oDataRowAccessRights = oDataSetTemp.Tables[0].Select("SEC_SETTING = 1");
                                             if (oDataRowAccessRights.Length == 0)
                                             {
-                                                System.Data.DataRow[] oDataNoAccessRights = (System.Data.DataRow[])oDataSetTemp.Tables[0].Select("SEC_SETTING = 0");
+                                                System.Data.DataRow[] oDataNoAccessRights = oDataSetTemp.Tables[0].Select("SEC_SETTING = 0");
                                                 if (oDataNoAccessRights.Length == 0)
                                                 {
                                                     oDataRowObjects[i]["OBJECT_PERMISSION"] = 2;
@@ -212,10 +212,10 @@ namespace WSecurity
                                 // its MODULE_ID.
                                 if (oDataSetAccess.Tables[1].Rows.Count > 0)
                                 {
-                                    System.Data.DataRow[] oDataRowAccessRights = (System.Data.DataRow[])oDataSetAccess.Tables[1].Select("SEC_SETTING = 1");
+                                    System.Data.DataRow[] oDataRowAccessRights = oDataSetAccess.Tables[1].Select("SEC_SETTING = 1");
                                     if (oDataRowAccessRights.Length == 0)
                                     {
-                                        System.Data.DataRow[] oDataNoAccessRights = (System.Data.DataRow[])oDataSetAccess.Tables[1].Select("SEC_SETTING = 0");
+                                        System.Data.DataRow[] oDataNoAccessRights = oDataSetAccess.Tables[1].Select("SEC_SETTING = 0");
                                         if (oDataNoAccessRights.Length == 0)
                                         {
                                             oDsModuleAccess.Tables[0].Rows[0]["OBJECT_PERMISSION"] = 2;

@@ -64,16 +64,16 @@ namespace WSecurity
 			// The group handler compares the function description exactly, including case and
 			// spacing, so Report, Smart Folders, DashBoard and File Manager must match the stored
 			// text character for character.
-			if(((System.Object)this.xtlListOfFunctions.Selection[0]["FUNC_DESCR"] ).ToString().Equals("Report")){
+			if(this.xtlListOfFunctions.Selection[0]["FUNC_DESCR"].ToString().Equals("Report")){
 				chkRelease.Checked = false;
 			}
-			if(((System.Object)this.xtlListOfFunctions.Selection[0]["FUNC_DESCR"] ).ToString().Equals("Smart Folders")){
+			if(this.xtlListOfFunctions.Selection[0]["FUNC_DESCR"].ToString().Equals("Smart Folders")){
 				chkRelease.Visible = false;
 			}
-            if (((System.Object)this.xtlListOfFunctions.Selection[0]["FUNC_DESCR"]).ToString().Equals("DashBoard")) {
+            if (this.xtlListOfFunctions.Selection[0]["FUNC_DESCR"].ToString().Equals("DashBoard")) {
                 chkRelease.Visible = false;
             }
-			if(((System.Object)this.xtlListOfFunctions.Selection[0]["FUNC_DESCR"] ).ToString().Equals("File Manager")){
+			if(this.xtlListOfFunctions.Selection[0]["FUNC_DESCR"].ToString().Equals("File Manager")){
 				chkReplace.Checked = true;
 				chkAddToWrench.Checked = true;
 				chkShare.Checked = true;
@@ -104,7 +104,7 @@ namespace WSecurity
 				chkUAddtoWrench.Visible = false;
 				chkUShare.Visible = false;
 
-                if (((System.Object)this.xtlFunction.Selection[0]["FUNC_DESCR"]).ToString().Equals("TimeSheet"))
+                if (this.xtlFunction.Selection[0]["FUNC_DESCR"].ToString().Equals("TimeSheet"))
                 {
                     this.chkUCreate.CheckState = System.Windows.Forms.CheckState.Checked;
                     this.chkUMaintain.CheckState = System.Windows.Forms.CheckState.Checked;
@@ -151,16 +151,16 @@ namespace WSecurity
                     chkUViewCst.Checked = true;
                     // Here the text is "Smart Folder" while the group handler tests "Smart
                     // Folders"; each only matches its own spelling.
-                    if (((System.Object)this.xtlFunction.Selection[0]["FUNC_DESCR"]).ToString().Equals("Smart Folder")) {
+                    if (this.xtlFunction.Selection[0]["FUNC_DESCR"].ToString().Equals("Smart Folder")) {
                         chkURelease.Visible = false;
                     }
-                    if (((System.Object)this.xtlFunction.Selection[0]["FUNC_DESCR"]).ToString().Equals("DashBoard")) {
+                    if (this.xtlFunction.Selection[0]["FUNC_DESCR"].ToString().Equals("DashBoard")) {
                         chkURelease.Visible = false;
                     }
                        
                     // For Risk, Manage Risk is the only right shown and ticked; every general
                     // right is hidden, though the ticks set just above remain on the hidden boxes.
-                    if (((System.Object)this.xtlFunction.Selection[0]["FUNC_DESCR"]).ToString().Equals("Risk"))
+                    if (this.xtlFunction.Selection[0]["FUNC_DESCR"].ToString().Equals("Risk"))
                     {
                         this.chkUManageRisk.Visible = true;
                         this.chkUManageRisk.CheckState = System.Windows.Forms.CheckState.Checked;
@@ -195,7 +195,7 @@ namespace WSecurity
 			
                     // For Defects and NCR, the four snag, issue and safety or quality NCR rights
                     // are ticked and all general rights are hidden, keeping their earlier ticks.
-                    if (((System.Object)this.xtlFunction.Selection[0]["FUNC_DESCR"]).ToString().Equals("Defects and NCR"))
+                    if (this.xtlFunction.Selection[0]["FUNC_DESCR"].ToString().Equals("Defects and NCR"))
                     {
                         this.chkUManageRisk.Visible = false;
 
@@ -234,7 +234,7 @@ namespace WSecurity
 					// For Tender, Create, Maintain, Remove and the tender rights are ticked while
 					// workflow, cost and defect rights are hidden; Release, bypass and reassign
 					// stay ticked on hidden boxes.
-					if(((System.Object)this.xtlFunction.Selection[0]["FUNC_DESCR"] ).ToString().Equals("Tender")) {
+					if(this.xtlFunction.Selection[0]["FUNC_DESCR"].ToString().Equals("Tender")) {
                         this.chkUManageRisk.Visible = false;
                         chkUReplace.Visible = false;
                         chkUAddtoWrench.Visible = false;
@@ -280,7 +280,7 @@ namespace WSecurity
 				// File Manager is tested after the if and else, so for it the file rights are
 				// ticked and the general rights hidden even though the else branch already ticked
 				// them.
-				if(((System.Object)this.xtlFunction.Selection[0]["FUNC_DESCR"]).ToString().Equals("File Manager")){                
+				if(this.xtlFunction.Selection[0]["FUNC_DESCR"].ToString().Equals("File Manager")){                
 					chkUReplace.CheckState = System.Windows.Forms.CheckState.Checked;
 					chkUAddtoWrench.CheckState = System.Windows.Forms.CheckState.Checked;
 					chkUShare.CheckState = System.Windows.Forms.CheckState.Checked;
@@ -316,7 +316,7 @@ namespace WSecurity
 			// When the user function tree has no nodes, only File Manager gets the relabelled
 			// layout: its three file rights are moved onto the Create, Maintain and Release
 			// positions so they appear in place of the hidden general rights.
-			if(this.xtlFunction.Selection.Count>0 && ((System.Object)this.xtlFunction.Selection[0]["FUNC_DESCR"]).ToString().Equals("File Manager")){
+			if(this.xtlFunction.Selection.Count>0 && this.xtlFunction.Selection[0]["FUNC_DESCR"].ToString().Equals("File Manager")){
 				chkUReplace.Visible = true;
 				chkUAddtoWrench.Visible = true;
 				chkUShare.Visible = true;
@@ -369,7 +369,7 @@ namespace WSecurity
 			}
 			// This check runs after every branch, so for Report the Release right ends unticked
 			// even though the branch above ticked it; moving it earlier would let that tick win.
-			if(this.xtlFunction.Selection.Count>0 && ((System.Object)this.xtlFunction.Selection[0]["FUNC_DESCR"] ).ToString().Equals("Report")){
+			if(this.xtlFunction.Selection.Count>0 && this.xtlFunction.Selection[0]["FUNC_DESCR"].ToString().Equals("Report")){
 				chkURelease.Checked = false;
 			}
  

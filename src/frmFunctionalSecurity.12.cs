@@ -55,7 +55,7 @@ namespace WSecurity
                 // Fetches the empty schema for the four input tables. A failure only shows a
                 // warning and the method carries on; any later error on dsSec ends up in the catch
                 // block below.
-                if ((int)oSecurity.GetSchemaManageSecurity((int)NucleusEnumerators.NucleusBizObjects.NDOC_SECURITY, ref dsSec, ref strError) == (int)NucleusEnumerators.ReturnCode_Nucleus.INT_RC_ERROR)
+                if (oSecurity.GetSchemaManageSecurity((int)NucleusEnumerators.NucleusBizObjects.NDOC_SECURITY, ref dsSec, ref strError) == NucleusEnumerators.ReturnCode_Nucleus.INT_RC_ERROR)
                 {
                     MessageBox.Show(strError, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }

@@ -553,7 +553,7 @@ namespace WSecurity
                     iMaster = iParentMasterKey;
                     for (int i = 0; i < count; i++)
                     {
-                        System.Data.DataRow row = (DataRow)view.GetDataRow(selectedRowHandles[i]);
+                        System.Data.DataRow row = view.GetDataRow(selectedRowHandles[i]);
                         iUserGroupId = oTools.ConvertToInt(row["GROUP_CODE"].ToString());
                         // One query per selected group, in selection order. GetData returns one
                         // table per query, and the loop further down reads them by the same index.
@@ -587,7 +587,7 @@ namespace WSecurity
                     oDrInputMain["MASTER_ITEM_ID"] = iMasterKey;
                     oDsSchema.Tables["INPUT_MAIN"].Rows.Add(oDrInputMain);
 
-                    DataRow row = (DataRow)view.GetDataRow(selectedRowHandles[i]);
+                    DataRow row = view.GetDataRow(selectedRowHandles[i]);
                     iUserGroupId = oTools.ConvertToInt(row["GROUP_CODE"].ToString());
                                        
                     
@@ -731,7 +731,7 @@ namespace WSecurity
                                 oDrInputMain["MASTER_ITEM_ID"] = Convert.ToInt32(rows[i]["MASTER_KEY"].ToString());
                                 oDsSchema.Tables["INPUT_MAIN"].Rows.Add(oDrInputMain);
 
-                                DataRow row = (DataRow)view.GetDataRow(selectedRowHandles[j]);
+                                DataRow row = view.GetDataRow(selectedRowHandles[j]);
                                 iUserGroupId = oTools.ConvertToInt(row["GROUP_CODE"].ToString());
                                 
                                 oDrInputMain = oDsSchema.Tables["INPUT_GROUPS"].NewRow();
@@ -1228,7 +1228,7 @@ namespace WSecurity
                     //grab from parent
                     for (int i = 0; i < selectedRowHandles.Length; i++)
                     {    
-                        row = (DataRow)view.GetDataRow(selectedRowHandles[i]);
+                        row = view.GetDataRow(selectedRowHandles[i]);
                         sLoginName = row["LOGIN_NAME"].ToString();
 
                         // One query per selected user, in selection order. Result table i then
@@ -1257,7 +1257,7 @@ namespace WSecurity
                     // A handle with no DataRow is skipped before iProcessId is incremented, so the
                     // ids stay contiguous. The unused NewRow is dropped.
                     oDrInputMain = oDsSchema.Tables["INPUT_MAIN"].NewRow();
-                    row = (DataRow)view.GetDataRow(selectedRowHandles[i]);
+                    row = view.GetDataRow(selectedRowHandles[i]);
                     if (row == null)
                     {
                         continue;
@@ -1403,7 +1403,7 @@ namespace WSecurity
                                 oDrInputMain = oDsSchema.Tables["INPUT_MAIN"].NewRow();
                                 // The login for each child row is read again from the grid, so
                                 // every child receives the same users as the item.
-                                rowTemp = (DataRow)view.GetDataRow(selectedRowHandles[j]);
+                                rowTemp = view.GetDataRow(selectedRowHandles[j]);
                                 iProcessId++;
                                 oDrInputMain["PROCESS_ID"] = iProcessId;
                                 oDrInputMain["MASTER_ITEM_ID"] = Convert.ToInt32(rows[i]["MASTER_KEY"].ToString());
@@ -2484,7 +2484,7 @@ namespace WSecurity
                     if (view.SelectedRowsCount == 1)
                     {
                         int[] selectedRowHandles = view.GetSelectedRows();
-                        row = (DataRow)view.GetDataRow(selectedRowHandles[0]);
+                        row = view.GetDataRow(selectedRowHandles[0]);
                         nRetVal = UpdateUserGroupSecurity(Convert.ToInt32(row["GROUP_CODE"].ToString()), iInheritFromParent, iExtendToChild, ref error);
                     }
                     else if (view.SelectedRowsCount > 1)
@@ -2514,7 +2514,7 @@ namespace WSecurity
                         if (view.SelectedRowsCount == 1)
                         {
                             int[] selectedRowHandles = view.GetSelectedRows();
-                            row = (DataRow)view.GetDataRow(selectedRowHandles[0]);
+                            row = view.GetDataRow(selectedRowHandles[0]);
                             // The login goes through CompileSQL here because UpdateUserSecurity
                             // concatenates it as given.
                             nRetVal = UpdateUserSecurity(oTools.CompileSQL(row["LOGIN_NAME"].ToString().Trim()), iInheritFromParent, iExtendToChild, ref error);
@@ -2680,7 +2680,7 @@ namespace WSecurity
                     if (view.SelectedRowsCount == 1)
                     {
                         int[] selectedRowHandles = view.GetSelectedRows();
-                        row = (DataRow)view.GetDataRow(selectedRowHandles[0]);
+                        row = view.GetDataRow(selectedRowHandles[0]);
                         int groupCode;
                         int.TryParse(row["GROUP_CODE"].ToString(), out groupCode);
                         nRetVal = UpdateUserGroupSecurity(groupCode, iInheritFromParent, iExtendToChild, ref error);
@@ -2726,7 +2726,7 @@ namespace WSecurity
                             // selected.
                             if (selectedRowHandles.Length == 0)
                                 return;
-                            row = (DataRow)view.GetDataRow(selectedRowHandles[0]);
+                            row = view.GetDataRow(selectedRowHandles[0]);
                             if (row != null)
                                 nRetVal = UpdateUserSecurity(oTools.CompileSQL(row["LOGIN_NAME"].ToString().Trim()), iInheritFromParent, iExtendToChild, ref error);
 
@@ -3439,7 +3439,7 @@ namespace WSecurity
             {
 
 
-                ((DevExpress.XtraGrid.Views.Base.BaseView)gvUsers).PostEditor();
+                gvUsers.PostEditor();
                 DevExpress.XtraGrid.Views.Grid.GridView view = this.gvUsers;
                 DataRow row;
                 string sMsg = string.Empty;
@@ -3450,7 +3450,7 @@ namespace WSecurity
                 if (view.SelectedRowsCount == 1)
                 {
                     int[] selectedRowHandles = view.GetSelectedRows();
-                    row = (DataRow)view.GetDataRow(selectedRowHandles[0]);
+                    row = view.GetDataRow(selectedRowHandles[0]);
                     SetExistingUserSecurity(row["LOGIN_NAME"].ToString().Trim(), ref sMsg);
                     return;
 
@@ -3475,7 +3475,7 @@ namespace WSecurity
             try
             {
 
-                ((DevExpress.XtraGrid.Views.Base.BaseView)gvUsers).PostEditor();
+                gvUsers.PostEditor();
 
                 DevExpress.XtraGrid.Views.Grid.GridView view = this.gvUsers;
                 DataRow row;
@@ -3487,7 +3487,7 @@ namespace WSecurity
                 if (view.SelectedRowsCount == 1)
                 {
                     int[] selectedRowHandles = view.GetSelectedRows();
-                    row = (DataRow)view.GetDataRow(selectedRowHandles[0]);
+                    row = view.GetDataRow(selectedRowHandles[0]);
                     SetExistingUserSecurity(row["LOGIN_NAME"].ToString().Trim(), ref sMsg);
                     
                 }
@@ -3527,7 +3527,7 @@ namespace WSecurity
                 if (view.SelectedRowsCount == 1)
                 {
                     int[] selectedRowHandles = view.GetSelectedRows();
-                    row = (DataRow)view.GetDataRow(selectedRowHandles[0]);
+                    row = view.GetDataRow(selectedRowHandles[0]);
                     // Convert.ToInt32 throws on a GROUP_CODE that is not an integer. The empty
                     // catch then leaves the boxes as they were.
                     SetExistingUserGroupSecurity(Convert.ToInt32(row["GROUP_CODE"].ToString()), ref sMsg);
@@ -3561,7 +3561,7 @@ namespace WSecurity
                 if (view.SelectedRowsCount == 1)
                 {
                     int[] selectedRowHandles = view.GetSelectedRows();
-                    row = (DataRow)view.GetDataRow(selectedRowHandles[0]);
+                    row = view.GetDataRow(selectedRowHandles[0]);
                     SetExistingUserGroupSecurity(Convert.ToInt32(row["GROUP_CODE"].ToString()), ref sMsg);
                     
                 }
