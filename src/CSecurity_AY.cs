@@ -317,7 +317,7 @@ namespace WSecurity
 												rows[j]["OBJECT_PERMISSION"] = 2;
 												rows[j]["SEC_MESSAGE"] = sRightsMessageColumn.ToString();
 											}
-											//#410446-Setting OBJECT_PERMISSION=0 and message as permission denied.
+											//Setting OBJECT_PERMISSION=0 and message as permission denied.
 											else
 											{
 												rows[j]["OBJECT_PERMISSION"] = 0;
@@ -370,7 +370,7 @@ namespace WSecurity
 												rows[j]["OBJECT_PERMISSION"] = 2;
 												rows[j]["SEC_MESSAGE"] = sSingleDefaultMessage.ToString();
 											}
-											//#410446-Setting OBJECT_PERMISSION=0 and message as permission denied.
+											//Setting OBJECT_PERMISSION=0 and message as permission denied.
 											else
 											{
 												rows[j]["OBJECT_PERMISSION"] = 0;
@@ -629,7 +629,7 @@ namespace WSecurity
 									oDsObjectAccess.Tables[0].Rows[j]["OBJECT_PERMISSION"] = 1;
 									oDsObjectAccess.Tables[0].Rows[j]["SEC_MESSAGE"] = string.Empty;
 								}
-								//#410446-Denying if no security
+								//Denying if no security
 								else
 								{
 									oDsObjectAccess.Tables[0].Rows[j]["IS_WF_RES"] = 0;
