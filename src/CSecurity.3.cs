@@ -159,7 +159,7 @@ namespace WSecurity
                                         System.Data.DataRow[] oDataRowAccessRights = oDataSetTemp.Tables[0].Select(sAccess + " = 1 AND SENT_TO ='" + oTools.CompileSQL(sLoginName) + "' ");
                                         if (oDataRowAccessRights != null && oDataRowAccessRights.Length != 0)
                                         {
-                                            oDsObjectAccess.Tables[0].Rows[i]["OBJECT_PERMISSION"] = 1;
+                                            oDsObjectAccess.Tables[0].Rows[i]["OBJECT_PERMISSION"] = (int)OBJECT_PERMISSION.GRANT;
                                             oDsObjectAccess.Tables[0].Rows[i]["SEC_MESSAGE"] = string.Empty;
                                         }
                                         else
@@ -272,7 +272,7 @@ namespace WSecurity
                                                 System.Data.DataRow[] oDataRowAccessRights = oDataSetTemp.Tables[0].Select(sAccess + " = 1 AND SENT_TO = '" + oTools.CompileSQL(sLoginName) + "' ");
                                                 if (oDataRowAccessRights != null && oDataRowAccessRights.Length != 0)
                                                 {
-                                                    oDataRowDocumentAccess[i]["OBJECT_PERMISSION"] = 1;
+                                                    oDataRowDocumentAccess[i]["OBJECT_PERMISSION"] = (int)OBJECT_PERMISSION.GRANT;
                                                     oDataRowDocumentAccess[i]["SEC_MESSAGE"] = string.Empty;
                                                 }
                                                 else
@@ -442,7 +442,7 @@ namespace WSecurity
                             for (int i = 0; i < oDsObjectAccess.Tables[0].Rows.Count; i++)
                             {
                                 System.Data.DataRow[] oDataRow;
-                                if (iObjectType == Nucleus_Objects.Document && iRights == 10)
+                                if (iObjectType == Nucleus_Objects.Document && iRights == (int)CSecurity.SecurityAccess.ViewWorkflowCompleted)
                                     oDataRow = oDataSetAccess.Tables[0].Select("OBJECT_ID=" + Convert.ToInt32(oDsObjectAccess.Tables[0].Rows[i]["OBJECT_ID"].ToString()).ToString());
                                 else
                                     oDataRow = oDataSetAccess.Tables[0].Select("OBJECT_ID=" + Convert.ToInt32(oDsObjectAccess.Tables[0].Rows[i]["OBJECT_ID"].ToString()).ToString() + " AND STATUS = 0");

@@ -83,7 +83,7 @@ namespace WSecurity
                                 // For DMS with rights 10, the routing and run STATUS filters are
                                 // dropped. Any guided routing entry ever sent to the user then
                                 // counts, not only an open stage.
-                                if ( iObjectType == NucleusEnumerators.Nucleus_Objects.DMS && iObjAccess == 10 )
+                                if ( iObjectType == NucleusEnumerators.Nucleus_Objects.DMS && iObjAccess == (int)SecurityAccess.ViewWorkflowCompleted )
                                 {
                                     // Every query handed to GetData in this class starts with
                                     // "*,", as this one does.

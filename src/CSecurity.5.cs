@@ -425,7 +425,7 @@ namespace WSecurity
                                             }
                                             else
                                             {
-                                                drObjects[i]["OBJECT_PERMISSION"] = 1;
+                                                drObjects[i]["OBJECT_PERMISSION"] = (int)OBJECT_PERMISSION.GRANT;
                                                 // The path shown is taken from the group row that
                                                 // granted access.
                                                 drObjects[i]["GENEALOGY_STRING"] = oDrProcess[0]["GENEALOGY_STRING"];
@@ -515,7 +515,7 @@ namespace WSecurity
                                             }
                                             else
                                             {
-                                                drObjects[i]["OBJECT_PERMISSION"] = 1;
+                                                drObjects[i]["OBJECT_PERMISSION"] = (int)OBJECT_PERMISSION.GRANT;
                                                 drObjects[i]["GENEALOGY_STRING"] = oDrProcess[0]["GENEALOGY_STRING"];
                                                 drObjects[i]["SEC_MESSAGE"] = string.Empty;
                                             }

@@ -173,7 +173,7 @@ namespace WSecurity
                                                 // access can map to different numbers by status; for
                                                 // example, view is 8 in progress, 9 released and 10
                                                 // workflow completed.
-                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 2;
+                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.EditWorkinProgress;
                                             }
                                             else if (iObjectAccess == SecurityAccess.View || iObjectAccess == SecurityAccess.ViewAttachment)
                                             {
@@ -190,7 +190,7 @@ namespace WSecurity
                                                 }
                                                 // View and ViewAttachment share the in-progress view
                                                 // code and right 8.
-                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 8;
+                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.ViewWorkinProgress;
                                             }
                                             else if (iObjectAccess == SecurityAccess.Print)
                                             {
@@ -209,7 +209,7 @@ namespace WSecurity
                                                 // code and right 68. Released and workflow-completed
                                                 // documents share CAN_PRINT_TRANSREL_WFCOMP with
                                                 // right 69.
-                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 68;
+                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.PrintWorkinProgress;
                                             }
                                             else if (iObjectAccess == SecurityAccess.Delete)
                                             {
@@ -228,7 +228,7 @@ namespace WSecurity
                                                 // status. For a workflow-completed document it is
                                                 // replaced by the obsolete code when the obsolete
                                                 // flag is set.
-                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 7;
+                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.Delete;
                                             }
                                             else if (iObjectAccess == SecurityAccess.Copy || iObjectAccess == SecurityAccess.CopyAttachment)
                                             {
@@ -245,7 +245,7 @@ namespace WSecurity
                                                 }
                                                 // Copy and CopyAttachment in progress use right 66.
                                                 // The released and workflow-completed states use 67.
-                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 66;
+                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.CopyWorkinProgress;
                                             }
                                             else if (iObjectAccess == SecurityAccess.SendPrintRequest)
                                             {
@@ -263,7 +263,7 @@ namespace WSecurity
                                                 // Send print request uses right 21 and send scan
                                                 // request uses right 19, whatever the document
                                                 // status.
-                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 21;
+                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.SendPrintRequest;
                                             }
                                             else if (iObjectAccess == SecurityAccess.SendScanRequest)
                                             {
@@ -278,7 +278,7 @@ namespace WSecurity
                                                         sPermission = sPermission + ",CAN_SEND_SCAN_REQUEST";
                                                     }
                                                 }
-                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 19;
+                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.SendScanRequest;
                                             }
                                             else if (iObjectAccess == SecurityAccess.ViewSpecter)
                                             {
@@ -295,7 +295,7 @@ namespace WSecurity
                                                 }
                                                 // ViewSpecter uses code CAN_VIEW_SPECTOR with right
                                                 // 11 in all three statuses.
-                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 11;
+                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.ViewSpecter;
                                             }
                                             else if (iObjectAccess == SecurityAccess.AddAttachment || iObjectAccess == SecurityAccess.AddComments)
                                             {
@@ -312,7 +312,7 @@ namespace WSecurity
                                                 }
                                                 // AddAttachment and AddComments share
                                                 // CAN_ADD_ATTACHMENTS with right 25.
-                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 25;
+                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.AddAttachment;
                                             }
                                             else if (iObjectAccess == SecurityAccess.AddMarkup)
                                             {
@@ -327,7 +327,7 @@ namespace WSecurity
                                                         sPermission = sPermission + ",USER_ACCESS_MARKUP";
                                                     }
                                                 }
-                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 58;
+                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.AddMarkup;
                                             }
                                             break;
                                         #endregion IN PROGRESS
@@ -351,7 +351,7 @@ namespace WSecurity
                                                         sPermission = sPermission + ",CAN_EDIT_TRANSMITTAL_RELEASED";
                                                     }
                                                 }
-                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 3;
+                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.EditTransmittalReleased;
                                             }
                                             else if (iObjectAccess == SecurityAccess.View || iObjectAccess == SecurityAccess.ViewAttachment)
                                             {
@@ -366,7 +366,7 @@ namespace WSecurity
                                                         sPermission = sPermission + ",CAN_VIEW_TRANSMITTAL_RELEASED";
                                                     }
                                                 }
-                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 9;
+                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.ViewTransmittalReleased;
                                             }
                                             else if (iObjectAccess == SecurityAccess.Print)
                                             {
@@ -381,7 +381,7 @@ namespace WSecurity
                                                         sPermission = sPermission + ",CAN_PRINT_TRANSREL_WFCOMP";
                                                     }
                                                 }
-                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 69;
+                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.PrintTransReleasedORWFCompleted;
                                             }
                                             else if (iObjectAccess == SecurityAccess.Delete)
                                             {
@@ -396,7 +396,7 @@ namespace WSecurity
                                                         sPermission = sPermission + ",CAN_DELETE";
                                                     }
                                                 }
-                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 7;
+                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.Delete;
                                             }
                                             else if (iObjectAccess == SecurityAccess.Copy || iObjectAccess == SecurityAccess.CopyAttachment)
                                             {
@@ -411,7 +411,7 @@ namespace WSecurity
                                                         sPermission = sPermission + ",CAN_COPY_TRANSREL_WFCOMP";
                                                     }
                                                 }
-                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 67;
+                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.CopyTransReleasedORWFCompleted;
                                             }
                                             else if (iObjectAccess == SecurityAccess.SendPrintRequest)
                                             {
@@ -426,7 +426,7 @@ namespace WSecurity
                                                         sPermission = sPermission + ",CAN_SEND_PRINT_REQUEST";
                                                     }
                                                 }
-                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 21;
+                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.SendPrintRequest;
                                             }
                                             else if (iObjectAccess == SecurityAccess.SendScanRequest)
                                             {
@@ -441,7 +441,7 @@ namespace WSecurity
                                                         sPermission = sPermission + ",CAN_SEND_SCAN_REQUEST";
                                                     }
                                                 }
-                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 19;
+                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.SendScanRequest;
                                             }
                                             else if (iObjectAccess == SecurityAccess.ViewSpecter)
                                             {
@@ -456,7 +456,7 @@ namespace WSecurity
                                                         sPermission = sPermission + ",CAN_VIEW_SPECTOR";
                                                     }
                                                 }
-                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 11;
+                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.ViewSpecter;
                                             }
                                             else if (iObjectAccess == SecurityAccess.AddAttachment || iObjectAccess == SecurityAccess.AddComments)
                                             {
@@ -471,7 +471,7 @@ namespace WSecurity
                                                         sPermission = sPermission + ",CAN_ADD_ATTACHMENTS";
                                                     }
                                                 }
-                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 25;
+                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.AddAttachment;
                                             }
                                             else if (iObjectAccess == SecurityAccess.AddMarkup)
                                             {
@@ -486,7 +486,7 @@ namespace WSecurity
                                                         sPermission = sPermission + ",USER_ACCESS_MARKUP";
                                                     }
                                                 }
-                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 58;
+                                                oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.AddMarkup;
                                             }
                                             break;
                                         #endregion RELEASE
@@ -525,20 +525,20 @@ namespace WSecurity
                                                         // determines the result.
                                                         sPermission = string.Empty;
                                                         sPermission = "CAN_HANDLE_OBSELETE";
-                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 70;
+                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.HandleObsolete;
                                                     }
                                                     else
                                                     {
                                                         // Not obsolete: the workflow-completed edit right is
                                                         // 4.
-                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 4;
+                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.EditWorkflowCompleted;
                                                     }
                                                 }
                                                 else
                                                 {
                                                     // An empty obsolete flag is treated the same as not
                                                     // obsolete.
-                                                    oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 4;
+                                                    oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.EditWorkflowCompleted;
                                                 }
                                             }
                                             else if (iObjectAccess == SecurityAccess.View || iObjectAccess == SecurityAccess.ViewAttachment)
@@ -560,18 +560,18 @@ namespace WSecurity
                                                     {
                                                         sPermission = string.Empty;
                                                         sPermission = "CAN_HANDLE_OBSELETE";
-                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 70;
+                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.HandleObsolete;
                                                     }
                                                     else
                                                     {
                                                         // A non-obsolete workflow-completed view gets right
                                                         // 10.
-                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 10;
+                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.ViewWorkflowCompleted;
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 10;
+                                                    oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.ViewWorkflowCompleted;
                                                 }
                                             }
                                             else if (iObjectAccess == SecurityAccess.Print)
@@ -593,18 +593,18 @@ namespace WSecurity
                                                     {
                                                         sPermission = string.Empty;
                                                         sPermission = "CAN_HANDLE_OBSELETE";
-                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 70;
+                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.HandleObsolete;
                                                     }
                                                     else
                                                     {
                                                         // A non-obsolete workflow-completed print shares
                                                         // right 69 with released documents.
-                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 69;
+                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.PrintTransReleasedORWFCompleted;
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 69;
+                                                    oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.PrintTransReleasedORWFCompleted;
                                                 }
 
                                             }
@@ -627,18 +627,18 @@ namespace WSecurity
                                                     {
                                                         sPermission = string.Empty;
                                                         sPermission = "CAN_HANDLE_OBSELETE";
-                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 70;
+                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.HandleObsolete;
                                                     }
                                                     else
                                                     {
                                                         // A non-obsolete workflow-completed copy shares
                                                         // right 67 with released documents.
-                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 67;
+                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.CopyTransReleasedORWFCompleted;
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 67;
+                                                    oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.CopyTransReleasedORWFCompleted;
                                                 }
                                             }
                                             else if (iObjectAccess == SecurityAccess.SendPrintRequest)
@@ -660,16 +660,16 @@ namespace WSecurity
                                                     {
                                                         sPermission = string.Empty;
                                                         sPermission = "CAN_HANDLE_OBSELETE";
-                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 70;
+                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.HandleObsolete;
                                                     }
                                                     else
                                                     {
-                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 21;
+                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.SendPrintRequest;
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 21;
+                                                    oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.SendPrintRequest;
                                                 }
                                             }
                                             else if (iObjectAccess == SecurityAccess.SendScanRequest)
@@ -691,16 +691,16 @@ namespace WSecurity
                                                     {
                                                         sPermission = string.Empty;
                                                         sPermission = "CAN_HANDLE_OBSELETE";
-                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 70;
+                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.HandleObsolete;
                                                     }
                                                     else
                                                     {
-                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 19;
+                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.SendScanRequest;
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 19;
+                                                    oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.SendScanRequest;
                                                 }
                                             }
                                             else if (iObjectAccess == SecurityAccess.Delete)
@@ -722,16 +722,16 @@ namespace WSecurity
                                                     {
                                                         sPermission = string.Empty;
                                                         sPermission = "CAN_HANDLE_OBSELETE";
-                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 70;
+                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.HandleObsolete;
                                                     }
                                                     else
                                                     {
-                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 7;
+                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.Delete;
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 7;
+                                                    oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.Delete;
                                                 }
                                             }
                                             else if (iObjectAccess == SecurityAccess.ViewSpecter)
@@ -753,16 +753,16 @@ namespace WSecurity
                                                     {
                                                         sPermission = string.Empty;
                                                         sPermission = "CAN_HANDLE_OBSELETE";
-                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 70;
+                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.HandleObsolete;
                                                     }
                                                     else
                                                     {
-                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 11;
+                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.ViewSpecter;
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 11;
+                                                    oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.ViewSpecter;
                                                 }
                                             }
                                             else if (iObjectAccess == SecurityAccess.AddAttachment || iObjectAccess == SecurityAccess.AddComments)
@@ -784,16 +784,16 @@ namespace WSecurity
                                                     {
                                                         sPermission = string.Empty;
                                                         sPermission = "CAN_HANDLE_OBSELETE";
-                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 70;
+                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.HandleObsolete;
                                                     }
                                                     else
                                                     {
-                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 25;
+                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.AddAttachment;
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 25;
+                                                    oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.AddAttachment;
                                                 }
                                             }
                                             else if (iObjectAccess == SecurityAccess.AddMarkup)
@@ -815,16 +815,16 @@ namespace WSecurity
                                                     {
                                                         sPermission = string.Empty;
                                                         sPermission = "CAN_HANDLE_OBSELETE";
-                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 70;
+                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.HandleObsolete;
                                                     }
                                                     else
                                                     {
-                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 58;
+                                                        oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.AddMarkup;
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = 58;
+                                                    oDsObjectAccess.Tables[0].Rows[intCount]["OBJECT_RIGHTS"] = (int)SecurityAccess.AddMarkup;
                                                 }
                                             }
                                             break;

@@ -36,7 +36,7 @@ namespace WSecurity
                 // 5 reads row 4. An object type of 0 gives index -1 and throws
                 // IndexOutOfRangeException.
                 int iModuleIndex = (int)iObjectType - 1;
-                sObject = WSecurity.CSecurity.CSecurityMsg.SecurityModuleRightsMsg[iModuleIndex, 1];
+                sObject = WSecurity.CSecurity.CSecurityMsg.SecurityModuleRightsMsg[iModuleIndex, (int)CSecurity.CSecurityMsg.EnumSecurityFields.Name];
                 // sType starts as the generic rights text for the access. The branches below may
                 // overwrite it with a more specific label, and the last assignment that runs is
                 // the one used in the message.
@@ -327,9 +327,9 @@ namespace WSecurity
                 // This uses the same 1-based object enum to 0-based message row offset as
                 // SM_ResolveSecurityAccess.
                 int iModuleIndex = (int)iObjectType - 1;
-                sObject = WSecurity.CSecurity.CSecurityMsg.SecurityModuleRightsMsg[iModuleIndex, 1];
+                sObject = WSecurity.CSecurity.CSecurityMsg.SecurityModuleRightsMsg[iModuleIndex, (int)CSecurity.CSecurityMsg.EnumSecurityFields.Name];
                 // iPermission indexes the rights message table directly. The same number is also
-                // matched against the literal codes below, so the two must stay in step.
+                // matched against the SecurityAccess codes below.
                 sPermission = WSecurity.CSecurity.CSecurityMsg.SecurityObjectRightsMsg[iPermission, 1];
                 // Form Failure Message
                 if (IsTypeOfAccess == WSecurity.CSecurity.SecurityAccessType.Object)
@@ -341,28 +341,28 @@ namespace WSecurity
                 if (iObjectAccess == WSecurity.CSecurity.SecurityAccess.View || iObjectAccess == WSecurity.CSecurity.SecurityAccess.ViewAttachment)
                 {
                     // For WIP
-                    if (iPermission == 8) // WIP Folder
+                    if (iPermission == (int)SecurityAccess.ViewWorkinProgress) // WIP Folder
                     {
                         sRights = "CAN_VIEW_WORK_IN_PROGRESS";
 
                     }
-                    else if (iPermission == 9) // Transmittal Released Folder
+                    else if (iPermission == (int)SecurityAccess.ViewTransmittalReleased) // Transmittal Released Folder
                     {
                         sRights = "CAN_VIEW_TRANSMITTAL_RELEASED";
 
                     }
-                    else if (iPermission == 10) // Workflow completed Folder
+                    else if (iPermission == (int)SecurityAccess.ViewWorkflowCompleted) // Workflow completed Folder
                     {
                         sRights = "CAN_VIEW_WORKFLOW_COMPLETED";
 
                     }
                     //if the object is for Excess Management - Recall File Security Rights
-                    else if (iPermission == 61)
+                    else if (iPermission == (int)SecurityAccess.ViewObsoletedocuments)
                     {
                         sRights = "CAN_HANDLE_OBSELETE";
                     }
                     //if the object is for FM - Resubmit Style Security Rights
-                    else if (iPermission == 70)
+                    else if (iPermission == (int)SecurityAccess.HandleObsolete)
                     {
                         sRights = "CAN_HANDLE_OBSELETE";
                     }
@@ -373,27 +373,27 @@ namespace WSecurity
                     if (iObjectAccess == WSecurity.CSecurity.SecurityAccess.Edit || iObjectAccess == WSecurity.CSecurity.SecurityAccess.AddMarkup || iObjectAccess == WSecurity.CSecurity.SecurityAccess.AddSpecter || iObjectAccess == WSecurity.CSecurity.SecurityAccess.CheckOut || iObjectAccess == WSecurity.CSecurity.SecurityAccess.AddSquadCheckComments)
                     {
                         // For WIP
-                        if (iPermission == 2)
+                        if (iPermission == (int)SecurityAccess.EditWorkinProgress)
                         {
                             sRights = "CAN_EDIT_WORK_IN_PROGRESS";
 
                         }
-                        else if (iPermission == 3)
+                        else if (iPermission == (int)SecurityAccess.EditTransmittalReleased)
                         {
                             sRights = "CAN_EDIT_TRANSMITTAL_RELEASED";
 
                         }
-                        else if (iPermission == 4)
+                        else if (iPermission == (int)SecurityAccess.EditWorkflowCompleted)
                         {
                             sRights = "CAN_EDIT_WORKFLOW_COMPLETED";
                         }
                         //if the object is for Tech Pack - Edit Artwork
-                        else if (iPermission == 60)
+                        else if (iPermission == (int)SecurityAccess.EditObsoletedocuments)
                         {
                             sRights = "CAN_EDIT_WORKFLOW_COMPLETED";
                         }
                         //if the object is for FM - Resubmit Style Security Rights
-                        else if (iPermission == 70)
+                        else if (iPermission == (int)SecurityAccess.HandleObsolete)
                         {
                             sRights = "CAN_HANDLE_OBSELETE";
                         }
@@ -403,18 +403,18 @@ namespace WSecurity
                 //For Copy and Copy Attachments
                 if (iObjectAccess == WSecurity.CSecurity.SecurityAccess.Copy || iObjectAccess == WSecurity.CSecurity.SecurityAccess.CopyAttachment)
                 {
-                    if (iPermission == 66)
+                    if (iPermission == (int)SecurityAccess.CopyWorkinProgress)
                     {
                         sRights = "CAN_COPY_WIP";
 
                     }
-                    else if (iPermission == 67)
+                    else if (iPermission == (int)SecurityAccess.CopyTransReleasedORWFCompleted)
                     {
                         sRights = "CAN_COPY_TRANSREL_WFCOMP";
 
                     }
                     //if the object is for FM - Resubmit Style Security Rights
-                    else if (iPermission == 70)
+                    else if (iPermission == (int)SecurityAccess.HandleObsolete)
                     {
                         sRights = "CAN_HANDLE_OBSELETE";
                     }
@@ -423,18 +423,18 @@ namespace WSecurity
                 // For Print
                 if (iObjectAccess == WSecurity.CSecurity.SecurityAccess.Print)
                 {
-                    if (iPermission == 68)
+                    if (iPermission == (int)SecurityAccess.PrintWorkinProgress)
                     {
                         sRights = "CAN_PRINT_WIP";
 
                     }
-                    else if (iPermission == 69)
+                    else if (iPermission == (int)SecurityAccess.PrintTransReleasedORWFCompleted)
                     {
                         sRights = "CAN_PRINT_TRANSREL_WFCOMP";
 
                     }
                     //if the object is for FM - Resubmit Style Security Rights
-                    else if (iPermission == 70)
+                    else if (iPermission == (int)SecurityAccess.HandleObsolete)
                     {
                         sRights = "CAN_HANDLE_OBSELETE";
                     }
@@ -443,13 +443,13 @@ namespace WSecurity
                 if (iObjectAccess == WSecurity.CSecurity.SecurityAccess.Delete)
                 {
                     // Delete has a single column, code 7, for all folder states.
-                    if (iPermission == 7)
+                    if (iPermission == (int)SecurityAccess.Delete)
                     {
                         sRights = "CAN_DELETE";
 
                     }
                     //if the object is for FM - Resubmit Style Security Rights
-                    else if (iPermission == 70)
+                    else if (iPermission == (int)SecurityAccess.HandleObsolete)
                     {
                         sRights = "CAN_HANDLE_OBSELETE";
                     }
@@ -457,13 +457,13 @@ namespace WSecurity
                 // For Send Print Request
                 if (iObjectAccess == WSecurity.CSecurity.SecurityAccess.SendPrintRequest)
                 {
-                    if (iPermission == 21)
+                    if (iPermission == (int)SecurityAccess.SendPrintRequest)
                     {
                         sRights = "CAN_SEND_PRINT_REQUEST";
 
                     }
                     //if the object is for FM - Resubmit Style Security Rights
-                    else if (iPermission == 70)
+                    else if (iPermission == (int)SecurityAccess.HandleObsolete)
                     {
                         sRights = "CAN_HANDLE_OBSELETE";
                     }
@@ -471,13 +471,13 @@ namespace WSecurity
                 // For Send Scan Request
                 if (iObjectAccess == WSecurity.CSecurity.SecurityAccess.SendScanRequest)
                 {
-                    if (iPermission == 19)
+                    if (iPermission == (int)SecurityAccess.SendScanRequest)
                     {
                         sRights = "CAN_SEND_SCAN_REQUEST";
 
                     }
                     //if the object is for FM - Resubmit Style Security Rights
-                    else if (iPermission == 70)
+                    else if (iPermission == (int)SecurityAccess.HandleObsolete)
                     {
                         sRights = "CAN_HANDLE_OBSELETE";
                     }
@@ -485,13 +485,13 @@ namespace WSecurity
                 //For View Spector 
                 if (iObjectAccess == WSecurity.CSecurity.SecurityAccess.ViewSpecter)
                 {
-                    if (iPermission == 11)
+                    if (iPermission == (int)SecurityAccess.ViewSpecter)
                     {
                         sRights = "CAN_VIEW_SPECTOR";
 
                     }
                     //if the object is for FM - Resubmit Style Security Rights
-                    else if (iPermission == 70)
+                    else if (iPermission == (int)SecurityAccess.HandleObsolete)
                     {
                         sRights = "CAN_HANDLE_OBSELETE";
                     }
@@ -499,13 +499,13 @@ namespace WSecurity
                 // for Add Attachements
                 if (iObjectAccess == WSecurity.CSecurity.SecurityAccess.AddAttachment || iObjectAccess == WSecurity.CSecurity.SecurityAccess.AddComments)
                 {
-                    if (iPermission == 25)
+                    if (iPermission == (int)SecurityAccess.AddAttachment)
                     {
                         sRights = "CAN_ADD_ATTACHMENTS";
 
                     }
                     //if the object is for FM - Resubmit Style Security Rights
-                    else if (iPermission == 70)
+                    else if (iPermission == (int)SecurityAccess.HandleObsolete)
                     {
                         sRights = "CAN_HANDLE_OBSELETE";
                     }

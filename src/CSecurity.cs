@@ -56,10 +56,10 @@ namespace WSecurity
                 if (sAccess.Length == 0)
                     return;
 
-                // For module types 7 and 8, several rows build an IN list of all their OBJECT_IDs,
+                // For Workflow and TimeSheet, several rows build an IN list of all their OBJECT_IDs,
                 // and a single row parses its own id. For every other type iModuleId stays -1, so
                 // the filter becomes MODULE_ID=-1.
-                if (iModuleTypeId == 7 || iModuleTypeId == 8)
+                if (iModuleType == Nucleus_Objects.WORKFLOW || iModuleType == Nucleus_Objects.TIMESHEET)
                 {
                     if (oDsModuleAccess.Tables[0].Rows.Count > 1)
                     {
@@ -103,7 +103,7 @@ namespace WSecurity
 
                 if (oDataSetAccess != null && oDataSetAccess.Tables.Count > 0 && oDataSetAccess.Tables[0].Rows.Count > 0)
                 {
-                    if (iModuleTypeId == 7 || iModuleTypeId == 8)
+                    if (iModuleType == Nucleus_Objects.WORKFLOW || iModuleType == Nucleus_Objects.TIMESHEET)
                     {
                         for (int i = 0; i < oDsModuleAccess.Tables[0].Rows.Count; i++)
                         {
@@ -132,7 +132,7 @@ namespace WSecurity
                     }
                     else
                     {
-                        // Outside types 7 and 8 only the first returned row is read, and only the
+                        // Outside Workflow and TimeSheet only the first returned row is read, and only the
                         // first input row is set.
                         if (oDataSetAccess.Tables[0].Rows[0]["SEC_SETTING"].ToString().Length > 0)
                         {
@@ -166,7 +166,7 @@ namespace WSecurity
 
                         if (oDataRowObjects != null && oDataRowObjects.Length > 0)
                         {
-                            if (iModuleTypeId == 7 || iModuleTypeId == 8)
+                            if (iModuleType == Nucleus_Objects.WORKFLOW || iModuleType == Nucleus_Objects.TIMESHEET)
                             {
                                 for (int i = 0; i < oDataRowObjects.Length; i++)
                                 {
@@ -198,7 +198,7 @@ namespace WSecurity
                                             }
                                             else
                                             {
-                                                oDataRowObjects[i]["OBJECT_PERMISSION"] = 1;
+                                                oDataRowObjects[i]["OBJECT_PERMISSION"] = (int)OBJECT_PERMISSION.GRANT;
                                                 oDataRowObjects[i]["SEC_MESSAGE"] = string.Empty;
                                             }
                                         }
@@ -208,7 +208,7 @@ namespace WSecurity
                             }
                             else
                             {
-                                // Outside types 7 and 8 every returned group row counts, whatever
+                                // Outside Workflow and TimeSheet every returned group row counts, whatever
                                 // its MODULE_ID.
                                 if (oDataSetAccess.Tables[1].Rows.Count > 0)
                                 {
@@ -229,7 +229,7 @@ namespace WSecurity
                                     }
                                     else
                                     {
-                                        oDsModuleAccess.Tables[0].Rows[0]["OBJECT_PERMISSION"] = 1;
+                                        oDsModuleAccess.Tables[0].Rows[0]["OBJECT_PERMISSION"] = (int)OBJECT_PERMISSION.GRANT;
                                         oDsModuleAccess.Tables[0].Rows[0]["SEC_MESSAGE"] = string.Empty;
                                     }
                                 }

@@ -326,7 +326,7 @@ namespace WSecurity
 										}
 										else
 										{
-											rows[j]["OBJECT_PERMISSION"] = 1;
+											rows[j]["OBJECT_PERMISSION"] = (int)OBJECT_PERMISSION.GRANT;
 											// The genealogy string comes from the first allowing
 											// group row.
 											rows[j]["GENEALOGY_STRING"] = AllowDatarows[0]["GENEALOGY_STRING"];
@@ -379,7 +379,7 @@ namespace WSecurity
 										}
 										else
 										{
-											rows[j]["OBJECT_PERMISSION"] = 1;
+											rows[j]["OBJECT_PERMISSION"] = (int)OBJECT_PERMISSION.GRANT;
 											rows[j]["GENEALOGY_STRING"] = AllowAccessDatarows[0]["GENEALOGY_STRING"];
 											rows[j]["SEC_MESSAGE"] = string.Empty;
 										}
@@ -626,7 +626,7 @@ namespace WSecurity
 								if (oRows != null && oRows.Length > 0)
 								{
 									oDsObjectAccess.Tables[0].Rows[j]["IS_WF_RES"] = 1;
-									oDsObjectAccess.Tables[0].Rows[j]["OBJECT_PERMISSION"] = 1;
+									oDsObjectAccess.Tables[0].Rows[j]["OBJECT_PERMISSION"] = (int)OBJECT_PERMISSION.GRANT;
 									oDsObjectAccess.Tables[0].Rows[j]["SEC_MESSAGE"] = string.Empty;
 								}
 								//Denying if no security

@@ -277,14 +277,14 @@ namespace WSecurity
                 // just "_" followed by the right.
                 switch (iModule)
                 {
-                    case 1: sModCode = "ORD"; break;
-                    case 2: sModCode = "WBS"; break;
-                    case 3: sModCode = "TRN"; break;
-                    case 4: sModCode = "MOM"; break;
-                    case 5: sModCode = "DCR"; break;
-                    case 6: sModCode = "DCN"; break;
-                    case 7: sModCode = "WF"; break;
-                    case 8: sModCode = "TS"; break;
+                    case CRights.FUNC_ORDER: sModCode = "ORD"; break;
+                    case CRights.FUNC_WBS: sModCode = "WBS"; break;
+                    case CRights.FUNC_TRANSMITTAL: sModCode = "TRN"; break;
+                    case CRights.FUNC_MOM: sModCode = "MOM"; break;
+                    case CRights.FUNC_DCR: sModCode = "DCR"; break;
+                    case CRights.FUNC_DCN: sModCode = "DCN"; break;
+                    case CRights.FUNC_WORKFLOW: sModCode = "WF"; break;
+                    case CRights.FUNC_TIMESHEET: sModCode = "TS"; break;
                     case 9: sModCode = "REPORT"; break;
                 }
 

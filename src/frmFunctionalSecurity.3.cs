@@ -116,7 +116,7 @@ namespace WSecurity
                 // Gets the empty INPUT_MAIN schema that GetSecurityDetails expects. The false and
                 // 4 arguments are passed unchanged to the same mode value used in every fetch
                 // below.
-                if (objsecurity.GetSchemaForFetchSecurityDetails(ref inPutSchema, boolSystemCodeAccess, 4, ref sErrorMsg) != Shared.NucleusEnumerators.ReturnCode_Nucleus.Success)
+                if (objsecurity.GetSchemaForFetchSecurityDetails(ref inPutSchema, boolSystemCodeAccess, (int)NucleusEnumerators.NucleusBizObjects.NDOC_SECURITY, ref sErrorMsg) != Shared.NucleusEnumerators.ReturnCode_Nucleus.Success)
                 {
                     throw new Exception (sErrorMsg);
                 }
@@ -137,7 +137,7 @@ namespace WSecurity
                     // this branch it holds only the module 79 result.
                     oDs_Group_Security = new DataSet();
 
-                    if (objsecurity.GetSecurityDetails(ref inPutSchema, ref oDs_Group_Security, 4, ref sErrorMsg) != Shared.NucleusEnumerators.ReturnCode_Nucleus.Success)
+                    if (objsecurity.GetSecurityDetails(ref inPutSchema, ref oDs_Group_Security, (int)NucleusEnumerators.NucleusBizObjects.NDOC_SECURITY, ref sErrorMsg) != Shared.NucleusEnumerators.ReturnCode_Nucleus.Success)
                     {
                         throw new Exception(sErrorMsg);
                     }
@@ -180,7 +180,7 @@ namespace WSecurity
                     inPutSchema.Tables["INPUT_MAIN"].Rows.Add(inputRow);
                     oDs_Group_Security = new DataSet();
 
-                    if (objsecurity.GetSecurityDetails(ref inPutSchema, ref oDs_Group_Security, 4, ref sErrorMsg) != Shared.NucleusEnumerators.ReturnCode_Nucleus.Success)
+                    if (objsecurity.GetSecurityDetails(ref inPutSchema, ref oDs_Group_Security, (int)NucleusEnumerators.NucleusBizObjects.NDOC_SECURITY, ref sErrorMsg) != Shared.NucleusEnumerators.ReturnCode_Nucleus.Success)
                     {
                         throw new Exception(sErrorMsg);
                     }
@@ -212,7 +212,7 @@ namespace WSecurity
                     inPutSchema.Tables["INPUT_MAIN"].Rows.Add(inputRow);
                     oDs_Group_Security = new DataSet();
 
-                    if (objsecurity.GetSecurityDetails(ref inPutSchema, ref oDs_Group_Security, 4, ref sErrorMsg) != Shared.NucleusEnumerators.ReturnCode_Nucleus.Success)
+                    if (objsecurity.GetSecurityDetails(ref inPutSchema, ref oDs_Group_Security, (int)NucleusEnumerators.NucleusBizObjects.NDOC_SECURITY, ref sErrorMsg) != Shared.NucleusEnumerators.ReturnCode_Nucleus.Success)
                     {
                         throw new Exception(sErrorMsg);
                     }
@@ -249,7 +249,7 @@ namespace WSecurity
 
                     oDs_Group_Security = new DataSet();
 
-                    if (objsecurity.GetSecurityDetails(ref inPutSchema, ref oDs_Group_Security, 4, ref sErrorMsg) != Shared.NucleusEnumerators.ReturnCode_Nucleus.Success)
+                    if (objsecurity.GetSecurityDetails(ref inPutSchema, ref oDs_Group_Security, (int)NucleusEnumerators.NucleusBizObjects.NDOC_SECURITY, ref sErrorMsg) != Shared.NucleusEnumerators.ReturnCode_Nucleus.Success)
                     {
                         throw new Exception(sErrorMsg);
                     }
@@ -323,7 +323,7 @@ namespace WSecurity
 
                     oDs_Group_Security = new DataSet();
 
-                    if (objsecurity.GetSecurityDetails(ref inPutSchema, ref oDs_Group_Security, 4, ref sErrorMsg) != Shared.NucleusEnumerators.ReturnCode_Nucleus.Success)
+                    if (objsecurity.GetSecurityDetails(ref inPutSchema, ref oDs_Group_Security, (int)NucleusEnumerators.NucleusBizObjects.NDOC_SECURITY, ref sErrorMsg) != Shared.NucleusEnumerators.ReturnCode_Nucleus.Success)
                     {
                         throw new Exception(sErrorMsg);
                     }
@@ -395,7 +395,7 @@ namespace WSecurity
                         // stays 0. For every other module, iCAN_VIEW carries it.
                         if (!(adr.Rows[0]["CAN_VIEW"] == System.DBNull.Value))
                         {
-                            if (!(iFunctionId == 90))
+                            if (!(iFunctionId == TENDOR_MODULE_ID))
                             {
                                 iCAN_VIEW = oTools.ConvertToInt(adr.Rows[0]["CAN_VIEW"].ToString());
                             }
@@ -890,7 +890,7 @@ namespace WSecurity
                             break;
 
                         //Tender
-                        case 90:
+                        case TENDOR_MODULE_ID:
                             // Module 90 is the only module where Publish, Obsolete, Revise and the
                             // tender view box are set. Tender view comes from CAN_VIEW.
                             if (iCAN_EDIT.Equals(1)) chkMaintain.CheckState = CheckState.Checked;

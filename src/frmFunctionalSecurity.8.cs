@@ -65,7 +65,7 @@ namespace WSecurity
                 // The schema request returns an empty input structure, which must exist before
                 // rows can be added to INPUT_MAIN. A non-success return code is turned into an
                 // exception so that the shared catch block reports it.
-                if (nc.GetSchemaForFetchSecurityDetails(ref ds_User_Security_Details, BLnGetUnApprovedSecurity, 4, ref sErrorMsg) != NucleusEnumerators.ReturnCode_Nucleus.Success)
+                if (nc.GetSchemaForFetchSecurityDetails(ref ds_User_Security_Details, BLnGetUnApprovedSecurity, (int)NucleusEnumerators.NucleusBizObjects.NDOC_SECURITY, ref sErrorMsg) != NucleusEnumerators.ReturnCode_Nucleus.Success)
                 {
                     throw new Exception(sErrorMsg);
                 }
@@ -88,7 +88,7 @@ namespace WSecurity
                     // or empty call therefore never leaves stale rows from a previous module in
                     // the field.
                     this.oDs_User_Security = new DataSet();
-                    if (nc.GetSecurityDetails(ref Ds_InputStructure, ref this.oDs_User_Security, 4, ref sErrorMsg) != NucleusEnumerators.ReturnCode_Nucleus.Success)
+                    if (nc.GetSecurityDetails(ref Ds_InputStructure, ref this.oDs_User_Security, (int)NucleusEnumerators.NucleusBizObjects.NDOC_SECURITY, ref sErrorMsg) != NucleusEnumerators.ReturnCode_Nucleus.Success)
                     {
                         throw new Exception(sErrorMsg);
                     }
@@ -153,7 +153,7 @@ namespace WSecurity
                         dr["MODULE_ID"] = 70;
                         Ds_InputStructure.Tables["INPUT_MAIN"].Rows.Add(dr);
                         this.oDs_User_Security = new DataSet();
-                        if (nc.GetSecurityDetails(ref Ds_InputStructure, ref this.oDs_User_Security, 4, ref sErrorMsg) != NucleusEnumerators.ReturnCode_Nucleus.Success)
+                        if (nc.GetSecurityDetails(ref Ds_InputStructure, ref this.oDs_User_Security, (int)NucleusEnumerators.NucleusBizObjects.NDOC_SECURITY, ref sErrorMsg) != NucleusEnumerators.ReturnCode_Nucleus.Success)
                         {
                             throw new Exception(sErrorMsg);
                         }
@@ -199,7 +199,7 @@ namespace WSecurity
                             dr["MODULE_ID"] = 0x4e;
                             Ds_InputStructure.Tables["INPUT_MAIN"].Rows.Add(dr);
                             this.oDs_User_Security = new DataSet();
-                            if (nc.GetSecurityDetails(ref Ds_InputStructure, ref this.oDs_User_Security, 4, ref sErrorMsg) != NucleusEnumerators.ReturnCode_Nucleus.Success)
+                            if (nc.GetSecurityDetails(ref Ds_InputStructure, ref this.oDs_User_Security, (int)NucleusEnumerators.NucleusBizObjects.NDOC_SECURITY, ref sErrorMsg) != NucleusEnumerators.ReturnCode_Nucleus.Success)
                             {
                                 throw new Exception(sErrorMsg);
                             }
@@ -249,7 +249,7 @@ namespace WSecurity
                                 // do.
                                 Ds_InputStructure.AcceptChanges();
                                 this.oDs_User_Security = new DataSet();
-                                if (nc.GetSecurityDetails(ref Ds_InputStructure, ref this.oDs_User_Security, 4, ref sErrorMsg) != NucleusEnumerators.ReturnCode_Nucleus.Success)
+                                if (nc.GetSecurityDetails(ref Ds_InputStructure, ref this.oDs_User_Security, (int)NucleusEnumerators.NucleusBizObjects.NDOC_SECURITY, ref sErrorMsg) != NucleusEnumerators.ReturnCode_Nucleus.Success)
                                 {
                                     throw new Exception(sErrorMsg);
                                 }
@@ -310,7 +310,7 @@ namespace WSecurity
                     // passed to the service.
                     Ds_InputStructure.AcceptChanges();
                     this.oDs_User_Security = new DataSet();
-                    if (nc.GetSecurityDetails(ref Ds_InputStructure, ref this.oDs_User_Security, 4, ref sErrorMsg) != NucleusEnumerators.ReturnCode_Nucleus.Success)
+                    if (nc.GetSecurityDetails(ref Ds_InputStructure, ref this.oDs_User_Security, (int)NucleusEnumerators.NucleusBizObjects.NDOC_SECURITY, ref sErrorMsg) != NucleusEnumerators.ReturnCode_Nucleus.Success)
                     {
                         throw new Exception(sErrorMsg);
                     }
@@ -396,7 +396,7 @@ namespace WSecurity
                                         this.chkUMaintain.CheckState = CheckState.Indeterminate;
                                     }
                                 }
-                                if (module_ID == 90)
+                                if (module_ID == TENDOR_MODULE_ID)
                                 {
                                     if (column.ToString().Equals("CAN_PUBLISH"))
                                     {
@@ -486,7 +486,7 @@ namespace WSecurity
                                     {
                                         this.chkURedirect.CheckState = CheckState.Indeterminate;
                                     }
-                                    else if (module_ID.Equals(90))
+                                    else if (module_ID.Equals(TENDOR_MODULE_ID))
                                     {
                                         this.chkUViewTendor.CheckState = CheckState.Indeterminate;
                                     }
@@ -571,14 +571,14 @@ namespace WSecurity
                                 }
                                 if (column.ToString().Equals("CAN_OBSOLETE"))
                                 {
-                                    if (module_ID == 90)
+                                    if (module_ID == TENDOR_MODULE_ID)
                                     {
                                         this.chkUObsolete.CheckState = CheckState.Indeterminate;
                                     }
                                 }
                                 if (column.ToString().Equals("CAN_REVISE"))
                                 {
-                                    if (module_ID == 90)
+                                    if (module_ID == TENDOR_MODULE_ID)
                                     {
                                         this.chkURevise.CheckState = CheckState.Indeterminate;
                                     }
@@ -641,7 +641,7 @@ namespace WSecurity
                                 }
                                 if (column.ToString().Equals("CAN_PUBLISH"))
                                 {
-                                    if (module_ID == 90)
+                                    if (module_ID == TENDOR_MODULE_ID)
                                     {
                                         this.chkUPublish.CheckState = CheckState.Checked;
                                     }
@@ -723,7 +723,7 @@ namespace WSecurity
                                     {
                                         this.chkURedirect.CheckState = CheckState.Checked;
                                     }
-                                    else if (module_ID.Equals(90))
+                                    else if (module_ID.Equals(TENDOR_MODULE_ID))
                                     {
                                         this.chkUViewTendor.CheckState = CheckState.Checked;
                                     }
@@ -822,14 +822,14 @@ namespace WSecurity
                                 }
                                 if (column.ToString().Equals("CAN_REVISE"))
                                 {
-                                    if (module_ID == 90)
+                                    if (module_ID == TENDOR_MODULE_ID)
                                     {
                                         this.chkURevise.CheckState = CheckState.Checked;
                                     }
                                 }
                                 if (column.ToString().Equals("CAN_OBSOLETE"))
                                 {
-                                    if (module_ID == 90)
+                                    if (module_ID == TENDOR_MODULE_ID)
                                     {
                                         this.chkUObsolete.CheckState = CheckState.Checked;
                                     }
@@ -868,7 +868,7 @@ namespace WSecurity
                                 }
                                 if (column.ToString().Equals("CAN_PUBLISH"))
                                 {
-                                    if (module_ID == 90)
+                                    if (module_ID == TENDOR_MODULE_ID)
                                     {
                                         this.chkUPublish.CheckState = CheckState.Unchecked;
                                     }
@@ -948,7 +948,7 @@ namespace WSecurity
                                     {
                                         this.chkURedirect.CheckState = CheckState.Unchecked;
                                     }
-                                    else if (module_ID.Equals(90))
+                                    else if (module_ID.Equals(TENDOR_MODULE_ID))
                                     {
                                         this.chkUViewTendor.CheckState = CheckState.Unchecked;
                                     }
@@ -1026,14 +1026,14 @@ namespace WSecurity
                                 }
                                 if (column.ToString().Equals("CAN_REVISE"))
                                 {
-                                    if (module_ID == 90)
+                                    if (module_ID == TENDOR_MODULE_ID)
                                     {
                                         this.chkURevise.CheckState = CheckState.Unchecked;
                                     }
                                 }
                                 if (column.ToString().Equals("CAN_OBSOLETE"))
                                 {
-                                    if (module_ID == 90)
+                                    if (module_ID == TENDOR_MODULE_ID)
                                     {
                                         this.chkUObsolete.CheckState = CheckState.Unchecked;
                                     }

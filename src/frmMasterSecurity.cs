@@ -507,7 +507,7 @@ namespace WSecurity
             Nucleus_GateWay.cSecurity gofSecurity = new Nucleus_GateWay.cSecurity(ref oTools);
             DataSet oDsSchema = null;
             DataRow oDrInputMain = null;
-            Shared.NucleusEnumerators.ReturnCode_Nucleus nRetValManageSecurity = (Shared.NucleusEnumerators.ReturnCode_Nucleus)(-1);
+            Shared.NucleusEnumerators.ReturnCode_Nucleus nRetValManageSecurity = Shared.NucleusEnumerators.ReturnCode_Nucleus.INT_RC_ERROR;
             int iProcessId = 0;
             string sField1 = string.Empty;
             int iFieldID = 0;
@@ -569,7 +569,7 @@ namespace WSecurity
 
                 sQuery = new string[count];
 
-                if (((int)gofSecurity.GetSchemaManageSecurity((int)Shared.Enumerators.Module.Security, ref oDsSchema, ref sErr) == -1))
+                if (gofSecurity.GetSchemaManageSecurity((int)Shared.Enumerators.Module.Security, ref oDsSchema, ref sErr) == Shared.NucleusEnumerators.ReturnCode_Nucleus.INT_RC_ERROR)
                 {
                     MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
@@ -710,7 +710,7 @@ namespace WSecurity
                     iProcessId = 0;
                     // A fresh schema is fetched so that the child batch does not carry the rows
                     // already sent for the item itself. PROCESS_ID is reset to 0 above to match.
-                    if (((int)gofSecurity.GetSchemaManageSecurity((int)Shared.Enumerators.Module.Security, ref oDsSchema, ref sErr) == -1))
+                    if (gofSecurity.GetSchemaManageSecurity((int)Shared.Enumerators.Module.Security, ref oDsSchema, ref sErr) == Shared.NucleusEnumerators.ReturnCode_Nucleus.INT_RC_ERROR)
                     {
                         MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
@@ -877,7 +877,7 @@ namespace WSecurity
             Nucleus_GateWay.cSecurity gofSecurity = new Nucleus_GateWay.cSecurity(ref oTools);
             DataSet oDsSchema = null;
             DataRow oDrInputMain = null;
-            Shared.NucleusEnumerators.ReturnCode_Nucleus nRetValManageSecurity = (Shared.NucleusEnumerators.ReturnCode_Nucleus)(-1);
+            Shared.NucleusEnumerators.ReturnCode_Nucleus nRetValManageSecurity = Shared.NucleusEnumerators.ReturnCode_Nucleus.INT_RC_ERROR;
             int iProcessId = 0;
             try
             {
@@ -956,7 +956,7 @@ namespace WSecurity
 
 
                 // A -1 result is reported to the user here and does not stop the save.
-                if (((int)gofSecurity.GetSchemaManageSecurity((int)Shared.Enumerators.Module.Security, ref oDsSchema, ref sError) == -1))
+                if (gofSecurity.GetSchemaManageSecurity((int)Shared.Enumerators.Module.Security, ref oDsSchema, ref sError) == Shared.NucleusEnumerators.ReturnCode_Nucleus.INT_RC_ERROR)
                 {
                     MessageBox.Show(sError, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
@@ -1049,7 +1049,7 @@ namespace WSecurity
                 {
                     // The schema is fetched again so the child batch starts empty. iProcessId is
                     // reset just below, so the child ids begin at 1.
-                    if (((int)gofSecurity.GetSchemaManageSecurity((int)Shared.Enumerators.Module.Security, ref oDsSchema, ref sError) == -1))
+                    if (gofSecurity.GetSchemaManageSecurity((int)Shared.Enumerators.Module.Security, ref oDsSchema, ref sError) == Shared.NucleusEnumerators.ReturnCode_Nucleus.INT_RC_ERROR)
                     {
                         MessageBox.Show(sError, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
@@ -1180,7 +1180,7 @@ namespace WSecurity
 
             DataSet oDsSchema = null;
             DataRow oDrInputMain = null;
-            Shared.NucleusEnumerators.ReturnCode_Nucleus nRetValManageSecurity = (Shared.NucleusEnumerators.ReturnCode_Nucleus)(-1);
+            Shared.NucleusEnumerators.ReturnCode_Nucleus nRetValManageSecurity = Shared.NucleusEnumerators.ReturnCode_Nucleus.INT_RC_ERROR;
             int iProcessId = 0;
             string sField1 = string.Empty;
             int iFieldID = 0;
@@ -1245,7 +1245,7 @@ namespace WSecurity
 
 
 
-                if (((int)gofSecurity.GetSchemaManageSecurity((int)Shared.Enumerators.Module.Security, ref oDsSchema, ref sErr) == -1))
+                if (gofSecurity.GetSchemaManageSecurity((int)Shared.Enumerators.Module.Security, ref oDsSchema, ref sErr) == Shared.NucleusEnumerators.ReturnCode_Nucleus.INT_RC_ERROR)
                 {
                     MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
@@ -1388,7 +1388,7 @@ namespace WSecurity
                 if ((rows != null && rows.Length != 0))
                 {
                     iProcessId = 0;
-                    if (((int)gofSecurity.GetSchemaManageSecurity((int)Shared.Enumerators.Module.Security, ref oDsSchema, ref sErr) == -1))
+                    if (gofSecurity.GetSchemaManageSecurity((int)Shared.Enumerators.Module.Security, ref oDsSchema, ref sErr) == Shared.NucleusEnumerators.ReturnCode_Nucleus.INT_RC_ERROR)
                     {
                         MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
@@ -1534,7 +1534,7 @@ namespace WSecurity
             Nucleus_GateWay.cSecurity gofSecurity = new Nucleus_GateWay.cSecurity(ref oTools);
             DataSet oDsSchema = null;
             DataRow oDrInputMain = null;
-            Shared.NucleusEnumerators.ReturnCode_Nucleus nRetValManageSecurity = (Shared.NucleusEnumerators.ReturnCode_Nucleus)(-1);
+            Shared.NucleusEnumerators.ReturnCode_Nucleus nRetValManageSecurity = Shared.NucleusEnumerators.ReturnCode_Nucleus.INT_RC_ERROR;
             int iProcessId = 0;
             string sField1 = string.Empty;
             int iFieldID = 0;
@@ -1610,7 +1610,7 @@ namespace WSecurity
                 }
 
 
-                if (((int)gofSecurity.GetSchemaManageSecurity((int)Shared.Enumerators.Module.Security, ref oDsSchema, ref sError) == -1))
+                if (gofSecurity.GetSchemaManageSecurity((int)Shared.Enumerators.Module.Security, ref oDsSchema, ref sError) == Shared.NucleusEnumerators.ReturnCode_Nucleus.INT_RC_ERROR)
                 {
                     MessageBox.Show(sError, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
@@ -1695,7 +1695,7 @@ namespace WSecurity
                 {
                     // A new schema means the item's rows from the first call are not sent again.
                     // The ids restart at 1 below.
-                    if (((int)gofSecurity.GetSchemaManageSecurity((int)Shared.Enumerators.Module.Security, ref oDsSchema, ref sError) == -1))
+                    if (gofSecurity.GetSchemaManageSecurity((int)Shared.Enumerators.Module.Security, ref oDsSchema, ref sError) == Shared.NucleusEnumerators.ReturnCode_Nucleus.INT_RC_ERROR)
                     {
                         MessageBox.Show(sError, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }

@@ -123,7 +123,7 @@ namespace Shared
 
         /// <summary>
         /// Business objects whose settings cSecurity manages. NDOC_SECURITY is the same code as
-        /// Shared.Enumerators.Module.Security and the literal 4 that frmFunctionalSecurity passes.
+        /// Shared.Enumerators.Module.Security.
         /// </summary>
         public enum NucleusBizObjects
         {
