@@ -672,8 +672,7 @@ namespace WSecurity
                 iSuperRight = 0;
                 // A user with modify rights on the user object gets iSuperRight 1 at once, and
                 // sLoginName is not looked at.
-                CSecurity oApp = new CSecurity(ref oTools);
-                if (oApp.SM_CheckSecurity(Shared.NucleusEnumerators.Nucleus_Objects.USERS, (int)Nucleus_GateWay.USERS.Can_Modify, oTools.LoginName, eSecurity, ref oValue))
+                if (new CSecurity(ref oTools).SM_CheckSecurity(Shared.NucleusEnumerators.Nucleus_Objects.USERS, (int)Nucleus_GateWay.USERS.Can_Modify, oTools.LoginName, eSecurity, ref oValue))
                 {
                     iSuperRight = 1;
                     return 1;

@@ -2516,11 +2516,10 @@ RetEx:return iRet;
 			try
 			{
 				oTools.Localize(this, Shared.Enumerators.FormID.Security);
-				Tools objTool = new Tools(ref oTools);
 				// GetAdminAccess decides whether rights can be changed. A result of 0 leaves the
 				// lists browsable but disables every select and save button. A result of -1 shows
 				// the message and stops loading.
-				iRet = objTool.GetAdminAccess(oTools.LoginName, ref sMsg);
+				iRet = new Tools(ref oTools).GetAdminAccess(oTools.LoginName, ref sMsg);
 				if (iRet == 0)
 				{
 					btnDeselect.Enabled = false;

@@ -423,11 +423,10 @@ namespace WSecurity
 			try
 			{
                 spcMain.IsSplitterFixed = true;
-				Tools oSecurityTools	= new Tools(ref this.oTools);
 				// A status of 0 keeps the form open with the filter, report and save buttons
 				// disabled, so the lists can still be viewed. A status of -1 stops loading after a
 				// message.
-				iRetVal		= oSecurityTools.GetAdminAccess(this.oTools.LoginName, ref sMsg);
+				iRetVal		= new Tools(ref this.oTools).GetAdminAccess(this.oTools.LoginName, ref sMsg);
 				if (iRetVal == 0)
 				{
 					btnFilter.Enabled			= false;
@@ -719,8 +718,7 @@ namespace WSecurity
                     }
                     // The report form is shown modally, so the cursor reset below runs only after
                     // it closes.
-                    frmSecStatusReport oOpenReport  = new frmSecStatusReport(ref oTools, oDsGetSecurityStatus);
-                    oOpenReport.ShowDialog();
+                    new frmSecStatusReport(ref oTools, oDsGetSecurityStatus).ShowDialog();
                 }
 				else
 					throw new Exception("Rights are not specified for the selected list."); 
