@@ -564,7 +564,7 @@ CREATE TABLE ORDER_MASTER (
     PRIMARY KEY (ORDER_ID)
 );
 
--- Resources of an order. WBS_PERMISSION lives here only (unqualified at CSecurity.4.cs).
+-- Resources of an order. WBS_PERMISSION lives here only (unqualified at CSecurity.ProjectTaskSecurity.cs).
 CREATE TABLE ORDER_RESOURCES (
     ORDER_ID                     integer NOT NULL,
     LOGIN_NAME                   varchar(128) COLLATE ci NOT NULL,

@@ -12,7 +12,7 @@ namespace WSecurity
     {
         /// <summary>
         /// Message-bundle names handed to oTools.GetMessage(string, string, bool) by the user-tab
-        /// loader (frmFunctionalSecurity.8.cs). Nested here so that it hides
+        /// loader (frmFunctionalSecurity.UserRightsLoad.cs). Nested here so that it hides
         /// System.Windows.Forms.Message inside this class only.
         /// </summary>
         private static class Message

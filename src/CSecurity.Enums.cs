@@ -116,7 +116,7 @@ namespace WSecurity
             ViewWorkinProgress = 8,
             Submit = 79,
             Publish = 81,
-            // Accesses that SM_ResolveSecurityAccess (CSecurity.7.cs) sends to SM_CheckViewOrEditSecurity; numbered on from 84.
+            // Accesses that SM_ResolveSecurityAccess (CSecurity.ResolveSecurityAccess.cs) sends to SM_CheckViewOrEditSecurity; numbered on from 84.
             Freeze_UnFreeze = 85, Supersed = 86, ViewListView = 87, ViewNewWindow = 88, ViewSmartView = 89, ViewSmartViewNewSheetWindow = 90, ChangeDocumentType = 91
         }
 
