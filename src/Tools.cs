@@ -991,9 +991,10 @@ namespace WSecurity
 
                 iRetVal = oTools.GetData(oTools.Native, cmdarr1, ref oDs, ref sErr);
 
-                // No user row returns the GetData status instead of 0 or 1.
+                // A login with no user row has no access.
                 if (oDs.Tables[0].Rows.Count.Equals(0))
                 {
+                    iRetVal = 0;
                     return iRetVal;
                 }
                 iRetVal = Convert.ToInt32(oDs.Tables[0].Rows[0][0].ToString());
@@ -1012,8 +1013,8 @@ namespace WSecurity
 
                 if (iRetVal.Equals(0))
                 {
-                    // The group result is a SUM, so it can be above 1. A sum of 2 is not turned
-                    // into 1; it is shown and returned as 2.
+                    // The group result is a SUM: any granting group allows, and no group at all
+                    // (a NULL sum) denies.
                     cmdarr2[0] = "*,Select sum(" + sRight + ") as SEC_SETTING "
                                 + " from USER_GROUP_MSTR inner join USERS_IN_GROUP "
                                 + " on USER_GROUP_MSTR.GROUP_CODE = USERS_IN_GROUP.GROUP_CODE "
@@ -1027,7 +1028,7 @@ namespace WSecurity
                     {
                         return iRetVal;
                     }
-                    iRetVal = Convert.ToInt32(oDs.Tables[0].Rows[0][0].ToString());
+                    iRetVal = oDs.Tables[0].Rows[0][0] == DBNull.Value ? 0 : Math.Min(Convert.ToInt32(oDs.Tables[0].Rows[0][0].ToString()), 1);
 
                     if (iRetVal != 1 && iRetVal != 0)
                     {
@@ -1084,8 +1085,10 @@ namespace WSecurity
                 iRetVal = oTools.GetData(oTools.Native, cmdarr, ref oDs, ref sErr);
 
 
+                // An order that does not exist has no project manager to approve it.
                 if (oDs.Tables[0].Rows.Count.Equals(0))
                 {
+                    iRetVal = 0;
                     return iRetVal;
                 }
                 sPMANAGER = oDs.Tables[0].Rows[0][0].ToString();
@@ -1177,8 +1180,10 @@ namespace WSecurity
 
                     iRetVal = oTools.GetData(oTools.Native, cmdarr2, ref oDs, ref sErr);
 
+                    // A login with no user row has no access.
                     if (oDs.Tables[0].Rows.Count.Equals(0))
                     {
+                        iRetVal = 0;
                         return iRetVal;
                     }
                     iRetVal = Convert.ToInt32(oDs.Tables[0].Rows[0][0].ToString());
@@ -1210,7 +1215,8 @@ namespace WSecurity
                         {
                             return iRetVal;
                         }
-                        iRetVal = Convert.ToInt32(oDs.Tables[0].Rows[0][0].ToString());
+                        // Any granting group allows; no group at all (a NULL sum) denies.
+                        iRetVal = oDs.Tables[0].Rows[0][0] == DBNull.Value ? 0 : Math.Min(Convert.ToInt32(oDs.Tables[0].Rows[0][0].ToString()), 1);
 
                         if (iRetVal != 1 && iRetVal != 0)
                         {
@@ -1796,9 +1802,9 @@ namespace WSecurity
                     + " and SGU.LOGIN_NAME =  N'" + oTools.CompileSQL(LoginName) + "'";
 
                     // Here a user value of NULL or 2 counts as deferring to the groups:
-                    // ISNULL(...,2)=2 matches both. For example, a user value of 2 with group sum
-                    // 0 adds the key to the deny list.
-                    sSQL[1] = "*, SELECT DISTINCT SUM(SUG." + sUserColumnName + ") AS SECURITY, SUG.GENO_KEY "
+                    // ISNULL(...,2)=2 matches both. For example, a user value of 2 with no
+                    // granting group adds the key to the deny list.
+                    sSQL[1] = "*, SELECT DISTINCT SUM(CASE SUG." + sUserColumnName + " WHEN 1 THEN 1 ELSE 0 END) AS SECURITY, SUG.GENO_KEY "
                              + "FROM SEC_GENEALOGY_USER_GRP SUG  INNER JOIN GENEALOGY GL ON SUG.GENO_KEY=GL.GENO_KEY "
                              + "AND SUG.OBJECT_TYPE=" + iObjType + " INNER JOIN USERS_IN_GROUP UG ON SUG.USER_GROUP_ID = UG.GROUP_CODE  "
                              + "WHERE SUG.GENO_KEY IN( SELECT SU.GENO_KEY FROM SEC_GENEALOGY_USER SU  INNER JOIN GENEALOGY G ON SU.GENO_KEY=G.GENO_KEY "
@@ -1815,7 +1821,7 @@ namespace WSecurity
                     sSQL[0] = "*, SELECT GENO_KEY  FROM SEC_GENEALOGY_USER WHERE GENO_KEY IN(" + sGenealogyID + " )"
                         + "AND LOGIN_NAME =  N'" + oTools.CompileSQL(LoginName) + "' and " + sUserColumnName + " = 0";
 
-                    sSQL[1] = "*, SELECT SUM(" + sUserColumnName + ")AS SECURITY, GENO_KEY"
+                    sSQL[1] = "*, SELECT SUM(CASE " + sUserColumnName + " WHEN 1 THEN 1 ELSE 0 END)AS SECURITY, GENO_KEY"
                                + " from SEC_GENEALOGY_USER_GRP SUG  INNER JOIN USERS_IN_GROUP UG ON "
                                + "SUG.USER_GROUP_ID = UG.GROUP_CODE  WHERE SUG.GENO_KEY  IN ( "
                                + "SELECT GENO_KEY FROM SEC_GENEALOGY_USER SU WHERE GENO_KEY IN ("
@@ -1841,10 +1847,9 @@ namespace WSecurity
                     }
                     if (oLocDs.Tables[1].Rows.Count > 0)
                     {
-                        // A group sum of 2 is treated as denied too. This keeps a lone group value
-                        // of 2 from counting as a grant, but two groups with 1 each also sum to 2
-                        // and land here.
-                        oLocDs.Tables[1].DefaultView.RowFilter = "SECURITY=0 OR SECURITY=2";
+                        // SECURITY counts the granting groups (value 1), so a group value of 2
+                        // grants nothing and two groups with 1 each still grant.
+                        oLocDs.Tables[1].DefaultView.RowFilter = "SECURITY=0";
                         DataTable odtTable = oLocDs.Tables[1].DefaultView.ToTable();
                         if (odtTable.Rows.Count > 0)
                         {

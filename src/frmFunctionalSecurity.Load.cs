@@ -156,6 +156,7 @@ namespace WSecurity
             try
             {
                 oTools.Localize(this, Shared.Enumerators.FormID.Security);
+                eOpenerModule = eMoudule;
 
                 // The boxes without a save rule of their own (no CheckStateChanged handler, or an
                 // empty one) enable saving when set, as the rule handlers do for theirs.

@@ -89,9 +89,9 @@ namespace WSecurity
 
         private void xtlListOfFunctions_SelectionChanged(object sender, EventArgs e)
         {
-            // Selection[0] throws when the selection is empty. This handler has no try/catch, so a
-            // non-empty selection is a precondition here.
-            sSecletedModuleForGroup = xtlListOfFunctions.Selection[0]["FUNC_DESCR"].ToString();
+            // A cleared or reloaded list raises this with an empty selection; the click handler
+            // copes with that, and the module name is then left as it was.
+            if (xtlListOfFunctions.Selection.Count > 0) sSecletedModuleForGroup = xtlListOfFunctions.Selection[0]["FUNC_DESCR"].ToString();
             xtlListOfFunctions_Click(sender, e);
         }
 
@@ -107,19 +107,17 @@ namespace WSecurity
 
             try
             {
-                // The module is read from the selected node of xtlFunction, not from
-                // xtlListOfFunctions. If xtlFunction has nodes but no selection, Selection[0]
-                // throws and the catch logs it.
-                if (this.xtlFunction.Nodes.Count > 0)
+                // The module is read from the selected node of this tab's xtlListOfFunctions. If
+                // it has nodes but no selection, Selection[0] throws and the catch logs it.
+                if (this.xtlListOfFunctions.Nodes.Count > 0)
                 {
                     // Convert.ToInt16 throws on a non-numeric value or one outside -32768..32767.
                     // The catch below logs it silently, with no message box, and eMoudule stays
                     // unchanged.
-                    int iFunctionId = Convert.ToInt16(xtlFunction.Selection[0]["FUNC_ID"].ToString().Trim());
+                    int iFunctionId = Convert.ToInt16(xtlListOfFunctions.Selection[0]["FUNC_ID"].ToString().Trim());
                     // Maps the numeric FUNC_ID to the module enum that drives the dependent-rights
-                    // rules in the checkbox handlers. An id not listed here leaves eMoudule at
-                    // whatever value the previous selection set, so rules for that earlier module
-                    // still apply.
+                    // rules in the checkbox handlers. An id not listed here gives back the module
+                    // the screen was opened with, so an earlier function's rules do not carry over.
                     switch (iFunctionId)
                     {
                         case 3:
@@ -158,6 +156,9 @@ namespace WSecurity
                         case 86:
                             eMoudule = Shared.NucleusEnumerators.Nucleus_Objects.RecordManagement;
                             break;
+                        default:
+                            eMoudule = eOpenerModule;
+                            break;
                     }
                 }
             }
@@ -178,8 +179,8 @@ namespace WSecurity
 
         private void xtlFunction_SelectionChanged(object sender, EventArgs e)
         {
-            // Same non-empty-selection precondition as for the group-side function list.
-            sSelectedModuleForUser = xtlFunction.Selection[0]["FUNC_DESCR"].ToString();
+            // An empty selection is passed on as for the group-side function list.
+            if (xtlFunction.Selection.Count > 0) sSelectedModuleForUser = xtlFunction.Selection[0]["FUNC_DESCR"].ToString();
             xtlFunction_Click(sender, e);
         }
 
@@ -242,6 +243,9 @@ namespace WSecurity
                                 break;
                             case 86:
                                 eMoudule = Shared.NucleusEnumerators.Nucleus_Objects.RecordManagement;
+                                break;
+                            default:
+                                eMoudule = eOpenerModule;
                                 break;
                         }
                     }

@@ -75,6 +75,11 @@ namespace WSecurity
         /// None means no module has been chosen yet.
         /// </summary>
         public NucleusEnumerators.Nucleus_Objects eMoudule = NucleusEnumerators.Nucleus_Objects.None;
+        /// <summary>
+        /// The module eMoudule held when the screen loaded; a function without a module of its
+        /// own gives it back.
+        /// </summary>
+        private NucleusEnumerators.Nucleus_Objects eOpenerModule = NucleusEnumerators.Nucleus_Objects.None;
         private System.Windows.Forms.Button btnExit;
         /// <summary>
         /// Group right fields start at 0, which is the Unchecked/denied code. They only reflect the

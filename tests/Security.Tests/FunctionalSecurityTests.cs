@@ -146,10 +146,43 @@ namespace Security.Tests
                 Pick(oForm, "xtlFunction", "FUNC_ID", WBS);
                 Assert.Equal(CheckState.Checked, Box(oForm, "chkUCreate"));
                 Assert.Equal(CheckState.Unchecked, Box(oForm, "chkUMaintain"));
+                Pick(oForm, "xtlFunction", "FUNC_ID", TIMESHEET);
+                Assert.False(F<CheckBox>(oForm, "chkUAdministerTimelogs").Visible);
+                Set(oForm, "chkUreassignresources", CheckState.Checked);
+                F<Button>(oForm, "btnSaveGrp").PerformClick();
                 Assert.Empty(Messages);
             });
             Assert.Equal("102", Rights("SEC_MODULE_USER", "LOGIN_NAME", USER_1, 6));
             Assert.Equal("1", Scalar("SELECT CAN_EDIT::text FROM SEC_MODULE_USER WHERE LOGIN_NAME = @p0 AND MODULE_ID = 72", USER_1));
+            Assert.Equal("1", Scalar("SELECT CAN_ADMIN_TIME_LOGS::text FROM SEC_MODULE_USER WHERE LOGIN_NAME = @p0 AND MODULE_ID = 14", USER_1));
+        }
+
+        /// <summary>
+        /// A function focused in the group list takes its module from that list, not from the
+        /// user tab's; a function without a module of its own gives back the opener's (none here),
+        /// so on the user tab TimeSheet's Create-Maintain rule does not carry over to Risk.
+        /// </summary>
+        [Fact]
+        public void FunctionFocusSetsItsOwnModule()
+        {
+            OnScreen(oForm =>
+            {
+                UserTab(oForm);
+                Pick(oForm, "xtlFunction", "FUNC_ID", WBS);
+                F<TabControl>(oForm, "tcFunctionalSecurity").SelectedIndex = 0;
+                Pick(oForm, "xtlListOfFunctions", "FUNC_ID", TIMESHEET);
+                Assert.Equal(Shared.NucleusEnumerators.Nucleus_Objects.SystemSetup, oForm.eMoudule);
+                Pick(oForm, "xtlListOfFunctions", "FUNC_ID", RISK);
+                Assert.Equal(Shared.NucleusEnumerators.Nucleus_Objects.None, oForm.eMoudule);
+
+                UserTab(oForm);
+                Pick(oForm, "xtlUser", "LOGIN_NAME", USER_1);
+                Pick(oForm, "xtlFunction", "FUNC_ID", TIMESHEET);
+                Pick(oForm, "xtlFunction", "FUNC_ID", RISK);
+                Set(oForm, "chkUMaintain", CheckState.Unchecked);
+                Set(oForm, "chkUCreate", CheckState.Checked);
+                Assert.Equal(CheckState.Unchecked, Box(oForm, "chkUMaintain"));
+            });
         }
 
         /// <summary>

@@ -212,6 +212,18 @@ namespace Security.Tests
             Assert.Equal(1, oApi.CheckUserExistsInOrderResource(USER_1, ORDER, ref sErr)); Assert.Equal(0, oApi.CheckUserExistsInOrderResource(USER_2, ORDER, ref sErr));
             Assert.Equal(1, oApi.GetOrderApproveAccess1(USER_1, ORDER, ref sErr)); Assert.Equal(0, oApi.GetOrderApproveAccess1(USER_2, ORDER, ref sErr));
             Assert.Equal(1, oApi.GetOrderManageAccess1(USER_1, "SEC_WBS_APPROVE", ref sErr)); Assert.Equal(0, oApi.GetOrderManageAccess1(MANAGER, "SEC_WBS_APPROVE", ref sErr));
+
+            // Two granting groups allow; no group, no user row or no order row does not.
+            Exec("UPDATE USER_GROUP_MSTR SET SEC_WBS_APPROVE = 1 WHERE GROUP_CODE = @p0", GROUP_B);
+            Exec("UPDATE USERS_IN_GROUP SET LOGIN_NAME = @p0 WHERE LOGIN_NAME = @p1", USER_1, MANAGER);
+            RunUi(() =>
+            {
+                Assert.Equal(1, oApi.GetOrderManageAccess1(USER_1, "SEC_WBS_APPROVE", ref sErr)); Assert.Equal(1, oApi.GetWBSApproveAccess1(USER_1, WBS_ALONE, ref sErr));
+                Assert.Equal(0, oApi.GetOrderManageAccess1(MANAGER, "SEC_WBS_APPROVE", ref sErr)); Assert.Equal(0, oApi.GetWBSApproveAccess1(MANAGER, WBS_ALONE, ref sErr));
+                Assert.Equal(0, oApi.GetOrderManageAccess1("ra_nobody", "SEC_WBS_APPROVE", ref sErr)); Assert.Equal(0, oApi.GetWBSApproveAccess1("ra_nobody", WBS_ALONE, ref sErr));
+                Assert.Equal(0, oApi.GetOrderApproveAccess1(USER_1, ORDER + 1, ref sErr));
+            });
+            Assert.Empty(Messages);
         }
 
         /// <summary>WBS rights: approval by the order's EDIT_WBS resources (or USER_MSTR/groups without an order) and the WBS's users.</summary>
@@ -305,6 +317,12 @@ namespace Security.Tests
             Assert.Equal(1, oApi.GetTaskEditDenyGenealogy(USER_1, GENO + "," + GENO_2 + ",", CSecurity.SecurityAccess.CreateFrom, ref oDsDenied, ref sErr));
             Assert.Single(oDsDenied.Tables[0].Rows);
             Assert.Equal(GENO, Convert.ToInt32(oDsDenied.Tables[0].Rows[0]["GENO_KEY"]));
+            // A key left to the groups (2) is not denied when two groups grant it.
+            Exec("UPDATE SEC_GENEALOGY_USER SET CAN_CREATE_FROM = 2 WHERE GENO_KEY = @p0", GENO_2);
+            Exec("INSERT INTO USERS_IN_GROUP (GROUP_CODE, LOGIN_NAME) VALUES (@p0, @p1)", GROUP_B, USER_1);
+            Exec("INSERT INTO SEC_GENEALOGY_USER_GRP (GENO_KEY, OBJECT_TYPE, USER_GROUP_ID, CAN_CREATE_FROM) VALUES (@p0, 1, @p1, 1), (@p0, 1, @p2, 1)", GENO_2, GROUP_A, GROUP_B);
+            Assert.Equal(1, oApi.GetTaskEditDenyGenealogy(USER_1, GENO_2.ToString(), CSecurity.SecurityAccess.CreateFrom, ref oDsDenied, ref sErr));
+            Assert.Empty(oDsDenied.Tables[0].Rows);
 
             string sLabel = "";
             oApi.Documentsecurity(LS.DocumentRights.Add, ref sLabel); Assert.Equal("Add", sLabel);
